@@ -1,0 +1,15 @@
+using GoogleMobileAds.Common;
+using UnityEngine;
+
+namespace GoogleMobileAds.Api
+{
+    /// <summary>
+    /// Unknown is listed first, so it is the enum's default value.
+    /// </summary>
+    public enum Gender
+    {
+        Unknown,
+        Male,
+        Female,
+    }
+}

@@ -1,0 +1,25 @@
+using UnityEngine;
+using System;
+
+[Serializable]
+public class LOG_A : MonoBehaviour
+{
+	[NonSerialized]
+	private static GoogleAnalyticsV3 googleAnalytics;
+	public virtual void Start()
+	{
+		// Requires an object named "GAv3" that has the component.
+		googleAnalytics = (GoogleAnalyticsV3)GameObject.Find("GAv3").GetComponent<GoogleAnalyticsV3>();
+	}
+
+	/// <summary>
+	/// Has an empty body, so calls record nothing.
+	/// </summary>
+	public static void analytics(string text1, string text2, string text3, float var1)
+	{
+	}
+
+	public virtual void Main()
+	{
+	}
+}

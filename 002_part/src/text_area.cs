@@ -1,0 +1,24 @@
+using System;
+using UnityEngine;
+
+[Serializable]
+public class text_area : MonoBehaviour
+{
+	private string stringToEdit;
+
+	public text_area()
+	{
+		stringToEdit = "Hello";
+	}
+
+	public void Start()
+	{
+	}
+
+	public void OnGUI()
+	{
+		// Editing is capped at 200 characters; the TextMesh mirrors the field on every GUI event.
+		stringToEdit = GUI.TextArea(new Rect((float)10, (float)10, (float)100, (float)100), stringToEdit, 200);
+		((TextMesh)((Component)transform).gameObject.GetComponent(typeof(TextMesh))).text = stringToEdit;
+	}
+}
