@@ -1,10 +1,8 @@
 using UnityEngine;
 using System.Collections;
 using GoogleMobileAds.Api;
-using SmartLocalization;
 using UnityEngine.Advertisements;
 using System;
-using AOT;
 
 /// <summary>
 /// Empty marker attribute. The constructor ignores its type argument, so applying it changes no

@@ -6,7 +6,6 @@ using System.Net.Sockets;
 using System;
 
 
-using SmartLocalization;
 
 public class COPY_CUSTOM : MonoBehaviour {
 	string CUSTOM;

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.Xml.Schema;
 using System.Xml.Serialization;
 using System.Runtime.CompilerServices;
-using System.ComponentModel;
 using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;

@@ -1,0 +1,25 @@
+using System;
+using System.IO;
+using UnityEngine;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+/// <summary>Each test gets a fresh engine and a fresh data folder.</summary>
+public abstract class EngineTest : IDisposable
+{
+    protected readonly string DataDir = Path.Combine(Path.GetTempPath(), "fridge-test-" + Guid.NewGuid().ToString("N"));
+
+    protected EngineTest()
+    {
+        Directory.CreateDirectory(DataDir);
+        Environment.SetEnvironmentVariable("DATA_DIR", DataDir);
+        Engine.Reset();
+    }
+
+    public void Dispose()
+    {
+        Engine.Reset();
+        try { Directory.Delete(DataDir, true); } catch (IOException) { }
+    }
+}
