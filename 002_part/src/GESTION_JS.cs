@@ -3,7 +3,7 @@ using UnityEngine;
 using UnityScript.Lang;
 
 [System.Serializable]
-public class GESTION_CPU_JS : MonoBehaviour
+public partial class GESTION_JS : MonoBehaviour
 {
 	public GameObject ARCHIVO;
 	public GameObject NOTAS;
@@ -55,7 +55,7 @@ public class GESTION_CPU_JS : MonoBehaviour
 	/// </summary>
 	[NonSerialized]
 	static public string[] IDIOM = new string[999];
-	public GESTION_CPU_JS()
+	public GESTION_JS()
 	{
 		// SLEEP is set here but no shown code reads it.
 		SLEEP = 0.15f;
