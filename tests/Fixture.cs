@@ -15,6 +15,7 @@ public abstract class EngineTest : IDisposable
         Directory.CreateDirectory(DataDir);
         Environment.SetEnvironmentVariable("DATA_DIR", DataDir);
         Engine.Reset();
+        GESTION_JS.sqlDB = null;
     }
 
     public void Dispose()
