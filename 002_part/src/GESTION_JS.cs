@@ -59,7 +59,7 @@ public partial class GESTION_JS : MonoBehaviour
 	static public string[] IDIOM = new string[999];
 	public GESTION_JS()
 	{
-		// SLEEP is set here but no shown code reads it.
+		// SLEEP: the pause between the constructors Start wakes, and between Update's checks.
 		SLEEP = 0.15f;
 	}
 	/// <summary>
