@@ -417,6 +417,11 @@ public partial class INPUT_A : MonoBehaviour
 		}
 	}
 
+	public virtual IEnumerator input_down(bool c_long)
+	{
+		return new ce(c_long, this).GetEnumerator();
+	}
+
 	[Serializable]
 	internal sealed partial class ce : GenericGenerator<WaitForSeconds>
 	{

@@ -12,11 +12,9 @@ public class LOG_A : MonoBehaviour
 		googleAnalytics = (GoogleAnalyticsV3)GameObject.Find("GAv3").GetComponent<GoogleAnalyticsV3>();
 	}
 
-	/// <summary>
-	/// Has an empty body, so calls record nothing.
-	/// </summary>
 	public static void analytics(string text1, string text2, string text3, float var1)
 	{
+		googleAnalytics.LogEvent(text1, text2, text3, (long)var1);
 	}
 
 	public virtual void Main()
