@@ -33,12 +33,12 @@ public class JS_FOTO : MonoBehaviour
 
 	/// <summary>
 	/// Only the ID is used in the name, zero-padded to five digits, so ID 42 gives
-	/// "&lt;persistentDataPath&gt;/photo_00042.jpg". The same ID overwrites the earlier photo, and
+	/// "&lt;persistentDataPath&gt;/PHOTO_00042.jpg". The same ID overwrites the earlier photo, and
 	/// width, height and time are ignored by the format.
 	/// </summary>
 	public virtual string ScreenShotName(int width, int height, int ID)
 	{
-		return string.Format(RuntimeServices.op_Addition(RuntimeServices.op_Addition("{0}/photo_", ID.ToString("D5")), ".jpg"), UnityEngine.Application.persistentDataPath, width, height, System.DateTime.Now.ToString("yyyy-MM-dd_HH-mm-ss"));
+		return string.Format(RuntimeServices.op_Addition(RuntimeServices.op_Addition("{0}/PHOTO_", ID.ToString("D5")), ".jpg"), UnityEngine.Application.persistentDataPath, width, height, System.DateTime.Now.ToString("yyyy-MM-dd_HH-mm-ss"));
 	}
 
 	public virtual UnityEngine.Texture2D capturar(int ID)
