@@ -9,11 +9,13 @@ using Xunit;
 public abstract class EngineTest : IDisposable
 {
     protected readonly string DataDir = Path.Combine(Path.GetTempPath(), "fridge-test-" + Guid.NewGuid().ToString("N"));
+    protected string DriveDir => DataDir + "-drive";
 
     protected EngineTest()
     {
         Directory.CreateDirectory(DataDir);
         Environment.SetEnvironmentVariable("DATA_DIR", DataDir);
+        Environment.SetEnvironmentVariable("DRIVE_DIR", DriveDir);
         Engine.Reset();
     }
 
@@ -21,5 +23,6 @@ public abstract class EngineTest : IDisposable
     {
         Engine.Reset();
         try { Directory.Delete(DataDir, true); } catch (IOException) { }
+        try { Directory.Delete(DriveDir, true); } catch (IOException) { }
     }
 }

@@ -493,7 +493,7 @@ public class MENU_JS : MonoBehaviour
 
   /// <summary>
   /// Copies the downloaded TEMP_* values into the live preferences and tables. TEMP_0 holds the
-  /// backup date; TEMP_4 .. TEMP_10 hold custom designs 0..6.
+  /// backup date; TEMP_4 .. TEMP_11 hold custom designs 0..7.
   /// </summary>
   public virtual System.Collections.IEnumerator  REIMPORT_DATA (){
 		PlayerPrefs.SetInt("KEY_6_1",UnityScript.Lang.UnityBuiltins.parseInt(PlayerPrefs.GetString("TEMP_2")));
@@ -518,7 +518,7 @@ public class MENU_JS : MonoBehaviour
 		int abc  = 0;
     // INPUT_A.en_pixel stays true only while designs are pushed through PIXEL_INPUT and IMAN_SAVE.
     INPUT_A.en_pixel = true;
-		for(int pixel  = 0; pixel  <  7; pixel++)
+		for(int pixel  = 0; pixel  <  8; pixel++)
 		{
 			// Designs that already match the backup are skipped.
 			if (( GESTION_JS.INDICECUSTOM[pixel] != PlayerPrefs.GetString(( "TEMP_" + ( pixel  +  4 ) )) ))
