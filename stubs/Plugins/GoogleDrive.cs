@@ -18,7 +18,7 @@ public static class GoogleDrive
 
     public static string SignIn()
     {
-        account = Path.GetFileName(Folder);
+        account = new DirectoryInfo(Folder).Name;
         Debug.Log("[drive] signed in as " + account);
         return account;
     }
