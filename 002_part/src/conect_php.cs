@@ -21,7 +21,7 @@ public class conect_php : MonoBehaviour
     public static WWW w = null;
     public virtual void Start()
     {
-        URL = "http://promo.example/memocool_ios/";
+        URL = Environment.GetEnvironmentVariable("PROMO_URL") ?? "http://promo.example/memocool_ios/";
     }
     public virtual void Update()
     {
