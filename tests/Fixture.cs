@@ -17,7 +17,12 @@ public abstract class EngineTest : IDisposable
         Environment.SetEnvironmentVariable("DATA_DIR", DataDir);
         Environment.SetEnvironmentVariable("DRIVE_DIR", DriveDir);
         Engine.Reset();
-        GESTION_JS.sqlDB = null;
+        Host.ResetStatics();
+        // Every scene has the analytics object that LOG_A reports to.
+        var analytics = new GameObject("GAv3");
+        analytics.AddComponent<GoogleAnalyticsV3>();
+        analytics.AddComponent<LOG_A>();
+        Engine.Step();
     }
 
     public void Dispose()

@@ -24,7 +24,7 @@ namespace UnityEngine
         /// <summary>Clears every object, coroutine and registered scene (for a new run in the same process).</summary>
         public static void Reset()
         {
-            objects.Clear(); coroutines.Clear(); invokes.Clear(); destroys.Clear(); scenes.Clear(); pendingLoads.Clear();
+            objects.Clear(); coroutines.Clear(); Exceptions.Clear(); invokes.Clear(); destroys.Clear(); scenes.Clear(); pendingLoads.Clear();
             Time.time = 0; Time.timeScale = 1; Time.unscaledTime = 0; frameCount = 0;
             Input.Reset();
             Physics2D.Reset();
@@ -51,6 +51,8 @@ namespace UnityEngine
         }
 
         internal static void Register(GameObject g) => objects.Add(g);
+        /// <summary>The objects at the top of the loaded scenes.</summary>
+        public static IEnumerable<GameObject> Roots() => AllObjects().Where(g => g.transform.parent == null);
         internal static IEnumerable<GameObject> AllObjects() => objects.Where(g => !g.destroyed).ToList();
         internal static IEnumerable<GameObject> Tree(GameObject g) =>
             new[] { g }.Concat(g.transform.children.SelectMany(c => Tree(c.gameObject)));
@@ -78,9 +80,18 @@ namespace UnityEngine
             if (m == null || m.GetParameters().Length != args.Length) return false;
             object r;
             try { r = m.Invoke(c, args); }
-            catch (TargetInvocationException e) { System.Runtime.ExceptionServices.ExceptionDispatchInfo.Capture(e.InnerException).Throw(); throw; }
+            catch (TargetInvocationException e) { Report(e.InnerException); return true; }
             if (r is IEnumerator e2 && c is MonoBehaviour mb) StartCoroutine(mb, e2, name);
             return true;
+        }
+
+        /// <summary>Exceptions thrown by scripts, logged and kept as Unity does; the frame goes on.</summary>
+        public static readonly List<Exception> Exceptions = new List<Exception>();
+
+        internal static void Report(Exception e)
+        {
+            Exceptions.Add(e);
+            Debug.LogError(e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace);
         }
 
         internal static void Send(GameObject g, string name, object[] args)
@@ -207,7 +218,10 @@ namespace UnityEngine
             while (!co.done && co.stack.Count > 0)
             {
                 var top = co.stack.Peek();
-                if (!top.MoveNext()) { co.stack.Pop(); continue; }
+                bool more;
+                try { more = top.MoveNext(); }
+                catch (Exception e) { Report(e); co.done = true; return; }
+                if (!more) { co.stack.Pop(); continue; }
                 var y = top.Current;
                 if (y is IEnumerator nested) { co.stack.Push(nested); continue; }
                 if (y is WaitForSeconds w) co.resumeAt = Time.time + w.seconds;

@@ -1,0 +1,90 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
+using UnityEngine;
+
+/// <summary>
+/// Does what Unity's inspector did for the scenes: fills each component's serialized references.
+/// A field gets the scene object that carries its name; failing that, a prefab from the start's
+/// table, the scene's instance of a game script, or a new child named after the field that holds
+/// what the field's type needs.
+/// </summary>
+public static class Inspector
+{
+    public static Dictionary<string, Action<GameObject>> Prefabs = new Dictionary<string, Action<GameObject>>();
+    public static Dictionary<string, int> ArraySizes = new Dictionary<string, int>();
+    static GameObject prefabRoot;
+    static readonly Dictionary<string, GameObject> built = new Dictionary<string, GameObject>();
+    static readonly Assembly game = typeof(INPUT_A).Assembly;
+
+    public static void Reset() { prefabRoot = null; built.Clear(); }
+
+    public static void Wire(GameObject root)
+    {
+        foreach (var g in Tree(root).ToList())
+            foreach (var c in g.GetComponents<MonoBehaviour>()) WireComponent(c);
+    }
+
+    static IEnumerable<GameObject> Tree(GameObject g) =>
+        new[] { g }.Concat(Enumerable.Range(0, g.transform.childCount).SelectMany(i => Tree(g.transform.GetChild(i).gameObject)));
+
+    static IEnumerable<GameObject> Scene() => Engine.Roots().Where(g => g.name != "PREFABS").SelectMany(Tree);
+
+    static void WireComponent(MonoBehaviour c)
+    {
+        for (var t = c.GetType(); t != null && t.Assembly == game; t = t.BaseType)
+            foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+            {
+                if (f.IsNotSerialized || (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null)) continue;
+                var v = f.GetValue(c);
+                var ft = f.FieldType;
+                if (ft == typeof(string)) { if (v == null) f.SetValue(c, ""); continue; }
+                if (ft == typeof(AnimationCurve)) { if (v == null) f.SetValue(c, AnimationCurve.Linear(0, 0, 1, 1)); continue; }
+                if (ft.IsArray && typeof(UnityEngine.Object).IsAssignableFrom(ft.GetElementType()))
+                {
+                    if (v != null && ((Array)v).Length > 0) continue;
+                    ArraySizes.TryGetValue(f.Name, out int n);
+                    var a = Array.CreateInstance(ft.GetElementType(), n);
+                    for (int i = 0; i < n; i++) a.SetValue(Make(c, f.Name + "_" + i, ft.GetElementType()), i);
+                    f.SetValue(c, a);
+                    continue;
+                }
+                if (!typeof(UnityEngine.Object).IsAssignableFrom(ft) || (v is UnityEngine.Object o && o)) continue;
+                f.SetValue(c, Make(c, f.Name, ft));
+            }
+    }
+
+    static UnityEngine.Object Make(MonoBehaviour owner, string name, Type t)
+    {
+        if (t == typeof(Sprite)) return Sprite.Create(new Texture2D(1, 1), new Rect(0, 0, 1, 1), new Vector2(0.5f, 0.5f));
+        if (t == typeof(AudioClip)) return new AudioClip { name = name };
+        if (t == typeof(Material)) return new Material();
+        if (t == typeof(Texture2D)) return new Texture2D(1, 1);
+        if (!typeof(Component).IsAssignableFrom(t) && t != typeof(GameObject)) return null;
+        var named = Scene().FirstOrDefault(g => g.name == name);
+        if (named != null && (t == typeof(GameObject) || named.GetComponent(t) != null))
+            return t == typeof(GameObject) ? named : (UnityEngine.Object)named.GetComponent(t);
+        if (!built.TryGetValue(name, out var prefab) && Prefabs.TryGetValue(name, out var build))
+        {
+            if (prefabRoot == null) { prefabRoot = new GameObject("PREFABS"); prefabRoot.SetActive(false); UnityEngine.Object.DontDestroyOnLoad(prefabRoot); }
+            built[name] = prefab = new GameObject(name);
+            prefab.transform.parent = prefabRoot.transform;
+            build(prefab);
+            Wire(prefab);
+        }
+        if (prefab != null) return t == typeof(GameObject) ? prefab : (UnityEngine.Object)prefab.GetComponent(t);
+        if (t.Assembly == game && t != typeof(GameObject))
+        {
+            var found = Scene().Select(g => g.GetComponent(t)).FirstOrDefault(x => x != null);
+            if (found != null) return found;
+        }
+        var child = new GameObject(name);
+        child.transform.SetParent(owner.transform, false);
+        if (t == typeof(GameObject) || t == typeof(Transform)) { child.AddComponent<SpriteRenderer>(); return t == typeof(GameObject) ? child : (UnityEngine.Object)child.transform; }
+        var comp = child.AddComponent(t);
+        if (comp is Collider) child.transform.localPosition = new Vector3(0, 0, 50);
+        if (comp is MonoBehaviour mb) WireComponent(mb);
+        return comp;
+    }
+}
