@@ -8,7 +8,7 @@ using UnityEngine;
 /// Does what Unity's inspector did for the scenes: fills each component's serialized references.
 /// A field gets the scene object that carries its name; failing that, a prefab from the start's
 /// table, the scene's instance of a game script, or a new child named after the field that holds
-/// what the field's type needs.
+/// the engine or plug-in component that the field's type needs.
 /// </summary>
 public static class Inspector
 {
@@ -18,7 +18,12 @@ public static class Inspector
     static readonly Dictionary<string, GameObject> built = new Dictionary<string, GameObject>();
     static readonly Assembly game = typeof(INPUT_A).Assembly;
 
+    static HashSet<GameObject> otherScenes = new HashSet<GameObject>();
+
     public static void Reset() { prefabRoot = null; built.Clear(); }
+
+    /// <summary>Names are looked up in the scene being built, not in the scenes already loaded.</summary>
+    public static void BeginScene() => otherScenes = new HashSet<GameObject>(Engine.Roots());
 
     public static void Wire(GameObject root)
     {
@@ -29,7 +34,7 @@ public static class Inspector
     static IEnumerable<GameObject> Tree(GameObject g) =>
         new[] { g }.Concat(Enumerable.Range(0, g.transform.childCount).SelectMany(i => Tree(g.transform.GetChild(i).gameObject)));
 
-    static IEnumerable<GameObject> Scene() => Engine.Roots().Where(g => g.name != "PREFABS").SelectMany(Tree);
+    static IEnumerable<GameObject> Scene() => Engine.Roots().Where(g => g.name != "PREFABS" && !otherScenes.Contains(g)).SelectMany(Tree);
 
     static void WireComponent(MonoBehaviour c)
     {
@@ -74,17 +79,13 @@ public static class Inspector
             Wire(prefab);
         }
         if (prefab != null) return t == typeof(GameObject) ? prefab : (UnityEngine.Object)prefab.GetComponent(t);
-        if (t.Assembly == game && t != typeof(GameObject))
-        {
-            var found = Scene().Select(g => g.GetComponent(t)).FirstOrDefault(x => x != null);
-            if (found != null) return found;
-        }
+        // A game script is the scene's own instance; the start places each one that the jobs use.
+        if (t.Assembly == game) return Scene().Select(g => g.GetComponent(t)).FirstOrDefault(x => x != null);
         var child = new GameObject(name);
         child.transform.SetParent(owner.transform, false);
         if (t == typeof(GameObject) || t == typeof(Transform)) { child.AddComponent<SpriteRenderer>(); return t == typeof(GameObject) ? child : (UnityEngine.Object)child.transform; }
         var comp = child.AddComponent(t);
         if (comp is Collider) child.transform.localPosition = new Vector3(0, 0, 50);
-        if (comp is MonoBehaviour mb) WireComponent(mb);
         return comp;
     }
 }

@@ -62,8 +62,8 @@ public static class Scenes
         Inspector.Prefabs["Hoja_color"] = p => Add(p, typeof(COLOR_JS), typeof(BoxCollider));
         Inspector.Prefabs["Fuente"] = p => Add(p, typeof(FONT_JS), typeof(BoxCollider));
         Inspector.Prefabs["Frigo"] = p => Add(p, typeof(FRIGO_JS), typeof(BoxCollider));
-        Inspector.Prefabs["Pixel"] = p => Add(p, typeof(BoxCollider));
-        Inspector.Prefabs["Pixel_color"] = p => Add(p, typeof(pixel_color), typeof(BoxCollider));
+        Inspector.Prefabs["Pixel"] = p => Add(p, typeof(MINIPIXEL), typeof(BoxCollider));
+        Inspector.Prefabs["Pixel_color"] = p => Add(p, typeof(pixel_color), typeof(ParticleSystem), typeof(BoxCollider));
         Inspector.Prefabs["PF_SCORE"] = p => Add(p, typeof(GAME_SCORE_ANIMA));
     }
 
@@ -100,6 +100,7 @@ public static class Scenes
 
     static void Loading()
     {
+        Inspector.BeginScene();
         var root = Object("LOADING", typeof(loading), typeof(LOADIND_ANIMA), typeof(LOADING_TIME));
         var l = root.GetComponent<loading>();
         l.nevera = Child(root, "nevera");
@@ -110,7 +111,16 @@ public static class Scenes
 
     static void MainScene()
     {
+        Inspector.BeginScene();
         Camera();
+        Object("admob", typeof(ADMOB), typeof(BANNER_ADAPTER), typeof(RANKING));
+        Object("CS", typeof(CS_ADAPTER));
+        Object("GAv3", typeof(GoogleAnalyticsV3), typeof(LOG_A));
+        Object("Particulas_u", typeof(PARTICLE_JS));
+        Object("WIDGET", typeof(WIDGET_JS));
+        Object("VOLATIL");
+        Object("FOTOMARCADA_FOTOMARCADA", typeof(mostarfoto), typeof(BoxCollider)).transform.position = new Vector3(0, 0, 40);
+        Object("GAME", typeof(GAME_ICE));
         var gestion = Object("GESTION", typeof(GESTION_JS));
         Add(Child(gestion, "BUILD_STATIC"), typeof(VAR_STATIC), typeof(sound), typeof(Toast), typeof(conect_php), typeof(PASTE_CUSTOM));
         Add(Child(gestion, "BUILD_NOTAS"), typeof(notas_constructor));
@@ -123,19 +133,12 @@ public static class Scenes
         Add(Child(gestion, "BUILD_PIXEL"), typeof(pixel_constructor), typeof(PIXEL_INPUT));
         Add(Child(gestion, "BUILD_INPUT"), typeof(INPUT_A));
         foreach (Transform t in gestion.transform) t.gameObject.SetActive(false);
-        Object("admob", typeof(ADMOB), typeof(BANNER_ADAPTER), typeof(RANKING));
-        Object("CS", typeof(CS_ADAPTER));
-        Object("GAv3", typeof(GoogleAnalyticsV3), typeof(LOG_A));
-        Object("Particulas_u", typeof(PARTICLE_JS));
-        Object("WIDGET", typeof(WIDGET_JS));
-        Object("VOLATIL");
-        Object("FOTOMARCADA_FOTOMARCADA", typeof(mostarfoto), typeof(BoxCollider)).transform.position = new Vector3(0, 0, 40);
-        Object("GAME", typeof(GAME_ICE));
         foreach (var r in Engine.Roots().Where(g => g.name != "PREFABS").ToList()) Inspector.Wire(r);
     }
 
     static void Foto()
     {
+        Inspector.BeginScene();
         Camera();
         Object("mostarfoto", typeof(onimage_externa), typeof(touchfoto), typeof(BoxCollider)).transform.position = new Vector3(0, 0, 40);
         Object("JS_FOTO", typeof(JS_FOTO));
@@ -145,6 +148,7 @@ public static class Scenes
 
     static void Marco()
     {
+        Inspector.BeginScene();
         var m = Object("MARCO", typeof(MARCO_JS));
         Inspector.Wire(m);
     }

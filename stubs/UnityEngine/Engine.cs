@@ -80,7 +80,7 @@ namespace UnityEngine
             if (m == null || m.GetParameters().Length != args.Length) return false;
             object r;
             try { r = m.Invoke(c, args); }
-            catch (TargetInvocationException e) { Report(e.InnerException); return true; }
+            catch (TargetInvocationException e) { Report(e.InnerException, c); return true; }
             if (r is IEnumerator e2 && c is MonoBehaviour mb) StartCoroutine(mb, e2, name);
             return true;
         }
@@ -88,10 +88,10 @@ namespace UnityEngine
         /// <summary>Exceptions thrown by scripts, logged and kept as Unity does; the frame goes on.</summary>
         public static readonly List<Exception> Exceptions = new List<Exception>();
 
-        internal static void Report(Exception e)
+        internal static void Report(Exception e, Component where = null)
         {
             Exceptions.Add(e);
-            Debug.LogError(e.GetType().Name + ": " + e.Message + "\n" + e.StackTrace);
+            Debug.LogError(e.GetType().Name + ": " + e.Message + (where != null ? " (" + where.name + ")" : "") + "\n" + e.StackTrace);
         }
 
         internal static void Send(GameObject g, string name, object[] args)
@@ -220,7 +220,7 @@ namespace UnityEngine
                 var top = co.stack.Peek();
                 bool more;
                 try { more = top.MoveNext(); }
-                catch (Exception e) { Report(e); co.done = true; return; }
+                catch (Exception e) { Report(e, co.owner); co.done = true; return; }
                 if (!more) { co.stack.Pop(); continue; }
                 var y = top.Current;
                 if (y is IEnumerator nested) { co.stack.Push(nested); continue; }

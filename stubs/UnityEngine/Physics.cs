@@ -107,6 +107,12 @@ namespace UnityEngine
         internal override (Vector3, Vector3) Bounds() => BoxCollider.Box(transform, offset, new Vector3(radius * 2, radius * 2, float.PositiveInfinity));
     }
 
+    /// <summary>A 3D body: only marks its colliders as moving, so their trigger messages are sent.</summary>
+    public class Rigidbody : Component
+    {
+        public bool isKinematic = true;
+    }
+
     public class Rigidbody2D : Component
     {
         public Vector2 velocity;
@@ -143,15 +149,13 @@ namespace UnityEngine
                 body.transform.position += (Vector3)(body.velocity * dt);
             }
             var now = new HashSet<(Collider, Collider)>();
-            for (int i = 0; i < all.Count; i++)
-                for (int j = i + 1; j < all.Count; j++)
+            var index = all.Select((c, i) => (c, i)).ToDictionary(x => x.c, x => x.i);
+            foreach (var a in all.Where(c => c.gameObject.GetComponent<Rigidbody2D>() != null || c.gameObject.GetComponent<Rigidbody>() != null))
+                foreach (var b in all)
                 {
-                    var a = all[i]; var b = all[j];
-                    if (a.gameObject == b.gameObject) continue;
-                    bool moving = a.gameObject.GetComponent<Rigidbody2D>() != null || b.gameObject.GetComponent<Rigidbody2D>() != null;
-                    bool twoD = a is Collider2D && b is Collider2D;
-                    if ((twoD && !moving) || (!twoD && (a is Collider2D || b is Collider2D))) continue;
-                    if (Overlap(a.Bounds(), b.Bounds())) now.Add((a, b));
+                    if (a.gameObject == b.gameObject || (a is Collider2D) != (b is Collider2D)) continue;
+                    var pair = index[a] < index[b] ? (a, b) : (b, a);
+                    if (!now.Contains(pair) && Overlap(a.Bounds(), b.Bounds())) now.Add(pair);
                 }
             foreach (var (a, b) in now)
             {
