@@ -24,7 +24,10 @@ public static class Host
         var input = args.Length > 0 ? new StreamReader(args[0]) : Console.In;
         string line;
         while ((line = input.ReadLine()) != null)
-            if (!Run(line)) break;
+        {
+            try { if (!Run(line)) break; }
+            catch (ArgumentException e) { Console.WriteLine(e.Message); }
+        }
         return 0;
     }
 
@@ -76,7 +79,7 @@ public static class Host
                 var field = Find(p[1]).GetComponent<InputField>();
                 field.ActivateInputField(); Engine.Step(Frame);
                 field.text = p.Length > 2 ? p[2] : ""; Engine.Run(0.3f, Frame);
-                field.DeactivateInputField(); Engine.Step(Frame); break;
+                field.DeactivateInputField(); Engine.Run(0.3f, Frame); break;
             case "pick": Phone.picked = DateTime.ParseExact(p[1] + " " + (p.Length > 2 ? p[2] : "00:00"), "yyyy-MM-dd HH:mm", CultureInfo.InvariantCulture); Engine.Run(0.5f, Frame); break;
             case "back": Input.PressKey(KeyCode.Escape); Engine.Run(0.5f, Frame); break;
             case "wait": Engine.Run(float.Parse(p[1]), Frame); break;
@@ -102,7 +105,7 @@ public static class Host
     /// <summary>What the object shows: active or not, position, sprite and text.</summary>
     public static string Look(string name)
     {
-        var g = Engine.Roots().SelectMany(r => r.GetComponentsInChildren<Transform>()).Select(t => t.gameObject).FirstOrDefault(o => o.name == name);
+        var g = GameObject.Find(name) ?? Engine.Roots().SelectMany(r => r.GetComponentsInChildren<Transform>()).Select(t => t.gameObject).FirstOrDefault(o => o.name == name);
         if (g == null) return name + ": none";
         var sprite = g.GetComponent<SpriteRenderer>()?.sprite;
         var text = g.GetComponent<TextBox>()?.text ?? g.GetComponent<TextMesh>()?.text ?? g.GetComponent<InputField>()?.text;
