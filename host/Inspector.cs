@@ -22,8 +22,9 @@ public static class Inspector
 
     public static void Reset() { prefabRoot = null; built.Clear(); }
 
-    /// <summary>Names are looked up in the scene being built, not in the scenes already loaded.</summary>
-    public static void BeginScene() => otherScenes = new HashSet<GameObject>(Engine.Roots());
+    /// <summary>Names are looked up in the scene being built, not in the scenes already loaded; the
+    /// prefabs its components get are built with it, so none holds an object of an unloaded scene.</summary>
+    public static void BeginScene() { otherScenes = new HashSet<GameObject>(Engine.Roots()); built.Clear(); }
 
     public static void Wire(GameObject root)
     {
@@ -48,8 +49,8 @@ public static class Inspector
                 if (ft == typeof(AnimationCurve)) { if (v == null) f.SetValue(c, AnimationCurve.Linear(0, 0, 1, 1)); continue; }
                 if (ft.IsArray && typeof(UnityEngine.Object).IsAssignableFrom(ft.GetElementType()))
                 {
-                    if (v != null && ((Array)v).Length > 0) continue;
-                    ArraySizes.TryGetValue(f.Name, out int n);
+                    if (v != null && ((Array)v).Length > 0 && ((Array)v).Cast<object>().All(x => x != null)) continue;
+                    if (!ArraySizes.TryGetValue(f.Name, out int n)) n = v == null ? 0 : ((Array)v).Length;
                     var a = Array.CreateInstance(ft.GetElementType(), n);
                     for (int i = 0; i < n; i++) a.SetValue(Make(c, f.Name + "_" + i, ft.GetElementType()), i);
                     f.SetValue(c, a);
@@ -67,7 +68,10 @@ public static class Inspector
         if (t == typeof(Material)) return new Material();
         if (t == typeof(Texture2D)) return new Texture2D(1, 1);
         if (!typeof(Component).IsAssignableFrom(t) && t != typeof(GameObject)) return null;
-        var named = Scene().FirstOrDefault(g => g.name == name);
+        // A prefab holds no scene object: its names are looked up in the prefab itself.
+        var top = owner.transform;
+        while (top.parent != null && top.parent.gameObject != prefabRoot) top = top.parent;
+        var named = (top.parent != null ? Tree(top.gameObject) : Scene()).FirstOrDefault(g => g.name == name);
         if (named != null && (t == typeof(GameObject) || named.GetComponent(t) != null))
             return t == typeof(GameObject) ? named : (UnityEngine.Object)named.GetComponent(t);
         if (!built.TryGetValue(name, out var prefab) && Prefabs.TryGetValue(name, out var build))

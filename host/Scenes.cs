@@ -44,7 +44,7 @@ public static class Scenes
         Engine.RegisterScene("marco", Marco);
         foreach (var (field, size) in new[] { ("circulos", 8), ("IMAN_HERE", 5), ("HOJA_HERE", 4), ("FRIGO_HERE", 3), ("GO_PAG", 3),
             ("GO_CELDAS", 4), ("GO_PANEL", 14), ("GO_HEADER", 9), ("GO_GAME", 6), ("GO_MARCAS", 25), ("GO_REVOKE", 2),
-            ("TB_BACKUP", 20), ("ICONO_nota", 2), ("sfx", 48), ("PF_EFECTO", 6), ("PF_ICE", 3), ("PF_VASO", 8) })
+            ("TB_BACKUP", 20), ("ICONO_nota", 2), ("sfx", 48), ("PF_EFECTO", 6), ("PF_ICE", 3), ("PF_VASO", 8), ("REFTX", 12) })
             Inspector.ArraySizes[field] = size;
         Inspector.Prefabs["GO_UI"] = ui =>
         {
@@ -53,6 +53,7 @@ public static class Scenes
             Child(canvas, "InputField_1").AddComponent<InputField>();
         };
         Inspector.Prefabs["GO_PANELES"] = p => Add(p, typeof(PANEL_JS), typeof(Panel_evento), typeof(Panel_share), typeof(JS_REF), typeof(CODE_JS));
+        Inspector.Prefabs["GO_PANELES"] += p => p.GetComponent<PANEL_JS>().GO_SOMBRA = GameObject.Find("TIENDA_BLOCK");
         Inspector.Prefabs["GO_MENU"] = p => Add(p, typeof(MENU_JS), typeof(CONECTOR_JS), typeof(BACKUP));
         Inspector.Prefabs["Nota_public"] = p => { Add(p, typeof(NOTAS_JS), typeof(BoxCollider)); p.tag = "nota"; };
         Inspector.Prefabs["Iman"] = p => Add(p, typeof(IMAN_JS), typeof(BoxCollider));
@@ -113,6 +114,7 @@ public static class Scenes
     {
         Inspector.BeginScene();
         Camera();
+        GameObject.Find("TIENDA_BLOCK").AddComponent<SpriteRenderer>(); // the panels' shadow
         Object("admob", typeof(ADMOB), typeof(BANNER_ADAPTER), typeof(RANKING));
         Object("CS", typeof(CS_ADAPTER));
         Object("GAv3", typeof(GoogleAnalyticsV3), typeof(LOG_A));

@@ -5,29 +5,39 @@ using Xunit;
 
 public class PhotoTests : EngineTest
 {
+    static float Width(string name) => GameObject.Find(name).GetComponent<SpriteRenderer>().sprite.rect.width;
+
+    static int Hoja() => (int)GESTION_JS.cargarbd().ExecuteQuery("SELECT ID_HOJA FROM NOTAS WHERE ID=1").Rows[0]["ID_HOJA"];
+
     [Fact]
-    public void GalleryPictureIsLoadedTurnedCapturedAndLoadedBackForTheNote()
+    public void AGalleryPictureIsTurnedCroppedOntoTheNoteLoadedAfterARestartAndDeleted()
     {
         var picture = Path.Combine(DataDir, "picked.png");
         File.WriteAllBytes(picture, new Texture2D(300, 250).EncodeToPNG());
+        var photo = Path.Combine(DataDir, "PHOTO_00001.jpg");
         Environment.SetEnvironmentVariable("GALLERY_PICTURE", picture);
         try
         {
-            var go = new GameObject("FOTO");
-            var image = go.AddComponent<SpriteRenderer>();
-            var foto = go.AddComponent<onimage_externa>();
-            foto.CARGARGALERIA();
-            Assert.Equal(300f, image.sprite.rect.width);
-            Assert.Equal(2f, onimage_externa.scala);
-            foto.ROTAR();
-            Assert.Equal(90f, go.transform.localEulerAngles.z, 3);
-
-            var js = new GameObject("JS_FOTO").AddComponent<JS_FOTO>();
-            js.GO_CAMARA = new GameObject("CAMARA_FOTO");
-            js.CAMARA = js.GO_CAMARA.AddComponent<Camera>();
-            js.capturar(42);
-            Assert.Equal(600f, PASTE_CUSTOM.CARGARFOTO(42).rect.width);
+            Host.Start();
+            foreach (var c in new[] { "tap BUTTON_NEW", "tap BUTTON_NEWFOTO", "tap BUTTON_FGALERIA", "wait 1" }) Host.Run(c);
+            Assert.Equal(300f, Width("mostarfoto"));
+            Host.Run("tap BUTTON_SALIRPANEL"); Host.Run("wait 2");
+            Assert.Null(GameObject.Find("mostarfoto"));
+            Assert.False(File.Exists(photo));
+            foreach (var c in new[] { "tap BUTTON_NEWFOTO", "tap BUTTON_FGALERIA", "wait 1", "tap BUTTON_ROTAR90" }) Host.Run(c);
+            Assert.Equal(90f, GameObject.Find("mostarfoto").transform.localEulerAngles.z, 3);
+            Host.Run("tap BUTTON_RECORTA"); Host.Run("wait 2");
+            Assert.True(File.Exists(photo));
+            Assert.Equal(0, Hoja());
         }
         finally { Environment.SetEnvironmentVariable("GALLERY_PICTURE", null); }
+
+        Host.Start();
+        Host.Run("wait 1");
+        Assert.Equal(600f, Width("NOTE_1/FOTO"));
+        foreach (var c in new[] { "tap NOTE_1", "wait 1", "tap BUTTON_NEWFOTO", "tap BUTTON_DELETEFOTO", "tap BUTTON_SAVE", "wait 1" }) Host.Run(c);
+        Assert.Null(GameObject.Find("NOTE_1/FOTO").GetComponent<SpriteRenderer>().sprite);
+        Assert.False(File.Exists(photo));
+        Assert.Equal(1, Hoja());
     }
 }
