@@ -55,6 +55,8 @@ public static class Scenes
         Inspector.Prefabs["GO_PANELES"] = p => Add(p, typeof(PANEL_JS), typeof(Panel_evento), typeof(Panel_share), typeof(JS_REF), typeof(CODE_JS));
         Inspector.Prefabs["GO_PANELES"] += p => p.GetComponent<PANEL_JS>().GO_SOMBRA = GameObject.Find("TIENDA_BLOCK");
         Inspector.Prefabs["GO_MENU"] = p => Add(p, typeof(MENU_JS), typeof(CONECTOR_JS), typeof(BACKUP));
+        // Unchecked: on each opening of the menu it would overwrite the drive's backup with fewer fields.
+        Inspector.Prefabs["GO_MENU"] += p => p.GetComponent<CONECTOR_JS>().enabled = false;
         Inspector.Prefabs["Nota_public"] = p => { Add(p, typeof(NOTAS_JS), typeof(BoxCollider)); p.tag = "nota"; };
         Inspector.Prefabs["Iman"] = p => Add(p, typeof(IMAN_JS), typeof(BoxCollider));
         Inspector.Prefabs["Iman2"] = p => Add(p, typeof(IMAN_JS), typeof(BoxCollider));

@@ -15,33 +15,38 @@ public class BackupTests : EngineTest
         foreach (var s in steps) { drive.StartCoroutine(s); Engine.Step(); }
     }
 
+    static string Cell(string what, string from) => GESTION_JS.cargarbd().ExecuteQuery("SELECT " + what + " AS V FROM " + from).Rows[0]["V"].ToString();
+
     [Fact]
-    public void BackupComesBackIntoAFreshDataFolderAndRevokeSignsOut()
+    public void ABackupFromTheMenuComesBackIntoAFreshDataFolderAndRevokeSignsOut()
     {
-        // As MENU_JS.SUBIRDATA uploads: 21 fields (coins first, custom design 7 at 9, KEY_6_5 last),
-        // then the notes, then the photo of each photo note (ID_HOJA 0).
-        var data = new string[21];
-        data[0] = "500"; data[9] = "1616"; data[20] = "1";
-        var note = new string[1, 16];
-        note[0, 0] = "42"; note[0, 3] = "Shopping"; note[0, 4] = "milk\nit's 2 % off"; note[0, 6] = "0";
-        File.WriteAllBytes(Path.Combine(DataDir, "PHOTO_00042.jpg"), new byte[] { 1, 2, 3 });
-        Run(drive.InitGoogleDrive(), drive.UploadText(data), drive.Uploadnotes(note), drive.UploadFOTO(42));
-        string fecha = PlayerPrefs.GetString("BACKUP_FECHA");
-        Assert.NotEqual("", PlayerPrefs.GetString("BACKUP_CUENTA"));
+        string design = string.Concat(System.Linq.Enumerable.Repeat("03", 256));
+        Host.Start();
+        foreach (var c in new[] { "tap BUTTON_NEW", "type InputField_0 it's milk", "type InputField_1 2 % off", "tap BUTTON_SAVE", "wait 1" }) Host.Run(c);
+        // The photo, the eighth custom design, a bought magnet and the coins, as their own jobs leave them.
+        GESTION_JS.cargarbd().ExecuteNonQuery("UPDATE NOTAS SET ID_HOJA=0 WHERE ID=1");
+        GESTION_JS.cargarbd().ExecuteNonQuery("UPDATE CUSTOM SET MATRIZ=$0 WHERE ID=7", design);
+        File.WriteAllBytes(Path.Combine(DataDir, "PHOTO_00001.jpg"), new byte[] { 1, 2, 3 });
+        PlayerPrefs.SetInt("KEY_1_40", 1);
+        VAR_STATIC.MEMOCOIN = 777;
+        foreach (var c in new[] { "tap BUTTON_MENU", "tap BACKUP_HEADERSAVE", "tap BACKUP_SAVE1", "wait 5" }) Host.Run(c);
+        Assert.Contains(PlayerPrefs.GetString("BACKUP_FECHA"), Host.Look("TB_BACKUP_8"));
 
-        Environment.SetEnvironmentVariable("DATA_DIR", Path.Combine(DataDir, "fresh"));
-        Run(drive.InitGoogleDrive(), drive.ImportText(), drive.ImportNOTAS(), drive.IMPORTFOTO(42));
-        Assert.Equal(1, PlayerPrefs.GetInt("NOFILE"));
-        Assert.Equal(new[] { fecha, "500", "1616", "1" },
-            new[] { PlayerPrefs.GetString("TEMP_0"), PlayerPrefs.GetString("TEMP_2"), PlayerPrefs.GetString("TEMP_11"), PlayerPrefs.GetString("TEMP_22") });
-        Assert.Equal(1, PlayerPrefs.GetInt("tempnumnota"));
-        Assert.Equal("milk\nit's 2 % off", PlayerPrefs.GetString("NOTAS_0_4"));
-        Assert.Equal("0", PlayerPrefs.GetString("NOTAS_0_6"));
-        Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(Path.Combine(DataDir, "fresh", "PHOTO_00042.jpg")));
+        var fresh = Path.Combine(DataDir, "fresh");
+        Environment.SetEnvironmentVariable("DATA_DIR", fresh);
+        Host.Start();
+        foreach (var c in new[] { "tap BUTTON_MENU", "tap BACKUP_HEADERLOAD", "tap BACKUP_LOAD1", "wait 15" }) Host.Run(c);
+        Assert.Equal(777, PlayerPrefs.GetInt("KEY_6_1"));
+        Assert.Equal(1, PlayerPrefs.GetInt("KEY_1_40"));
+        Assert.Equal(design, Cell("MATRIZ", "CUSTOM WHERE ID=7"));
+        Assert.Equal("it's milk 0", Cell("TITULO || ' ' || ID_HOJA", "NOTAS"));
+        Assert.Equal(new byte[] { 1, 2, 3 }, File.ReadAllBytes(Path.Combine(fresh, "PHOTO_00001.jpg")));
 
-        Run(drive.Revoke(), drive.UploadText(new[] { "0" }));
+        Host.Start();
+        Assert.Contains("it's milk", Host.Look("NOTE_1/TB_lite"));
+        foreach (var c in new[] { "tap BUTTON_MENU", "tap BACKUP_HEADERLOAD", "tap BACKUP_REVOKE" }) Host.Run(c);
         Assert.Equal("", PlayerPrefs.GetString("BACKUP_CUENTA"));
-        Assert.Equal("", PlayerPrefs.GetString("BACKUP_FECHA"));
+        Assert.Null(GoogleDrive.account);
     }
 
     [Fact]
