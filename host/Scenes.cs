@@ -52,8 +52,15 @@ public static class Scenes
             Child(canvas, "InputField_0").AddComponent<InputField>();
             Child(canvas, "InputField_1").AddComponent<InputField>();
         };
-        Inspector.Prefabs["GO_PANELES"] = p => Add(p, typeof(PANEL_JS), typeof(Panel_evento), typeof(Panel_share), typeof(JS_REF), typeof(CODE_JS));
-        Inspector.Prefabs["GO_PANELES"] += p => p.GetComponent<PANEL_JS>().GO_SOMBRA = GameObject.Find("TIENDA_BLOCK");
+        Inspector.Prefabs["GO_PANELES"] = p => Add(p, typeof(PANEL_JS), typeof(Panel_evento), typeof(Panel_share), typeof(JS_REF));
+        Inspector.Prefabs["GO_PANELES"] += p =>
+        {
+            p.GetComponent<PANEL_JS>().GO_SOMBRA = GameObject.Find("TIENDA_BLOCK");
+            // The promo panel's parts (JS_REF.GO_PARTES): 1 takes a promo code (three magnets), 3 a friend's code (four).
+            for (int i = 0; i < 4; i++) Add(Child(p, "GO_PARTES_" + i), i % 2 == 1 ? new[] { typeof(CODE_JS) } : new Type[0]).SetActive(i == 0);
+            foreach (var code in p.GetComponentsInChildren<CODE_JS>()) code.IMAN_HERE = Add(Child(code.gameObject, "IMAN_HERE"));
+            p.transform.Find("GO_PARTES_3").GetComponent<CODE_JS>().MODO = 1;
+        };
         Inspector.Prefabs["GO_MENU"] = p => Add(p, typeof(MENU_JS), typeof(CONECTOR_JS), typeof(BACKUP));
         // Unchecked: on each opening of the menu it would overwrite the drive's backup with fewer fields.
         Inspector.Prefabs["GO_MENU"] += p => p.GetComponent<CONECTOR_JS>().enabled = false;

@@ -47,26 +47,45 @@ public class PromoServerTests : EngineTest, IDisposable
 
     static object LastToast() => Toast.msg[Toast.id_msg - 1];
 
+    static void Run(params string[] commands) { foreach (var c in commands) Host.Run(c); }
+
     [Fact]
-    public void MyCodeIsIssuedAFriendEntersItAndIGetOneReferral()
+    public void FromTheStartMyCodeAFriendsCodePromoCodesTheIceGameAndNoServer()
     {
-        JS_REF.Static_idpag = 2;
-        Run(conect_php.CREARIDUNICO(), 3);
+        Host.Start();
+        Run("tap BUTTON_REF", "tap BUTTON_IRREFERIDOS", "tap REF_OK1", "wait 3");
         string mine = PlayerPrefs.GetString("CODEREF");
         Assert.Matches(@"^(0[0-7]\d-){3}0[0-7]\d$", mine);
-        Assert.Equal(3, JS_REF.Static_idpag);
 
-        Environment.SetEnvironmentVariable("DATA_DIR", Directory.CreateDirectory(Path.Combine(DataDir, "friend")).FullName);
+        Environment.SetEnvironmentVariable("DATA_DIR", Path.Combine(DataDir, "friend"));
+        Host.Start();
         int coins = VAR_STATIC.MEMOCOIN;
-        Run(conect_php.VALIDARREFERIDO(mine), 4);
+        Run("tap BUTTON_REF", "tap BUTTON_IRREFERIR");
+        foreach (var id in mine.Split('-')) Run("tap IMANCODE_" + int.Parse(id));
+        Run("tap BUTTON_CODEOK", "wait 4", "tap BUTTON_CODEOK", "wait 1");
         Assert.Equal(coins + 500, VAR_STATIC.MEMOCOIN);
-        Assert.Equal(1, PlayerPrefs.GetInt("TUREFERENCIA"));
+        Assert.Equal(GESTION_JS.IDIOM[95], LastToast());
+
+        Run("tap BUTTON_IRCODE2", "tap IMANCODE_1", "tap IMANCODE_2", "tap IMANCODE_3", "tap BUTTON_CODEOK", "wait 4", "tap BUTTON_CODEOK", "wait 4");
+        Assert.Equal(coins + 600, VAR_STATIC.MEMOCOIN);
+        Assert.Equal(GESTION_JS.IDIOM[1], LastToast());
+        Run("tap BUTTON_CODERESET", "tap IMANCODE_72", "tap IMANCODE_72", "tap IMANCODE_72", "tap BUTTON_CODEOK", "wait 4");
+        Assert.Equal(GESTION_JS.IDIOM[4], LastToast());
+        Run("tap BUTTON_CODERESET", "tap IMANCODE_36", "tap IMANCODE_36", "tap IMANCODE_36", "tap BUTTON_CODEOK", "wait 1");
+        Assert.True(INPUT_A.en_game);
 
         server.Stop();
         StartServer(); // the count comes back from the server's file
         Environment.SetEnvironmentVariable("DATA_DIR", DataDir);
-        Run(conect_php.REFERIDOS(), 3);
+        Host.Start();
+        coins = VAR_STATIC.MEMOCOIN;
+        Run("tap BUTTON_REF", "tap BUTTON_IRREFERIDOS", "tap REF_REFERIDOS", "wait 3", "tap REF_COBRAR");
         Assert.Equal(1, PlayerPrefs.GetInt("TUSREFERIDOS"));
+        Assert.Equal(coins + 500, VAR_STATIC.MEMOCOIN);
+
+        server.Stop();
+        Run("tap REF_REFERIDOS", "wait 3");
+        Assert.Equal(GESTION_JS.IDIOM[6], LastToast());
     }
 
     [Fact]
@@ -80,35 +99,11 @@ public class PromoServerTests : EngineTest, IDisposable
     }
 
     [Fact]
-    public void APromoCodeCreditsItsCoinsOnceOnly()
+    public void APromoCodePastItsEndGivesItsMessage()
     {
         int coins = VAR_STATIC.MEMOCOIN;
-        Run(conect_php.VALIDARCODE("001002003"), 6);
-        Assert.Equal(coins + 100, VAR_STATIC.MEMOCOIN);
-        Run(conect_php.VALIDARCODE("001002003"), 6);
-        Assert.Equal(coins + 100, VAR_STATIC.MEMOCOIN);
-        Assert.Equal("T1", LastToast());
-    }
-
-    [Theory]
-    [InlineData("072072072", "T4")] // not in promos.txt: FALSE
-    [InlineData("007007007", "T5")] // past its end date: FIN
-    public void AnUnknownOrEndedPromoCodeGivesItsMessage(string code, string message)
-    {
-        int coins = VAR_STATIC.MEMOCOIN;
-        Run(conect_php.VALIDARCODE(code), 6);
-        Assert.Equal(message, LastToast());
+        Run(conect_php.VALIDARCODE("007007007"), 6);
+        Assert.Equal("T5", LastToast());
         Assert.Equal(coins, VAR_STATIC.MEMOCOIN);
-    }
-
-    [Fact]
-    public void WithTheServerStoppedTheNetworkErrorShows()
-    {
-        server.Stop();
-        JS_REF.Static_idpag = 2;
-        Run(conect_php.CREARIDUNICO(), 3);
-        Assert.Equal("T6", LastToast());
-        Assert.Equal(1, JS_REF.Static_idpag);
-        Assert.Equal("", PlayerPrefs.GetString("CODEREF"));
     }
 }
