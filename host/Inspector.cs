@@ -48,8 +48,9 @@ public static class Inspector
                 if (ft == typeof(AnimationCurve)) { if (v == null) f.SetValue(c, AnimationCurve.Linear(0, 0, 1, 1)); continue; }
                 if (ft.IsArray && typeof(UnityEngine.Object).IsAssignableFrom(ft.GetElementType()))
                 {
-                    if (v != null && ((Array)v).Length > 0) continue;
-                    ArraySizes.TryGetValue(f.Name, out int n);
+                    // An array the constructor made empty is replaced, as the scene file's array did.
+                    if (v != null && ((Array)v).Cast<object>().Any(x => x != null)) continue;
+                    if (!ArraySizes.TryGetValue(f.Name, out int n) && v != null) n = ((Array)v).Length;
                     var a = Array.CreateInstance(ft.GetElementType(), n);
                     for (int i = 0; i < n; i++) a.SetValue(Make(c, f.Name + "_" + i, ft.GetElementType()), i);
                     f.SetValue(c, a);

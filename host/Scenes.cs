@@ -44,7 +44,7 @@ public static class Scenes
         Engine.RegisterScene("marco", Marco);
         foreach (var (field, size) in new[] { ("circulos", 8), ("IMAN_HERE", 5), ("HOJA_HERE", 4), ("FRIGO_HERE", 3), ("GO_PAG", 3),
             ("GO_CELDAS", 4), ("GO_PANEL", 14), ("GO_HEADER", 9), ("GO_GAME", 6), ("GO_MARCAS", 25), ("GO_REVOKE", 2),
-            ("TB_BACKUP", 20), ("ICONO_nota", 2), ("sfx", 48), ("PF_EFECTO", 6), ("PF_ICE", 3), ("PF_VASO", 8) })
+            ("TB_BACKUP", 20), ("ICONO_nota", 2), ("sfx", 48), ("PF_EFECTO", 6), ("PF_ICE", 3), ("PF_VASO", 8), ("REFTX", 12), ("GO_PARTES", 4), ("PASOS", 4), ("ICONO", 4) })
             Inspector.ArraySizes[field] = size;
         Inspector.Prefabs["GO_UI"] = ui =>
         {
@@ -52,7 +52,24 @@ public static class Scenes
             Child(canvas, "InputField_0").AddComponent<InputField>();
             Child(canvas, "InputField_1").AddComponent<InputField>();
         };
-        Inspector.Prefabs["GO_PANELES"] = p => Add(p, typeof(PANEL_JS), typeof(Panel_evento), typeof(Panel_share), typeof(JS_REF), typeof(CODE_JS));
+        Inspector.Prefabs["GO_PANELES"] = p =>
+        {
+            Add(p, typeof(PANEL_JS), typeof(Panel_evento), typeof(Panel_share), typeof(CODE_JS));
+            // Panel 4 (video, codes, referrals) carries JS_REF, which sets it up each time it opens.
+            var panels = p.GetComponent<PANEL_JS>().GO_PANEL = Enumerable.Range(0, 14).Select(i => Add(Child(p, "GO_PANEL_" + i))).ToArray();
+            panels[4].AddComponent<JS_REF>();
+            panels[4].SetActive(false);
+            // The panels' shade until PANEL_JS.Start finds TIENDA_BLOCK, behind the picture.
+            p.GetComponent<PANEL_JS>().GO_SOMBRA = Add(Child(p, "GO_SOMBRA"), typeof(BoxCollider));
+            p.GetComponent<PANEL_JS>().GO_SOMBRA.transform.localPosition = new Vector3(0, 0, 50);
+        };
+        Inspector.Prefabs["GO_REALTIENDA"] = p =>
+        {
+            // The real-money store: TIENDA_OFERTA shows its sale page while the monthly offer runs.
+            var o = Add(p, typeof(TIENDA_OFERTA)).GetComponent<TIENDA_OFERTA>();
+            (o.G_tienda = Child(p, "G_tienda")).SetActive(false);
+            (o.G_tienda50 = Child(p, "G_tienda50")).SetActive(false);
+        };
         Inspector.Prefabs["GO_MENU"] = p => Add(p, typeof(MENU_JS), typeof(CONECTOR_JS), typeof(BACKUP));
         Inspector.Prefabs["Nota_public"] = p => { Add(p, typeof(NOTAS_JS), typeof(BoxCollider)); p.tag = "nota"; };
         Inspector.Prefabs["Iman"] = p => Add(p, typeof(IMAN_JS), typeof(BoxCollider));
@@ -113,6 +130,7 @@ public static class Scenes
     {
         Inspector.BeginScene();
         Camera();
+        GameObject.Find("TIENDA_BLOCK").AddComponent<SpriteRenderer>(); // the shade behind the panels and the store
         Object("admob", typeof(ADMOB), typeof(BANNER_ADAPTER), typeof(RANKING));
         Object("CS", typeof(CS_ADAPTER));
         Object("GAv3", typeof(GoogleAnalyticsV3), typeof(LOG_A));
@@ -129,7 +147,12 @@ public static class Scenes
         Add(Child(gestion, "BUILD_HOJAS"), typeof(hojas_constructor));
         Add(Child(gestion, "BUILD_FUENTE"), typeof(fuentes_constructor));
         Add(Child(gestion, "BUILD_FRIGO"), typeof(frigo_constructor));
-        Add(Child(gestion, "BUILD_MENU"), typeof(TUTORIAL_JS), typeof(OFERTA));
+        var menu = Add(Child(gestion, "BUILD_MENU"), typeof(TUTORIAL_JS), typeof(OFERTA));
+        // The tutorial's next button (renamed TUTONEXT_<n> by each step), beside the picture.
+        var tuto = Child(menu, "GO_TUTO");
+        Add(Child(tuto, "GO_NEXT"), typeof(BoxCollider)).transform.localPosition = new Vector3(40, 0, 0);
+        tuto.SetActive(false);
+        Add(Child(menu, "GO_CARTEL")).SetActive(false); // the monthly offer's notice, shown by OFERTA
         Add(Child(gestion, "BUILD_PIXEL"), typeof(pixel_constructor), typeof(PIXEL_INPUT));
         Add(Child(gestion, "BUILD_INPUT"), typeof(INPUT_A));
         foreach (Transform t in gestion.transform) t.gameObject.SetActive(false);

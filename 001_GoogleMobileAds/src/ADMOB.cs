@@ -120,7 +120,7 @@ public class ADMOB : MonoBehaviour
 
 			if (PlayerPrefs.GetInt("KEY_6_5") == 0)
 			{
-				if (banner.inter2 && interstitial.IsLoaded())
+				if (banner.inter2 && interstitial != null && interstitial.IsLoaded())
 				{
 					mostrarintertitial();
 					banner.inter2 = false;

@@ -39,10 +39,8 @@ public class OFERTA : MonoBehaviour
 		if ((((UnityEngine.PlayerPrefs.GetInt("TIPO_APP_PAID")) == (0)) && ((UnityEngine.PlayerPrefs.GetInt("SESION")) > (1))))
 		{
 			fechaatual = System.DateTime.Now;
-			// The end of the sale is built as day date_cerrar of the current month and year, at
-			// 21:00, by parsing text. The result depends on the month/day order of the current
-			// culture.
-			fechafinal = System.DateTime.Parse(((((DateTime.Now.Month) + ("/")) + date_cerrar) + ("/") + System.DateTime.Now.Year) + " 21:00:00 AM");
+			// The end of the sale is day date_cerrar of the current month and year, at 21:00.
+			fechafinal = new System.DateTime(System.DateTime.Now.Year, System.DateTime.Now.Month, date_cerrar, 21, 0, 0);
 			dia = System.DateTime.Now.Day;
 			if ((UnityEngine.PlayerPrefs.HasKey("OFERTA")) == (false))
 			{
