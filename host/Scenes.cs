@@ -44,7 +44,7 @@ public static class Scenes
         Engine.RegisterScene("marco", Marco);
         foreach (var (field, size) in new[] { ("circulos", 8), ("IMAN_HERE", 5), ("HOJA_HERE", 4), ("FRIGO_HERE", 3), ("GO_PAG", 3),
             ("GO_CELDAS", 4), ("GO_PANEL", 14), ("GO_HEADER", 9), ("GO_GAME", 6), ("GO_MARCAS", 25), ("GO_REVOKE", 2),
-            ("TB_BACKUP", 20), ("ICONO_nota", 2), ("sfx", 48), ("PF_EFECTO", 6), ("PF_ICE", 3), ("PF_VASO", 8), ("REFTX", 12), ("GO_PARTES", 4), ("PASOS", 4), ("ICONO", 4) })
+            ("TB_BACKUP", 20), ("ICONO_nota", 2), ("sfx", 48), ("PF_EFECTO", 6), ("PF_ICE", 3), ("PF_VASO", 8), ("REFTX", 12) })
             Inspector.ArraySizes[field] = size;
         Inspector.Prefabs["GO_UI"] = ui =>
         {

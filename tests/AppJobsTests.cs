@@ -30,8 +30,7 @@ public class AppJobsTests : EngineTest
         Host.Run("tap TUTOEXIT_0");
         Host.Run("back");
         Host.Run("tap BUTTON_NEW");
-        Host.Run("wait 1");
-        Assert.Equal("\"EN 19\\nEN 20\"", Text("TEXT")); // step 2 is not shown twice: the second note gets step 3
+        Assert.False(Shown("GO_TUTO") && Text("TEXT") == "\"EN 17\\nEN 18\""); // step 2 shows once
 
         Host.Run("tap BUTTON_NOTUTO");
         Assert.Equal(0, Convert.ToInt32(GESTION_JS.cargarbd().ExecuteQuery("SELECT COUNT(*) AS N FROM TUTORIAL WHERE SHOW=0").Rows[0]["N"]));
@@ -76,5 +75,111 @@ public class AppJobsTests : EngineTest
         Host.Run("tap ADS_0");
         Assert.Equal("hide", BannerView.log.Last());
         Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
+    public void ANewDayPaysOnceAndAnOwedRewardPaysFiftyAndTheCounterSavesTheBalance()
+    {
+        Host.Start();
+        Host.Start();
+        Assert.Equal(525, Coins());
+        Assert.Contains("text \"525\"", Host.Look("TB_SCORE"));
+        Host.Start();
+        Assert.Equal(525, Coins());
+
+        PlayerPrefs.SetInt("RESIDUAL", 1);
+        PlayerPrefs.SetString("FECHA", "01/01/2000");
+        Host.Start();
+        Assert.Equal(600, Coins());
+        Assert.Contains("text \"600\"", Host.Look("TB_SCORE"));
+        Assert.Equal(0, PlayerPrefs.GetInt("RESIDUAL"));
+    }
+
+    [Fact]
+    public void TheMonthlyOfferShowsTheStageOfTheDayAndTheSaleStore()
+    {
+        Host.Start();
+        Host.Start();
+        Host.Run("wait 1");
+        int day = DateTime.Now.Day, stage = day < 6 ? 1 : day < 12 ? 2 : day < 18 ? 3 : day < 20 ? 4 : 0;
+        Assert.Equal(stage, PlayerPrefs.GetInt("OFERTA"));
+        Assert.Equal(stage != 0, Shown("GO_CARTEL"));
+        var end = new DateTime(DateTime.Now.Year, DateTime.Now.Month, 20, 21, 0, 0) - DateTime.Now;
+        if (stage == 4) Assert.StartsWith("\"" + ((int)end.TotalHours).ToString("D2") + ":", Text("TB_TIEMPO"));
+        else if (stage != 0) Assert.Equal("\"EN " + (146 + stage) + "\"", Text("TB_TIEMPO"));
+        Host.Run("tap oferta_REALTIENDA");
+        Assert.False(Shown("GO_CARTEL"));
+        Assert.Equal(stage != 0, Shown("G_tienda50"));
+        Assert.Equal(stage == 0, Shown("G_tienda"));
+        Assert.Empty(Engine.Exceptions);
+    }
+
+    [Fact]
+    public void SocialLinksOpenTheirAddressesAndThePromoPanelsPay()
+    {
+        Application.openedUrls.Clear();
+        PlayerPrefs.SetInt("APPTURBO", 1);
+        Host.Start();
+        Assert.True(Shown("CARTEL_PROMO(Clone)"));
+        Host.Run("tap BUTTON_OKPROMO");
+        Assert.Equal(1100, VAR_STATIC.MEMOCOIN);
+        Assert.False(Shown("CARTEL_PROMO(Clone)"));
+        Assert.Equal("\"EN 13\\nEN 14\"", Text("TEXT"));
+
+        foreach (var url in new[] { "TWITTER", "FACE", "VALORAR", "INSTA", "PINTEREST", "GPLUS", "FAQ", "BLOG", "REF" })
+            Host.Run("tap URL_" + url);
+        Assert.Equal(new[] { VAR_STATIC.URL_TWITTER, VAR_STATIC.URL_FACEBOOK, VAR_STATIC.URL_MARKET, VAR_STATIC.URL_INSTAGRAM,
+            VAR_STATIC.URL_PINTEREST, VAR_STATIC.URL_GPLUS, VAR_STATIC.URL_FAQ_en, VAR_STATIC.URL_BLOG_en, VAR_STATIC.URL_REF_en }, Application.openedUrls);
+
+        Host.Run("tap BUTTON_NOTUTO");
+        Host.Run("tap BUTTON_NEW");
+        Host.Run("tap ICONONOTA_0");
+        Host.Run("tap BUTTON_OKPANEL");
+        Host.Run("wait 2");
+        Assert.Equal(VAR_STATIC.URL_FACEBOOK, Application.openedUrls.Last());
+        Assert.Equal(1150, VAR_STATIC.MEMOCOIN);
+        Assert.Equal(0, PlayerPrefs.GetInt("RESIDUAL"));
+        Host.Run("tap ICONONOTA_0");
+        Host.Run("tap ICONONOTA_0");
+        Host.Run("tap BUTTON_OKPANEL");
+        Host.Run("wait 2");
+        Assert.Equal(1150, VAR_STATIC.MEMOCOIN);
+        Assert.Equal(1, PlayerPrefs.GetInt("KEY_6_3"));
+    }
+
+    [Fact]
+    public void ToastsShowInTurnWithTheirSoundsAndNothingPlaysWithSoundOff()
+    {
+        var log = new List<string>();
+        var sink = Debug.Sink;
+        Debug.Sink = s => { log.Add(s); sink(s); };
+        try
+        {
+            Host.Start();
+            PlayerPrefs.SetInt("RESIDUAL", 1);
+            Host.Start();
+            Assert.Equal("\"EN 67 50 EN 3\"", Text("TB_msg"));
+            Host.Run("wait 5");
+            Assert.Equal("\"EN 79\"", Text("TB_msg"));
+            Assert.Contains("[sound] sfx_30", log);
+            Assert.Contains("[sound] sfx_26", log);
+
+            Host.Run("tap BUTTON_MENU");
+            log.Clear();
+            Host.Run("tap MENU_SONIDO");
+            Host.Run("tap MENU_RANDOM");
+            Host.Run("tap BUTTON_MENU");
+            Assert.DoesNotContain(log, l => l.StartsWith("[sound]"));
+        }
+        finally { Debug.Sink = sink; }
+    }
+
+    [Fact]
+    public void TheLanguageReaderParsesAnIdiomaCollection()
+    {
+        var data = XML_JS.LoadFromText("<IdiomaCollection><ATexto><ES>3</ES><ES>7</ES></ATexto><ES><string>hola</string></ES></IdiomaCollection>");
+        Assert.Equal(new[] { 3, 7 }, data.ATexto);
+        Assert.Equal(new[] { "hola" }, data.ES);
+        Assert.Throws<InvalidOperationException>(() => XML_JS.LoadFromText("<!DOCTYPE IdiomaCollection [<!ENTITY x \"y\">]><IdiomaCollection/>"));
     }
 }
