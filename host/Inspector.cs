@@ -49,8 +49,9 @@ public static class Inspector
                 if (ft == typeof(AnimationCurve)) { if (v == null) f.SetValue(c, AnimationCurve.Linear(0, 0, 1, 1)); continue; }
                 if (ft.IsArray && typeof(UnityEngine.Object).IsAssignableFrom(ft.GetElementType()))
                 {
-                    if (v != null && ((Array)v).Length > 0 && ((Array)v).Cast<object>().All(x => x != null)) continue;
-                    if (!ArraySizes.TryGetValue(f.Name, out int n)) n = v == null ? 0 : ((Array)v).Length;
+                    // An array the constructor made empty is replaced, as the scene file's array did.
+                    if (v != null && ((Array)v).Cast<object>().Any(x => x != null)) continue;
+                    if (!ArraySizes.TryGetValue(f.Name, out int n) && v != null) n = ((Array)v).Length;
                     var a = Array.CreateInstance(ft.GetElementType(), n);
                     for (int i = 0; i < n; i++) a.SetValue(Make(c, f.Name + "_" + i, ft.GetElementType()), i);
                     f.SetValue(c, a);
@@ -68,10 +69,11 @@ public static class Inspector
         if (t == typeof(Material)) return new Material();
         if (t == typeof(Texture2D)) return new Texture2D(1, 1);
         if (!typeof(Component).IsAssignableFrom(t) && t != typeof(GameObject)) return null;
-        // A prefab holds no scene object: its names are looked up in the prefab itself.
+        // A prefab holds no scene object but the named buttons: its other names are looked up in the prefab itself.
         var top = owner.transform;
         while (top.parent != null && top.parent.gameObject != prefabRoot) top = top.parent;
-        var named = (top.parent != null ? Tree(top.gameObject) : Scene()).FirstOrDefault(g => g.name == name);
+        var named = (top.parent != null ? Tree(top.gameObject) : Scene()).FirstOrDefault(g => g.name == name)
+            ?? Scene().FirstOrDefault(g => g.name == name && g.transform.parent?.GetComponent<Camera>() != null);
         if (named != null && (t == typeof(GameObject) || named.GetComponent(t) != null))
             return t == typeof(GameObject) ? named : (UnityEngine.Object)named.GetComponent(t);
         if (!built.TryGetValue(name, out var prefab) && Prefabs.TryGetValue(name, out var build))

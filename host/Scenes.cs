@@ -52,14 +52,27 @@ public static class Scenes
             Child(canvas, "InputField_0").AddComponent<InputField>();
             Child(canvas, "InputField_1").AddComponent<InputField>();
         };
-        Inspector.Prefabs["GO_PANELES"] = p => Add(p, typeof(PANEL_JS), typeof(Panel_evento), typeof(Panel_share), typeof(JS_REF));
-        Inspector.Prefabs["GO_PANELES"] += p =>
+        Inspector.Prefabs["GO_PANELES"] = p =>
         {
+            Add(p, typeof(PANEL_JS), typeof(Panel_evento), typeof(Panel_share));
             p.GetComponent<PANEL_JS>().GO_SOMBRA = GameObject.Find("TIENDA_BLOCK");
+            // Panels 4 (video) and 7 (codes, referrals) are one object carrying JS_REF, which sets
+            // up its video button and its parts each time it opens.
+            var panels = p.GetComponent<PANEL_JS>().GO_PANEL = Enumerable.Range(0, 14).Select(i => i == 7 ? null : Add(Child(p, "GO_PANEL_" + i))).ToArray();
+            panels[7] = panels[4];
+            panels[4].AddComponent<JS_REF>();
+            panels[4].SetActive(false);
             // The promo panel's parts (JS_REF.GO_PARTES): 1 takes a promo code (three magnets), 3 a friend's code (four).
-            for (int i = 0; i < 4; i++) Add(Child(p, "GO_PARTES_" + i), i % 2 == 1 ? new[] { typeof(CODE_JS) } : new Type[0]).SetActive(i == 0);
+            for (int i = 0; i < 4; i++) Add(Child(panels[4], "GO_PARTES_" + i), i % 2 == 1 ? new[] { typeof(CODE_JS) } : new Type[0]).SetActive(i == 0);
             foreach (var code in p.GetComponentsInChildren<CODE_JS>()) code.IMAN_HERE = Add(Child(code.gameObject, "IMAN_HERE"));
-            p.transform.Find("GO_PARTES_3").GetComponent<CODE_JS>().MODO = 1;
+            panels[4].transform.Find("GO_PARTES_3").GetComponent<CODE_JS>().MODO = 1;
+        };
+        Inspector.Prefabs["GO_REALTIENDA"] = p =>
+        {
+            // The real-money store: TIENDA_OFERTA shows its sale page while the monthly offer runs.
+            var o = Add(p, typeof(TIENDA_OFERTA)).GetComponent<TIENDA_OFERTA>();
+            (o.G_tienda = Child(p, "G_tienda")).SetActive(false);
+            (o.G_tienda50 = Child(p, "G_tienda50")).SetActive(false);
         };
         Inspector.Prefabs["GO_MENU"] = p => Add(p, typeof(MENU_JS), typeof(CONECTOR_JS), typeof(BACKUP));
         // Unchecked: on each opening of the menu it would overwrite the drive's backup with fewer fields.
@@ -123,7 +136,7 @@ public static class Scenes
     {
         Inspector.BeginScene();
         Camera();
-        GameObject.Find("TIENDA_BLOCK").AddComponent<SpriteRenderer>(); // the panels' shadow
+        GameObject.Find("TIENDA_BLOCK").AddComponent<SpriteRenderer>(); // the shade behind the panels and the store
         Object("admob", typeof(ADMOB), typeof(BANNER_ADAPTER), typeof(RANKING));
         Object("CS", typeof(CS_ADAPTER));
         Object("GAv3", typeof(GoogleAnalyticsV3), typeof(LOG_A));
@@ -140,7 +153,12 @@ public static class Scenes
         Add(Child(gestion, "BUILD_HOJAS"), typeof(hojas_constructor));
         Add(Child(gestion, "BUILD_FUENTE"), typeof(fuentes_constructor));
         Add(Child(gestion, "BUILD_FRIGO"), typeof(frigo_constructor));
-        Add(Child(gestion, "BUILD_MENU"), typeof(TUTORIAL_JS), typeof(OFERTA));
+        var menu = Add(Child(gestion, "BUILD_MENU"), typeof(TUTORIAL_JS), typeof(OFERTA));
+        // The tutorial's next button (renamed TUTONEXT_<n> by each step), beside the picture.
+        var tuto = Child(menu, "GO_TUTO");
+        Add(Child(tuto, "GO_NEXT"), typeof(BoxCollider)).transform.localPosition = new Vector3(40, 0, 0);
+        tuto.SetActive(false);
+        Add(Child(menu, "GO_CARTEL")).SetActive(false); // the monthly offer's notice, shown by OFERTA
         Add(Child(gestion, "BUILD_PIXEL"), typeof(pixel_constructor), typeof(PIXEL_INPUT));
         Add(Child(gestion, "BUILD_INPUT"), typeof(INPUT_A));
         foreach (Transform t in gestion.transform) t.gameObject.SetActive(false);
