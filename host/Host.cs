@@ -93,12 +93,7 @@ public static class Host
     public static GameObject Find(string name) =>
         GameObject.Find(name) ?? throw new ArgumentException("no active object named " + name);
 
-    static Vector3 ScreenOf(GameObject g)
-    {
-        var c = g.GetComponent<Collider>();
-        var (min, max) = (c.transform.position, c.transform.position);
-        return Camera.main.WorldToScreenPoint(g.transform.position);
-    }
+    static Vector3 ScreenOf(GameObject g) => Camera.main.WorldToScreenPoint(g.transform.position);
 
     static void Press(string name) => Input.Press(ScreenOf(Find(name)));
 

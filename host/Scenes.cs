@@ -65,6 +65,23 @@ public static class Scenes
         Inspector.Prefabs["Pixel"] = p => Add(p, typeof(MINIPIXEL), typeof(BoxCollider));
         Inspector.Prefabs["Pixel_color"] = p => Add(p, typeof(pixel_color), typeof(ParticleSystem), typeof(BoxCollider));
         Inspector.Prefabs["PF_SCORE"] = p => Add(p, typeof(GAME_SCORE_ANIMA));
+        // Cubes fall under gravity; glasses carry a Selector trigger; memory tiles are named by the game.
+        for (int i = 0; i < 3; i++)
+            Inspector.Prefabs["PF_ICE_" + i] = p => { Add(p, typeof(GAME_CUBITO), typeof(Rigidbody2D), typeof(BoxCollider2D), typeof(CircleCollider2D)); p.transform.localScale = Vector3.one * 0.3f; };
+        for (int i = 0; i < 8; i++)
+        {
+            int id = i;
+            Inspector.Prefabs["PF_VASO_" + i] = p =>
+            {
+                var vaso = Add(p, typeof(VASO_JS)).GetComponent<VASO_JS>();
+                vaso.id_vaso = id;
+                vaso.selec = Add(Child(p, "selec"), typeof(Selector), typeof(BoxCollider2D));
+                vaso.selec.transform.localPosition = new Vector3(0, 0.2f, 0);
+                vaso.selec.GetComponent<BoxCollider2D>().size = new Vector2(1.2f, 0.8f);
+                vaso.selec.GetComponent<BoxCollider2D>().isTrigger = true;
+            };
+        }
+        Inspector.Prefabs["PF_FICHA"] = p => Add(p, typeof(BoxCollider));
     }
 
     static GameObject Child(GameObject parent, string name)
@@ -120,9 +137,27 @@ public static class Scenes
         Object("WIDGET", typeof(WIDGET_JS));
         Object("VOLATIL");
         Object("FOTOMARCADA_FOTOMARCADA", typeof(mostarfoto), typeof(BoxCollider)).transform.position = new Vector3(0, 0, 40);
-        Object("GAME", typeof(GAME_ICE));
+        // The ice games, seen from the camera's game view (6, -9): screens, dispenser, belt, dirt destroyer, score, pause.
+        var game = Object("GAME", typeof(GAME_ICE), typeof(GAME_PARTICULAS));
+        game.transform.position = new Vector3(6, -9, 0);
+        for (int i = 0; i < 6; i++) Child(game, "GO_GAME_" + i).SetActive(i == 0);
+        Child(game, "VOLATIL_AQUI");
+        Child(Child(game, "DISPENSADOR"), "DISPENSADOR_ON").SetActive(false);
+        Child(game, "audiogame");
+        var belt = Add(Child(game, "CINTA"), typeof(transportador), typeof(BoxCollider2D));
+        belt.transform.localPosition = new Vector3(0, -4.2f, 0);
+        belt.GetComponent<BoxCollider2D>().size = new Vector2(20, 0.4f);
+        var destructor = Add(Child(game, "DESTRUCTOR"), typeof(Destructor), typeof(BoxCollider2D));
+        destructor.transform.localPosition = new Vector3(0, -7, 0);
+        destructor.GetComponent<BoxCollider2D>().size = new Vector2(30, 1);
+        destructor.GetComponent<BoxCollider2D>().isTrigger = true;
+        Add(Child(game, "RODILLO"), typeof(GAME_rodar));
+        Add(Child(game, "MARCADOR"), typeof(GAME_SCORE), typeof(GAME_LED), typeof(GAME_LED_M), typeof(GAME_LED_M1), typeof(GAME_LED_S));
+        Add(Child(game, "CARTEL"), typeof(GAME_CARTEL));
+        Add(Child(Child(game, "GO_CARTEL_PAUSE1"), "GO_CARTEL1"), typeof(GAME_PAUSE));
+        Add(Child(Child(game, "GO_CARTEL_PAUSE2"), "GO_CARTEL2"), typeof(GAME_PAUSE));
         var gestion = Object("GESTION", typeof(GESTION_JS));
-        Add(Child(gestion, "BUILD_STATIC"), typeof(VAR_STATIC), typeof(sound), typeof(Toast), typeof(conect_php), typeof(PASTE_CUSTOM));
+        Add(Child(gestion, "BUILD_STATIC"), typeof(VAR_STATIC), typeof(sound), typeof(Toast), typeof(conect_php), typeof(PASTE_CUSTOM), typeof(AudioSource));
         Add(Child(gestion, "BUILD_NOTAS"), typeof(notas_constructor));
         Add(Child(gestion, "BUILD_HEADER"), typeof(HEADER_JS), typeof(SCORE_JS));
         Add(Child(gestion, "BUILD_IMANES"), typeof(imanes_constructor));

@@ -390,9 +390,42 @@ public class GAME_ICE : MonoBehaviour
         StartCoroutine(cambiarpantalla(3));
 
     }
+    /// <summary>
+    /// Deals the next board: each level adds two pairs (8 tiles at NIVEL 1, up to 48), four
+    /// seconds per tile and NIVEL coins for clearing it. Tiles start face down (180) and are
+    /// named FICHA_tile-icon for touchficha.
+    /// </summary>
     public IEnumerator CARGAREMEMOMEMO()
     {
         yield return new WaitForSeconds(0.2f);
+        NIVEL++;
+        fichas = NIVEL < 11 ? 4 + 4 * NIVEL : 48;
+        pareja = fichas / 2;
+        segundos = fichas * 4;
+        ganas = NIVEL;
+        int columnas = fichas > 24 ? 6 : 4;
+        scale = 4f / columnas;
+        int[] iconos = new int[fichas];
+        for (int i = 0; i < fichas; i++) iconos[i] = i / 2;
+        iconos = shuffle(iconos);
+        tocada1 = tocada2 = icono1 = icono2 = -1;
+        mostrar1 = mostrar2 = false;
+        for (int i = 0; i < fichas; i++)
+        {
+            FICHA_VECTOR[i] = new Vector3((i % columnas - (columnas - 1) / 2f) * 1.2f * scale, 5 - (i / columnas) * 1.2f * scale, 0);
+            FICHA_ARRAY[i] = (GameObject)Object.Instantiate(PF_FICHA, Vector3.zero, Quaternion.Euler(0, 180, 0));
+            FICHA_ARRAY[i].name = "FICHA_" + i + "-" + iconos[i];
+            FICHA_ARRAY[i].transform.parent = VOLATIL_AQUI2.transform;
+            FICHA_ARRAY[i].transform.localPosition = FICHA_VECTOR[i];
+            FICHA_ARRAY[i].transform.localScale = new Vector3(scale, scale, scale);
+            ID_FICHA[i] = 1;
+        }
+        TB_PAREJAS.GAME(8, "0/" + fichas / 2);
+        TB_PAREJAS_B.GAME_B(8, "0/" + fichas / 2);
+        TB_GANAS.GAME(4, string.Empty + ganas);
+        TB_GANAS_B.GAME_B(4, string.Empty + ganas);
+        CancelInvoke("CRONOMETRO");
+        InvokeRepeating("CRONOMETRO", 0, 1);
     }
     public void CRONOMETRO()
     {

@@ -49,7 +49,7 @@ namespace UnityEngine
 
     public static class Physics
     {
-        /// <summary>The nearest active collider that the ray passes through.</summary>
+        /// <summary>The nearest active 3D collider that the ray passes through (2D colliders are Physics2D's).</summary>
         public static bool Raycast(Ray ray, out RaycastHit hit, float maxDistance = float.PositiveInfinity, int layerMask = ~4)
         {
             hit = default;
@@ -59,7 +59,7 @@ namespace UnityEngine
                 if (!g.activeInHierarchy || (layerMask & (1 << g.layer)) == 0) continue;
                 foreach (var c in g.components.OfType<Collider>())
                 {
-                    if (!c.Live) continue;
+                    if (!c.Live || c is Collider2D) continue;
                     var (min, max) = c.Bounds();
                     if (Slab(ray, min, max, out float d) && d <= maxDistance && d < best)
                     {
@@ -138,7 +138,8 @@ namespace UnityEngine
             a.min.x <= b.max.x && b.min.x <= a.max.x && a.min.y <= b.max.y && b.min.y <= a.max.y;
 
         /// <summary>Moves the bodies, then sends the contact messages of the overlaps that began,
-        /// stayed or ended. A body that hits a solid collider stops on it.</summary>
+        /// stayed or ended. A body that hits a solid collider without a moving body stops on it;
+        /// two falling bodies keep their speeds.</summary>
         internal static void Step(float dt)
         {
             var all = Engine.AllObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components.OfType<Collider>()).Where(c => c.Live).ToList();
@@ -166,7 +167,9 @@ namespace UnityEngine
                     if (a.isTrigger || b.isTrigger) { Send(a, "OnTriggerEnter2D", b); Send(b, "OnTriggerEnter2D", a); }
                     else
                     {
-                        foreach (var body in new[] { a, b }.Select(c => c.gameObject.GetComponent<Rigidbody2D>()).Where(r => r != null)) body.velocity = Vector2.zero;
+                        var (ra, rb) = (a.gameObject.GetComponent<Rigidbody2D>(), b.gameObject.GetComponent<Rigidbody2D>());
+                        if (ra != null && (rb == null || rb.isKinematic)) ra.velocity = Vector2.zero;
+                        if (rb != null && (ra == null || ra.isKinematic)) rb.velocity = Vector2.zero;
                         Send(a, "OnCollisionEnter2D", new Collision2D { collider = b2 });
                         Send(b, "OnCollisionEnter2D", new Collision2D { collider = a2 });
                     }
