@@ -46,22 +46,34 @@ public static class Scenes
             ("GO_CELDAS", 4), ("GO_PANEL", 14), ("GO_HEADER", 9), ("GO_GAME", 6), ("GO_MARCAS", 25), ("GO_REVOKE", 2),
             ("TB_BACKUP", 20), ("ICONO_nota", 2), ("sfx", 48), ("PF_EFECTO", 6), ("PF_ICE", 3), ("PF_VASO", 8) })
             Inspector.ArraySizes[field] = size;
+        Inspector.LeftEmpty.Add("GO_SOMBRA");
         Inspector.Prefabs["GO_UI"] = ui =>
         {
             var canvas = Child(ui, "Canvas");
             Child(canvas, "InputField_0").AddComponent<InputField>();
             Child(canvas, "InputField_1").AddComponent<InputField>();
         };
-        Inspector.Prefabs["GO_PANELES"] = p => Add(p, typeof(PANEL_JS), typeof(Panel_evento), typeof(Panel_share), typeof(JS_REF), typeof(CODE_JS));
+        Inspector.Prefabs["GO_PANELES"] = p =>
+        {
+            Add(p, typeof(PANEL_JS), typeof(Panel_evento), typeof(Panel_share), typeof(JS_REF), typeof(CODE_JS));
+            // The store panel's price button, whose collider is off while a purchase completes.
+            p.GetComponent<PANEL_JS>().boton_compra = Add(Child(p, "boton_compra"), typeof(BoxCollider));
+            p.GetComponent<PANEL_JS>().boton_compra.transform.localPosition = new Vector3(0, 0, 50);
+        };
         Inspector.Prefabs["GO_MENU"] = p => Add(p, typeof(MENU_JS), typeof(CONECTOR_JS), typeof(BACKUP));
         Inspector.Prefabs["Nota_public"] = p => { Add(p, typeof(NOTAS_JS), typeof(BoxCollider)); p.tag = "nota"; };
-        Inspector.Prefabs["Iman"] = p => Add(p, typeof(IMAN_JS), typeof(BoxCollider));
-        Inspector.Prefabs["Iman2"] = p => Add(p, typeof(IMAN_JS), typeof(BoxCollider));
-        Inspector.Prefabs["Iman_custom"] = p => Add(p, typeof(IMAN_JS), typeof(BoxCollider));
-        Inspector.Prefabs["Hoja"] = p => Add(p, typeof(HOJA_JS), typeof(BoxCollider));
+        Inspector.Prefabs["Iman"] = p => Add(p, typeof(IMAN_JS), typeof(BoxCollider)).GetComponent<IMAN_JS>().block_tienda = Lock(p);
+        Inspector.Prefabs["Iman2"] = p => Add(p, typeof(IMAN_JS), typeof(BoxCollider)).GetComponent<IMAN_JS>().block_tienda = Lock(p);
+        Inspector.Prefabs["Iman_custom"] = p =>
+        {
+            var iman = Add(p, typeof(IMAN_JS), typeof(BoxCollider)).GetComponent<IMAN_JS>();
+            iman.block_tienda = Lock(p);
+            iman.PIXEL_EDITOR = Lock(p);
+        };
+        Inspector.Prefabs["Hoja"] = p => Add(p, typeof(HOJA_JS), typeof(BoxCollider)).GetComponent<HOJA_JS>().block_tienda = Lock(p);
         Inspector.Prefabs["Hoja_color"] = p => Add(p, typeof(COLOR_JS), typeof(BoxCollider));
-        Inspector.Prefabs["Fuente"] = p => Add(p, typeof(FONT_JS), typeof(BoxCollider));
-        Inspector.Prefabs["Frigo"] = p => Add(p, typeof(FRIGO_JS), typeof(BoxCollider));
+        Inspector.Prefabs["Fuente"] = p => Add(p, typeof(FONT_JS), typeof(BoxCollider)).GetComponent<FONT_JS>().block_tienda = Lock(p);
+        Inspector.Prefabs["Frigo"] = p => Add(p, typeof(FRIGO_JS), typeof(BoxCollider)).GetComponent<FRIGO_JS>().block_tienda = Lock(p);
         Inspector.Prefabs["Pixel"] = p => Add(p, typeof(MINIPIXEL), typeof(BoxCollider));
         Inspector.Prefabs["Pixel_color"] = p => Add(p, typeof(pixel_color), typeof(ParticleSystem), typeof(BoxCollider));
         Inspector.Prefabs["PF_SCORE"] = p => Add(p, typeof(GAME_SCORE_ANIMA));
@@ -81,6 +93,14 @@ public static class Scenes
         return g;
     }
 
+    /// <summary>A tappable child in front of the item: its padlock (block_tienda) or its editor button.</summary>
+    static GameObject Lock(GameObject item)
+    {
+        var g = Add(Child(item, "block_tienda"), typeof(BoxCollider));
+        g.transform.localPosition = new Vector3(0, 0, -0.1f);
+        return g;
+    }
+
     static GameObject Object(string name, params Type[] components) => Add(Child(null, name), components);
 
     static void Camera()
@@ -94,7 +114,7 @@ public static class Scenes
         {
             var b = Child(cam, Buttons[i]);
             b.transform.localPosition = new Vector3(100 + (i % 10) * 2, (i / 10) * 2, 5);
-            b.AddComponent<BoxCollider>();
+            Add(b, typeof(BoxCollider));
         }
     }
 
