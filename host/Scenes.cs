@@ -69,12 +69,14 @@ public static class Scenes
             var iman = Add(p, typeof(IMAN_JS), typeof(BoxCollider)).GetComponent<IMAN_JS>();
             iman.block_tienda = Lock(p);
             iman.PIXEL_EDITOR = Lock(p);
+            iman.PIXEL_EDITOR.transform.localPosition = new Vector3(0.5f, 0.5f, -0.1f);
+            iman.PIXEL_EDITOR.transform.localScale = new Vector3(0.4f, 0.4f, 1);
         };
         Inspector.Prefabs["Hoja"] = p => Add(p, typeof(HOJA_JS), typeof(BoxCollider)).GetComponent<HOJA_JS>().block_tienda = Lock(p);
         Inspector.Prefabs["Hoja_color"] = p => Add(p, typeof(COLOR_JS), typeof(BoxCollider));
         Inspector.Prefabs["Fuente"] = p => Add(p, typeof(FONT_JS), typeof(BoxCollider)).GetComponent<FONT_JS>().block_tienda = Lock(p);
         Inspector.Prefabs["Frigo"] = p => Add(p, typeof(FRIGO_JS), typeof(BoxCollider)).GetComponent<FRIGO_JS>().block_tienda = Lock(p);
-        Inspector.Prefabs["Pixel"] = p => Add(p, typeof(MINIPIXEL), typeof(BoxCollider));
+        Inspector.Prefabs["Pixel"] = p => Add(p, typeof(BoxCollider));
         Inspector.Prefabs["Pixel_color"] = p => Add(p, typeof(pixel_color), typeof(ParticleSystem), typeof(BoxCollider));
         Inspector.Prefabs["PF_SCORE"] = p => Add(p, typeof(GAME_SCORE_ANIMA));
     }
@@ -126,6 +128,9 @@ public static class Scenes
         l.nevera = Child(root, "nevera");
         l.GO_FRIGO_H = Add(Child(l.nevera, "GO_FRIGO_H"));
         l.GO_FRIGO_F = Add(Child(l.nevera, "GO_FRIGO_F"));
+        // The blank custom magnets that ship with the game, copied once into the data folder.
+        var copy = root.AddComponent<COPY_CUSTOM>();
+        for (int i = 0; i < 8; i++) copy.COPY_CUS("CUSTOM_50" + i + ".png");
         Inspector.Wire(root);
     }
 
@@ -150,7 +155,7 @@ public static class Scenes
         Add(Child(gestion, "BUILD_FUENTE"), typeof(fuentes_constructor));
         Add(Child(gestion, "BUILD_FRIGO"), typeof(frigo_constructor));
         Add(Child(gestion, "BUILD_MENU"), typeof(TUTORIAL_JS), typeof(OFERTA));
-        Add(Child(gestion, "BUILD_PIXEL"), typeof(pixel_constructor), typeof(PIXEL_INPUT));
+        Add(Child(gestion, "BUILD_PIXEL"), typeof(PIXEL_INPUT));
         Add(Child(gestion, "BUILD_INPUT"), typeof(INPUT_A));
         foreach (Transform t in gestion.transform) t.gameObject.SetActive(false);
         foreach (var r in Engine.Roots().Where(g => g.name != "PREFABS").ToList()) Inspector.Wire(r);
