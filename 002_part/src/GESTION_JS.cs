@@ -63,7 +63,8 @@ public partial class GESTION_JS : MonoBehaviour
 		SLEEP = 0.15f;
 	}
 	/// <summary>
-	/// Loads the data, then wakes the constructors one at a time, SLEEP seconds apart.
+	/// Loads the data, then wakes the constructors one at a time, SLEEP seconds apart. The fridges
+	/// come first: VAR_STATIC reads their prices when it draws the next random fridge.
 	/// </summary>
 	public virtual IEnumerator Start()
 	{
@@ -80,7 +81,7 @@ public partial class GESTION_JS : MonoBehaviour
 		}
 		cargarString();
 		cargartuto();
-		foreach (GameObject build in new GameObject[] { BUILD_STATIC, BUILD_NOTAS, BUILD_HEADER, BUILD_IMANES, BUILD_HOJAS, BUILD_FUENTE, BUILD_FRIGO, BUILD_MENU, BUILD_PIXEL, BUILD_INPUT })
+		foreach (GameObject build in new GameObject[] { BUILD_FRIGO, BUILD_STATIC, BUILD_NOTAS, BUILD_HEADER, BUILD_IMANES, BUILD_HOJAS, BUILD_FUENTE, BUILD_MENU, BUILD_PIXEL, BUILD_INPUT })
 		{
 			build.SetActive(true);
 			yield return new WaitForSeconds(SLEEP);

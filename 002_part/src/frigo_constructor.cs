@@ -21,7 +21,7 @@ public class frigo_constructor : UnityEngine.MonoBehaviour
 	}
 
 	/// <summary>
-	/// Indexed by fridge id minus 1. POSEER is only read here.
+	/// Indexed by fridge id minus 1. POSEERFRIGO fills POSEER once the prices are set.
 	/// </summary>
 	[System.NonSerialized]
 	public static int[] COST_PUNTOS = new int[18];
@@ -54,6 +54,7 @@ public class frigo_constructor : UnityEngine.MonoBehaviour
 		COST_PUNTOS[15] = 500;
 		COST_PUNTOS[16] = 500;
 		COST_PUNTOS[17] = 500;
+		GESTION_JS.POSEERFRIGO();
 	}
 
 	public virtual void  Frigos_Load_all()
