@@ -60,6 +60,13 @@ public static class Scenes
             p.GetComponent<PANEL_JS>().boton_compra = Add(Child(p, "boton_compra"), typeof(BoxCollider));
             p.GetComponent<PANEL_JS>().boton_compra.transform.localPosition = new Vector3(0, 0, 50);
         };
+        // The real-money store: one button per coin pack; the product id is the pack's coin count.
+        Inspector.Prefabs["GO_REALTIENDA"] = p =>
+        {
+            var packs = new[] { 500, 1000, 2500, 5000 };
+            for (int i = 0; i < packs.Length; i++)
+                Add(Child(p, "REALTIENDA_" + packs[i]), typeof(BoxCollider)).transform.localPosition = new Vector3(-3 + i * 2, 0, 0);
+        };
         Inspector.Prefabs["GO_MENU"] = p => Add(p, typeof(MENU_JS), typeof(CONECTOR_JS), typeof(BACKUP));
         Inspector.Prefabs["Nota_public"] = p => { Add(p, typeof(NOTAS_JS), typeof(BoxCollider)); p.tag = "nota"; };
         Inspector.Prefabs["Iman"] = p => Add(p, typeof(IMAN_JS), typeof(BoxCollider)).GetComponent<IMAN_JS>().block_tienda = Lock(p);
