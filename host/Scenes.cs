@@ -162,7 +162,8 @@ public static class Scenes
         Add(Child(gestion, "BUILD_FUENTE"), typeof(fuentes_constructor));
         Add(Child(gestion, "BUILD_FRIGO"), typeof(frigo_constructor));
         Add(Child(gestion, "BUILD_MENU"), typeof(TUTORIAL_JS), typeof(OFERTA));
-        Add(Child(gestion, "BUILD_PIXEL"), typeof(PIXEL_INPUT));
+        // The editor paints through the main camera; IMAN_SAVE writes the saved design's picture.
+        Add(Child(gestion, "BUILD_PIXEL"), typeof(PIXEL_INPUT), typeof(IMAN_SAVE)).GetComponent<PIXEL_INPUT>().camara2 = UnityEngine.Camera.main;
         Add(Child(gestion, "BUILD_INPUT"), typeof(INPUT_A));
         foreach (Transform t in gestion.transform) t.gameObject.SetActive(false);
         foreach (var r in Engine.Roots().Where(g => g.name != "PREFABS").ToList()) Inspector.Wire(r);

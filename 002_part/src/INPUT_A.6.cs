@@ -1281,10 +1281,10 @@ UnityEngine.Debug.Log("destruir");
                                 ys.StartCoroutine(sound.sonido(2));
                                 ys.StartCoroutine(ys.mostrar_custom());
                                 yo = 0;
-                                // Custom magnet ids are negative here. "-1" is slot 0 and "-3" is
-                                // slot 2. Exactly 256 cells are copied, one per pixel of the grid.
-                                for (; yo < 256; yo++) PIXEL_INPUT.iman_custom[yo] = PIXEL_INPUT.COLOR_CUSTOM[UnityScript.Lang.UnityBuiltins.parseInt(yk)*-1-1,yo];
-                                    PIXEL_INPUT.edit_id = UnityScript.Lang.UnityBuiltins.parseInt(yk)*-1-1;
+                                // The slot is yk minus 500: "500" is slot 0 and "502" is slot 2.
+                                // Exactly 256 cells are copied, one per pixel of the grid.
+                                for (; yo < 256; yo++) PIXEL_INPUT.iman_custom[yo] = PIXEL_INPUT.COLOR_CUSTOM[UnityScript.Lang.UnityBuiltins.parseInt(yk)-500,yo];
+                                    PIXEL_INPUT.edit_id = UnityScript.Lang.UnityBuiltins.parseInt(yk)-500;
                                 HEADER_JS.HEADER = 5;
                             }
                             else {
