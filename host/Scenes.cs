@@ -43,7 +43,7 @@ public static class Scenes
         Engine.RegisterScene("foto", Foto);
         Engine.RegisterScene("marco", Marco);
         foreach (var (field, size) in new[] { ("circulos", 8), ("IMAN_HERE", 5), ("HOJA_HERE", 4), ("FRIGO_HERE", 3), ("GO_PAG", 3),
-            ("GO_CELDAS", 4), ("GO_PANEL", 14), ("GO_HEADER", 9), ("GO_GAME", 6), ("GO_MARCAS", 25), ("GO_REVOKE", 2),
+            ("GO_CELDAS", 4), ("GO_check", 3), ("GO_PANEL", 14), ("GO_HEADER", 9), ("GO_GAME", 6), ("GO_MARCAS", 25), ("GO_REVOKE", 2),
             ("TB_BACKUP", 20), ("ICONO_nota", 2), ("sfx", 48), ("PF_EFECTO", 6), ("PF_ICE", 3), ("PF_VASO", 8) })
             Inspector.ArraySizes[field] = size;
         Inspector.LeftEmpty.Add("GO_SOMBRA");
@@ -154,6 +154,9 @@ public static class Scenes
         Object("FOTOMARCADA_FOTOMARCADA", typeof(mostarfoto), typeof(BoxCollider)).transform.position = new Vector3(0, 0, 40);
         Object("GAME", typeof(GAME_ICE));
         var gestion = Object("GESTION", typeof(GESTION_JS));
+        // The menu's fridge pages (MENU_JS.GO_PAG), each holding the place its fridges are built at.
+        var menu = Child(gestion, "MENU");
+        for (int i = 0; i < 3; i++) { var pag = Child(menu, "GO_PAG_" + i); Child(pag, "FRIGO_HERE_" + i); pag.SetActive(i == 0); }
         Add(Child(gestion, "BUILD_STATIC"), typeof(VAR_STATIC), typeof(sound), typeof(Toast), typeof(conect_php), typeof(PASTE_CUSTOM));
         Add(Child(gestion, "BUILD_NOTAS"), typeof(notas_constructor));
         Add(Child(gestion, "BUILD_HEADER"), typeof(HEADER_JS), typeof(SCORE_JS));
