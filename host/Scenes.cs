@@ -154,9 +154,6 @@ public static class Scenes
         Object("FOTOMARCADA_FOTOMARCADA", typeof(mostarfoto), typeof(BoxCollider)).transform.position = new Vector3(0, 0, 40);
         Object("GAME", typeof(GAME_ICE));
         var gestion = Object("GESTION", typeof(GESTION_JS));
-        // The menu's fridge pages (MENU_JS.GO_PAG), each holding the place its fridges are built at.
-        var menu = Child(gestion, "MENU");
-        for (int i = 0; i < 3; i++) { var pag = Child(menu, "GO_PAG_" + i); Child(pag, "FRIGO_HERE_" + i); pag.SetActive(i == 0); }
         Add(Child(gestion, "BUILD_STATIC"), typeof(VAR_STATIC), typeof(sound), typeof(Toast), typeof(conect_php), typeof(PASTE_CUSTOM));
         Add(Child(gestion, "BUILD_NOTAS"), typeof(notas_constructor));
         Add(Child(gestion, "BUILD_HEADER"), typeof(HEADER_JS), typeof(SCORE_JS));
@@ -168,6 +165,13 @@ public static class Scenes
         // The editor paints through the main camera; IMAN_SAVE writes the saved design's picture.
         Add(Child(gestion, "BUILD_PIXEL"), typeof(PIXEL_INPUT), typeof(IMAN_SAVE)).GetComponent<PIXEL_INPUT>().camara2 = UnityEngine.Camera.main;
         Add(Child(gestion, "BUILD_INPUT"), typeof(INPUT_A));
+        // The menu's fridge pages (MENU_JS.GO_PAG), each holding the place its fridges are built at.
+        for (int i = 0; i < 3; i++)
+        {
+            var pag = Child(gestion.transform.Find("BUILD_FRIGO").gameObject, "GO_PAG_" + i);
+            Child(pag, "FRIGO_HERE_" + i);
+            pag.SetActive(i == 0);
+        }
         foreach (Transform t in gestion.transform) t.gameObject.SetActive(false);
         foreach (var r in Engine.Roots().Where(g => g.name != "PREFABS").ToList()) Inspector.Wire(r);
     }

@@ -27,14 +27,14 @@ public class GestionTests : EngineTest
         var g = new GameObject("GESTION").AddComponent<GESTION_JS>();
         foreach (var f in typeof(GESTION_JS).GetFields().Where(f => f.FieldType == typeof(GameObject)))
             f.SetValue(g, new GameObject(f.Name));
-        g.BUILD_STATIC.SetActive(false);
+        g.BUILD_FRIGO.SetActive(false);
         g.BUILD_INPUT.SetActive(false);
 
         Engine.Step();
         Assert.Equal("ES 67", GESTION_JS.IDIOM[67]);
         Assert.Equal(1, VAR_STATIC.SOUND);
         Assert.True(GESTION_JS.TUTOS);
-        Assert.True(g.BUILD_STATIC.activeSelf);
+        Assert.True(g.BUILD_FRIGO.activeSelf);
         Assert.False(g.BUILD_INPUT.activeSelf);
 
         Engine.Run(2f);
