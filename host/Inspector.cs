@@ -14,6 +14,8 @@ public static class Inspector
 {
     public static Dictionary<string, Action<GameObject>> Prefabs = new Dictionary<string, Action<GameObject>>();
     public static Dictionary<string, int> ArraySizes = new Dictionary<string, int>();
+    /// <summary>Fields the scene files left empty because the script looks the object up itself.</summary>
+    public static HashSet<string> LeftEmpty = new HashSet<string>();
     static GameObject prefabRoot;
     static readonly Dictionary<string, GameObject> built = new Dictionary<string, GameObject>();
     static readonly Assembly game = typeof(INPUT_A).Assembly;
@@ -42,7 +44,7 @@ public static class Inspector
         for (var t = c.GetType(); t != null && t.Assembly == game; t = t.BaseType)
             foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
             {
-                if (f.IsNotSerialized || (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null)) continue;
+                if (f.IsNotSerialized || (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) || LeftEmpty.Contains(f.Name)) continue;
                 var v = f.GetValue(c);
                 var ft = f.FieldType;
                 if (ft == typeof(string)) { if (v == null) f.SetValue(c, ""); continue; }
@@ -76,10 +78,12 @@ public static class Inspector
             ?? Scene().FirstOrDefault(g => g.name == name && g.transform.parent?.GetComponent<Camera>() != null);
         if (named != null && (t == typeof(GameObject) || named.GetComponent(t) != null))
             return t == typeof(GameObject) ? named : (UnityEngine.Object)named.GetComponent(t);
-        if (!built.TryGetValue(name, out var prefab) && Prefabs.TryGetValue(name, out var build))
+        // A prefab is listed by field name, or as "Class.field" where one name stands for two prefabs.
+        var key = Prefabs.ContainsKey(owner.GetType().Name + "." + name) ? owner.GetType().Name + "." + name : name;
+        if (!built.TryGetValue(key, out var prefab) && Prefabs.TryGetValue(key, out var build))
         {
             if (prefabRoot == null) { prefabRoot = new GameObject("PREFABS"); prefabRoot.SetActive(false); UnityEngine.Object.DontDestroyOnLoad(prefabRoot); }
-            built[name] = prefab = new GameObject(name);
+            built[key] = prefab = new GameObject(name);
             prefab.transform.parent = prefabRoot.transform;
             build(prefab);
             Wire(prefab);

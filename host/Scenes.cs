@@ -43,9 +43,10 @@ public static class Scenes
         Engine.RegisterScene("foto", Foto);
         Engine.RegisterScene("marco", Marco);
         foreach (var (field, size) in new[] { ("circulos", 8), ("IMAN_HERE", 5), ("HOJA_HERE", 4), ("FRIGO_HERE", 3), ("GO_PAG", 3),
-            ("GO_CELDAS", 4), ("GO_PANEL", 14), ("GO_HEADER", 9), ("GO_GAME", 6), ("GO_MARCAS", 25), ("GO_REVOKE", 2),
+            ("GO_CELDAS", 4), ("GO_check", 3), ("GO_PANEL", 14), ("GO_HEADER", 9), ("GO_GAME", 6), ("GO_MARCAS", 25), ("GO_REVOKE", 2),
             ("TB_BACKUP", 20), ("ICONO_nota", 2), ("sfx", 48), ("PF_EFECTO", 6), ("PF_ICE", 3), ("PF_VASO", 8), ("REFTX", 12) })
             Inspector.ArraySizes[field] = size;
+        Inspector.LeftEmpty.Add("GO_SOMBRA");
         Inspector.Prefabs["GO_UI"] = ui =>
         {
             var canvas = Child(ui, "Canvas");
@@ -56,6 +57,9 @@ public static class Scenes
         {
             Add(p, typeof(PANEL_JS), typeof(Panel_evento), typeof(Panel_share));
             p.GetComponent<PANEL_JS>().GO_SOMBRA = GameObject.Find("TIENDA_BLOCK");
+            // The store panel's price button, whose collider is off while a purchase completes.
+            p.GetComponent<PANEL_JS>().boton_compra = Add(Child(p, "boton_compra"), typeof(BoxCollider));
+            p.GetComponent<PANEL_JS>().boton_compra.transform.localPosition = new Vector3(0, 0, 50);
             // Panels 4 (video) and 7 (codes, referrals) are one object carrying JS_REF, which sets
             // up its video button and its parts each time it opens.
             var panels = p.GetComponent<PANEL_JS>().GO_PANEL = Enumerable.Range(0, 14).Select(i => i == 7 ? null : Add(Child(p, "GO_PANEL_" + i))).ToArray();
@@ -73,19 +77,31 @@ public static class Scenes
             var o = Add(p, typeof(TIENDA_OFERTA)).GetComponent<TIENDA_OFERTA>();
             (o.G_tienda = Child(p, "G_tienda")).SetActive(false);
             (o.G_tienda50 = Child(p, "G_tienda50")).SetActive(false);
+            // One button per coin pack; the product id is the pack's coin count.
+            var packs = new[] { 500, 1000, 2500, 5000 };
+            for (int i = 0; i < packs.Length; i++)
+                Add(Child(p, "REALTIENDA_" + packs[i]), typeof(BoxCollider)).transform.localPosition = new Vector3(-3 + i * 2, 0, 0);
         };
         Inspector.Prefabs["GO_MENU"] = p => Add(p, typeof(MENU_JS), typeof(CONECTOR_JS), typeof(BACKUP));
         // Unchecked: on each opening of the menu it would overwrite the drive's backup with fewer fields.
         Inspector.Prefabs["GO_MENU"] += p => p.GetComponent<CONECTOR_JS>().enabled = false;
         Inspector.Prefabs["Nota_public"] = p => { Add(p, typeof(NOTAS_JS), typeof(BoxCollider)); p.tag = "nota"; };
-        Inspector.Prefabs["Iman"] = p => Add(p, typeof(IMAN_JS), typeof(BoxCollider));
-        Inspector.Prefabs["Iman2"] = p => Add(p, typeof(IMAN_JS), typeof(BoxCollider));
-        Inspector.Prefabs["Iman_custom"] = p => Add(p, typeof(IMAN_JS), typeof(BoxCollider));
-        Inspector.Prefabs["Hoja"] = p => Add(p, typeof(HOJA_JS), typeof(BoxCollider));
+        Inspector.Prefabs["Iman"] = p => Add(p, typeof(IMAN_JS), typeof(BoxCollider)).GetComponent<IMAN_JS>().block_tienda = Lock(p);
+        Inspector.Prefabs["CODE_JS.Iman"] = p => Add(p, typeof(BoxCollider)); // a plain magnet to type a code with
+        Inspector.Prefabs["Iman2"] = p => Add(p, typeof(IMAN_JS), typeof(BoxCollider)).GetComponent<IMAN_JS>().block_tienda = Lock(p);
+        Inspector.Prefabs["Iman_custom"] = p =>
+        {
+            var iman = Add(p, typeof(IMAN_JS), typeof(BoxCollider)).GetComponent<IMAN_JS>();
+            iman.block_tienda = Lock(p);
+            iman.PIXEL_EDITOR = Lock(p);
+            iman.PIXEL_EDITOR.transform.localPosition = new Vector3(0.5f, 0.5f, -0.1f);
+            iman.PIXEL_EDITOR.transform.localScale = new Vector3(0.4f, 0.4f, 1);
+        };
+        Inspector.Prefabs["Hoja"] = p => Add(p, typeof(HOJA_JS), typeof(BoxCollider)).GetComponent<HOJA_JS>().block_tienda = Lock(p);
         Inspector.Prefabs["Hoja_color"] = p => Add(p, typeof(COLOR_JS), typeof(BoxCollider));
-        Inspector.Prefabs["Fuente"] = p => Add(p, typeof(FONT_JS), typeof(BoxCollider));
-        Inspector.Prefabs["Frigo"] = p => Add(p, typeof(FRIGO_JS), typeof(BoxCollider));
-        Inspector.Prefabs["Pixel"] = p => Add(p, typeof(MINIPIXEL), typeof(BoxCollider));
+        Inspector.Prefabs["Fuente"] = p => Add(p, typeof(FONT_JS), typeof(BoxCollider)).GetComponent<FONT_JS>().block_tienda = Lock(p);
+        Inspector.Prefabs["Frigo"] = p => Add(p, typeof(FRIGO_JS), typeof(BoxCollider)).GetComponent<FRIGO_JS>().block_tienda = Lock(p);
+        Inspector.Prefabs["Pixel"] = p => Add(p, typeof(BoxCollider));
         Inspector.Prefabs["Pixel_color"] = p => Add(p, typeof(pixel_color), typeof(ParticleSystem), typeof(BoxCollider));
         Inspector.Prefabs["PF_SCORE"] = p => Add(p, typeof(GAME_SCORE_ANIMA));
         // Cubes fall under gravity; glasses carry a Selector trigger; memory tiles are named by the game.
@@ -121,6 +137,14 @@ public static class Scenes
         return g;
     }
 
+    /// <summary>A tappable child in front of the item: its padlock (block_tienda) or its editor button.</summary>
+    static GameObject Lock(GameObject item)
+    {
+        var g = Add(Child(item, "block_tienda"), typeof(BoxCollider));
+        g.transform.localPosition = new Vector3(0, 0, -0.1f);
+        return g;
+    }
+
     static GameObject Object(string name, params Type[] components) => Add(Child(null, name), components);
 
     static void Camera()
@@ -134,7 +158,7 @@ public static class Scenes
         {
             var b = Child(cam, Buttons[i]);
             b.transform.localPosition = new Vector3(100 + (i % 10) * 2, (i / 10) * 2, 5);
-            b.AddComponent<BoxCollider>();
+            Add(b, typeof(BoxCollider));
         }
     }
 
@@ -146,6 +170,9 @@ public static class Scenes
         l.nevera = Child(root, "nevera");
         l.GO_FRIGO_H = Add(Child(l.nevera, "GO_FRIGO_H"));
         l.GO_FRIGO_F = Add(Child(l.nevera, "GO_FRIGO_F"));
+        // The blank custom magnets that ship with the game, copied once into the data folder.
+        var copy = root.AddComponent<COPY_CUSTOM>();
+        for (int i = 0; i < 8; i++) copy.COPY_CUS("CUSTOM_50" + i + ".png");
         Inspector.Wire(root);
     }
 
@@ -194,8 +221,16 @@ public static class Scenes
         Add(Child(tuto, "GO_NEXT"), typeof(BoxCollider)).transform.localPosition = new Vector3(40, 0, 0);
         tuto.SetActive(false);
         Add(Child(menu, "GO_CARTEL")).SetActive(false); // the monthly offer's notice, shown by OFERTA
-        Add(Child(gestion, "BUILD_PIXEL"), typeof(pixel_constructor), typeof(PIXEL_INPUT));
+        // The editor paints through the main camera; IMAN_SAVE writes the saved design's picture.
+        Add(Child(gestion, "BUILD_PIXEL"), typeof(PIXEL_INPUT), typeof(IMAN_SAVE)).GetComponent<PIXEL_INPUT>().camara2 = UnityEngine.Camera.main;
         Add(Child(gestion, "BUILD_INPUT"), typeof(INPUT_A));
+        // The menu's fridge pages (MENU_JS.GO_PAG), each holding the place its fridges are built at.
+        for (int i = 0; i < 3; i++)
+        {
+            var pag = Child(gestion.transform.Find("BUILD_FRIGO").gameObject, "GO_PAG_" + i);
+            Child(pag, "FRIGO_HERE_" + i);
+            pag.SetActive(i == 0);
+        }
         foreach (Transform t in gestion.transform) t.gameObject.SetActive(false);
         foreach (var r in Engine.Roots().Where(g => g.name != "PREFABS").ToList()) Inspector.Wire(r);
     }
