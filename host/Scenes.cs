@@ -52,19 +52,25 @@ public static class Scenes
             Child(canvas, "InputField_0").AddComponent<InputField>();
             Child(canvas, "InputField_1").AddComponent<InputField>();
         };
-        Inspector.Prefabs["GO_PANELES"] = p => Add(p, typeof(PANEL_JS), typeof(Panel_evento), typeof(Panel_share), typeof(JS_REF), typeof(CODE_JS));
+        Inspector.Prefabs["GO_PANELES"] = p =>
+        {
+            Add(p, typeof(PANEL_JS), typeof(Panel_evento), typeof(Panel_share), typeof(JS_REF), typeof(CODE_JS));
+            p.GetComponent<PANEL_JS>().GO_SOMBRA = Add(Child(p, "GO_SOMBRA"), typeof(BoxCollider)); // until Start finds TIENDA_BLOCK
+        };
         Inspector.Prefabs["GO_MENU"] = p => Add(p, typeof(MENU_JS), typeof(CONECTOR_JS), typeof(BACKUP));
-        Inspector.Prefabs["Nota_public"] = p => { Add(p, typeof(NOTAS_JS), typeof(BoxCollider)); p.tag = "nota"; };
-        Inspector.Prefabs["Iman"] = p => Add(p, typeof(IMAN_JS), typeof(BoxCollider));
-        Inspector.Prefabs["Iman2"] = p => Add(p, typeof(IMAN_JS), typeof(BoxCollider));
+        // A note is a trigger with a kinematic body, so a dragged note gets OnTriggerStay/Exit from the others.
+        Inspector.Prefabs["Nota_public"] = p => { Add(p, typeof(NOTAS_JS), typeof(BoxCollider), typeof(Rigidbody)); p.tag = "nota"; p.GetComponent<BoxCollider>().isTrigger = true; };
+        Inspector.Prefabs["Iman"] = p => Padlock(Add(p, typeof(IMAN_JS), typeof(BoxCollider)).GetComponent<IMAN_JS>().block_tienda = Child(p, "block_tienda"));
+        Inspector.Prefabs["Iman2"] = p => Padlock(Add(p, typeof(IMAN_JS), typeof(BoxCollider)).GetComponent<IMAN_JS>().block_tienda = Child(p, "block_tienda"));
         Inspector.Prefabs["Iman_custom"] = p => Add(p, typeof(IMAN_JS), typeof(BoxCollider));
-        Inspector.Prefabs["Hoja"] = p => Add(p, typeof(HOJA_JS), typeof(BoxCollider));
+        Inspector.Prefabs["Hoja"] = p => Padlock(Add(p, typeof(HOJA_JS), typeof(BoxCollider)).GetComponent<HOJA_JS>().block_tienda = Child(p, "block_tienda"));
         Inspector.Prefabs["Hoja_color"] = p => Add(p, typeof(COLOR_JS), typeof(BoxCollider));
-        Inspector.Prefabs["Fuente"] = p => Add(p, typeof(FONT_JS), typeof(BoxCollider));
+        Inspector.Prefabs["Fuente"] = p => Padlock(Add(p, typeof(FONT_JS), typeof(BoxCollider)).GetComponent<FONT_JS>().block_tienda = Child(p, "block_tienda"));
         Inspector.Prefabs["Frigo"] = p => Add(p, typeof(FRIGO_JS), typeof(BoxCollider));
         Inspector.Prefabs["Pixel"] = p => Add(p, typeof(MINIPIXEL), typeof(BoxCollider));
         Inspector.Prefabs["Pixel_color"] = p => Add(p, typeof(pixel_color), typeof(ParticleSystem), typeof(BoxCollider));
         Inspector.Prefabs["PF_SCORE"] = p => Add(p, typeof(GAME_SCORE_ANIMA));
+        for (int i = 0; i < 6; i++) Inspector.Prefabs["PF_EFECTO_" + i] = p => Add(p, typeof(ParticleSystem));
     }
 
     static GameObject Child(GameObject parent, string name)
@@ -79,6 +85,13 @@ public static class Scenes
         if (g.GetComponent<SpriteRenderer>() == null) g.AddComponent<SpriteRenderer>();
         foreach (var t in components) g.AddComponent(t);
         return g;
+    }
+
+    /// <summary>The padlock over a shop item: a collider in front of it, so a tap reaches the lock.</summary>
+    static void Padlock(GameObject l)
+    {
+        Add(l, typeof(BoxCollider));
+        l.transform.localPosition = new Vector3(0, 0, -0.1f);
     }
 
     static GameObject Object(string name, params Type[] components) => Add(Child(null, name), components);
@@ -113,6 +126,7 @@ public static class Scenes
     {
         Inspector.BeginScene();
         Camera();
+        Add(GameObject.Find("TIENDA_BLOCK")); // the panels' shade (PANEL_JS.GO_SOMBRA) fades in and out
         Object("admob", typeof(ADMOB), typeof(BANNER_ADAPTER), typeof(RANKING));
         Object("CS", typeof(CS_ADAPTER));
         Object("GAv3", typeof(GoogleAnalyticsV3), typeof(LOG_A));

@@ -24,14 +24,23 @@ public class CS_ADAPTER : MonoBehaviour
 		Phone.Share(tex.EncodeToPNG(), subject, text);
 	}
 
-	/// <summary>Opens the picker; a chosen date sets fechamarcada, a closed picker leaves it.</summary>
+	private bool abierto;
+
+	/// <summary>Opens the picker; a chosen date sets fechamarcada, at once or when the phone answers
+	/// while the picker is still open.</summary>
 	public virtual void PICKER_DATE()
 	{
+		abierto = Phone.picked == null;
 		if (Phone.picked != null)
 		{
 			fecha = Phone.picked.Value;
 			fechamarcada = true;
 		}
+	}
+
+	public virtual void Update()
+	{
+		if (abierto && Phone.picked != null) PICKER_DATE();
 	}
 
 	public virtual string GET_DATE()
