@@ -55,7 +55,10 @@ public static class Scenes
         Inspector.Prefabs["GO_PANELES"] = p =>
         {
             Add(p, typeof(PANEL_JS), typeof(Panel_evento), typeof(Panel_share), typeof(JS_REF), typeof(CODE_JS));
-            p.GetComponent<PANEL_JS>().GO_SOMBRA = Add(Child(p, "GO_SOMBRA"), typeof(BoxCollider)); // until Start finds TIENDA_BLOCK
+            var panel = p.GetComponent<PANEL_JS>();
+            panel.GO_SOMBRA = Add(Child(p, "GO_SOMBRA"), typeof(BoxCollider)); // until Start finds TIENDA_BLOCK
+            panel.boton_compra = Add(Child(p, "boton_compra"), typeof(BoxCollider));
+            panel.GO_SOMBRA.transform.localPosition = panel.boton_compra.transform.localPosition = new Vector3(0, 0, 50);
         };
         Inspector.Prefabs["GO_MENU"] = p => Add(p, typeof(MENU_JS), typeof(CONECTOR_JS), typeof(BACKUP));
         // A note is a trigger with a kinematic body, so a dragged note gets OnTriggerStay/Exit from the others.

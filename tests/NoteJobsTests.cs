@@ -13,7 +13,7 @@ public class NoteJobsTests : EngineTest
     static string Notas(string cols) => string.Join(" ", GESTION_JS.cargarbd().ExecuteQuery("SELECT " + cols + " FROM NOTAS ORDER BY ID").Rows.Select(r => string.Join(",", r.Values)));
 
     /// <summary>No script exception but the offer's date (OFERTA) and the referral page (JS_REF), which are not note jobs.</summary>
-    static void NoErrors() => Assert.DoesNotContain(Engine.Exceptions, e => !e.StackTrace.Contains("OFERTA") && !e.StackTrace.Contains("JS_REF"));
+    static void NoErrors() => Assert.DoesNotContain(Engine.Exceptions, e => !e.ToString().Contains("OFERTA") && !e.ToString().Contains("JS_REF"));
 
     static NOTAS_JS Nota(string name) => GameObject.Find(name).GetComponent<NOTAS_JS>();
 
@@ -40,6 +40,28 @@ public class NoteJobsTests : EngineTest
         Do("tap BUTTON_NEW", "wait 1", "type InputField_1 eggs", "tap BUTTON_SAVE", "wait 1", "tap NOTE_2", "wait 1");
         Assert.Equal("", Col(2, "TITULO"));
         Assert.Equal("EN 62\neggs", Nota("NOTE_2").TB_big.text);
+        NoErrors();
+    }
+
+    [Fact]
+    public void StyleIsSavedInItsColumnsAndALockedItemShowsItsPadlock()
+    {
+        StartWith(1);
+        int color = (int)Col(1, "ID_COLOR") == 3 ? 4 : 3; // a new note has a random colour; tapping the note's own colour clears it
+        Do("tap NOTE_1", "wait 1", "tap IMAN_2", "tap HOJA_2", "tap COLOR_" + color, "tap FUENTE_2", "tap BUTTON_COLORFONT", "tap BUTTON_SIZE+",
+            "tap BUTTON_ALIG", "tap EFECTO_1", "tap BUTTON_SAVE", "wait 1");
+        Assert.Equal($"2,2,{color},2,1,0.25,1,1", Notas("ID_IMAN, ID_HOJA, ID_COLOR, ID_FUENTE, C_FONT, round(SIZE, 2), ALIG, EFECTO"));
+
+        Do("tap NOTE_1", "wait 1");
+        foreach (var kind in new[] { "COSTEIMAN_", "COSTEHOJA_", "COSTEFONT_" })
+        {
+            var padlock = Engine.Roots().SelectMany(r => r.GetComponentsInChildren<Transform>()).First(t => t.name.StartsWith(kind) && t.gameObject.activeInHierarchy);
+            Do("tap " + padlock.parent.name, "wait 1");
+            Assert.Equal(0, PANEL_JS.tipopanel);
+            Do("tap BUTTON_SALIRPANEL", "wait 1");
+        }
+        Do("tap BUTTON_SAVE", "wait 1");
+        Assert.Equal("2,2,2", Notas("ID_IMAN, ID_HOJA, ID_FUENTE"));
         NoErrors();
     }
 }
