@@ -17,6 +17,10 @@ public class NoteJobsTests : EngineTest
 
     static NOTAS_JS Nota(string name) => GameObject.Find(name).GetComponent<NOTAS_JS>();
 
+    /// <summary>The notes as the board shows them: rows from the top, each row left to right.</summary>
+    static string Board(string prefix) => string.Join(" ", Engine.Roots().SelectMany(r => r.GetComponentsInChildren<NOTAS_JS>())
+        .Where(n => n.name.StartsWith(prefix)).OrderBy(n => -System.Math.Round(n.transform.position.y)).ThenBy(n => n.transform.position.x).Select(n => n.name));
+
     /// <summary>Starts past the tutorial and writes notes 1..n ("n1", "n2"...): note n ends at ORDEN 1.</summary>
     static void StartWith(int n)
     {
@@ -62,6 +66,18 @@ public class NoteJobsTests : EngineTest
         }
         Do("tap BUTTON_SAVE", "wait 1");
         Assert.Equal("2,2,2", Notas("ID_IMAN, ID_HOJA, ID_FUENTE"));
+        NoErrors();
+    }
+
+    [Fact]
+    public void DragOntoAnotherNoteReordersTheBoardAndItHoldsAfterARestart()
+    {
+        StartWith(3);
+        Do("drag NOTE_3 NOTE_1", "wait 1");
+        Assert.Equal("1,2 2,1 3,3", Notas("ID, ORDEN"));
+        Assert.Equal("NOTE_2 NOTE_1 NOTE_3", Board("NOTE_"));
+        Host.Start();
+        Assert.Equal("NOTE_2 NOTE_1 NOTE_3", Board("NOTE_"));
         NoErrors();
     }
 }
