@@ -80,4 +80,29 @@ public class NoteJobsTests : EngineTest
         Assert.Equal("NOTE_2 NOTE_1 NOTE_3", Board("NOTE_"));
         NoErrors();
     }
+
+    [Fact]
+    public void ArchiveRestoreDeleteOneAndDeleteAllKeepEstadoOrdenAndTheBoard()
+    {
+        StartWith(3);
+        Do("tap NOTE_2", "wait 1", "tap BUTTON_AARCHIVO", "wait 1");
+        Assert.Equal("1,0,2 2,1,1 3,0,1", Notas("ID, ESTADO, ORDEN"));
+        Assert.Equal("NOTE_3 NOTE_1", Board("NOTE_"));
+
+        Do("tap NOTE_3", "wait 1", "tap BUTTON_AARCHIVO", "wait 1", "tap NOTE_1", "wait 1", "tap BUTTON_AARCHIVO", "wait 1");
+        Do("tap BUTTON_ARCHIVOS", "wait 1", "tap ARCHIVO_2", "wait 1", "tap BUTTON_RECO", "wait 1");
+        Assert.Equal("1,1,1 2,0,1 3,1,2", Notas("ID, ESTADO, ORDEN"));
+        Assert.Equal("ARCHIVO_1 ARCHIVO_3", Board("ARCHIVO_"));
+
+        Do("tap ARCHIVO_1", "wait 1", "tap BUTTON_DELE", "wait 2");
+        Assert.Equal("2,0,1 3,1,1", Notas("ID, ESTADO, ORDEN"));
+        Assert.Equal("ARCHIVO_3", Board("ARCHIVO_"));
+
+        Do("tap BUTTON_DELETEALL", "wait 1", "tap BUTTON_OKPANEL", "wait 2");
+        Assert.Equal("2,0,1", Notas("ID, ESTADO, ORDEN"));
+        Assert.Equal("", Board("ARCHIVO_"));
+        Do("tap BUTTON_NOTAS", "wait 1");
+        Assert.Equal("NOTE_2", Board("NOTE_"));
+        NoErrors();
+    }
 }
