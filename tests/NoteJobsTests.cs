@@ -105,4 +105,27 @@ public class NoteJobsTests : EngineTest
         Assert.Equal("NOTE_2", Board("NOTE_"));
         NoErrors();
     }
+
+    [Fact]
+    public void ReminderIsScheduledAndSavedDeletedAndClearedAtStartOnceItHasPassed()
+    {
+        Phone.picked = null;
+        Phone.notifications.Clear();
+        StartWith(1);
+        Do("tap NOTE_1", "wait 1", "tap BUTTON_EVENT", "wait 1", "pick 2099-01-02 10:30", "tap BUTTON_OKPANEL", "wait 1");
+        int push = (int)Col(1, "ID_PUSH");
+        Assert.Equal("2099-01-02 10:30:00", Col(1, "EVENTO"));
+        Assert.Equal("2099-01-02 10:30:00 | n1 | ", Phone.notifications[push]);
+
+        Do("tap BUTTON_EVENT", "wait 1", "tap BUTTON_NOOKPANEL", "wait 1");
+        Assert.Equal("NULL,-1", Notas("EVENTO, ID_PUSH"));
+        Assert.Empty(Phone.notifications);
+
+        Do("pick 2020-01-02 10:30", "tap BUTTON_EVENT", "wait 1", "tap BUTTON_OKPANEL", "wait 1");
+        Assert.Equal("2020-01-02 10:30:00", Col(1, "EVENTO"));
+        Host.Start();
+        Assert.Equal("NULL,-1", Notas("EVENTO, ID_PUSH"));
+        Phone.picked = null;
+        NoErrors();
+    }
 }
