@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -127,5 +128,40 @@ public class NoteJobsTests : EngineTest
         Assert.Equal("NULL,-1", Notas("EVENTO, ID_PUSH"));
         Phone.picked = null;
         NoErrors();
+    }
+
+    [Fact]
+    public void ShareHandsThePortraitOrTheSquareImageToThePhoneAndTheFirstPays50Coins()
+    {
+        StartWith(1);
+        int coins = VAR_STATIC.MEMOCOIN;
+        Do("tap NOTE_1", "wait 1", "tap BUTTON_SHARE", "wait 1", "tap BUTTON_OKPANEL", "wait 7");
+        Assert.Equal("880x1440", PngSize());
+        Assert.EndsWith(GESTION_JS.IDIOM[73] + "\n" + VAR_STATIC.URL_MARKET_WEB, File.ReadAllText(Path.Combine(DataDir, "shared.txt")));
+        Assert.Equal(coins + 50, VAR_STATIC.MEMOCOIN);
+
+        Assert.Null(GameObject.Find("MARCO"));
+        Do("tap BUTTON_SHARE", "wait 1", "tap BUTTON_OKPANEL-I", "wait 8");
+        Assert.Equal("1280x1280", PngSize());
+        Assert.NotNull(GameObject.Find("MARCO"));
+        Assert.Equal(coins + 50, VAR_STATIC.MEMOCOIN);
+        NoErrors();
+    }
+
+    [Fact]
+    public void SavingANoteWritesItsWidgetImageAndArchivingRemovesIt()
+    {
+        StartWith(1);
+        var widget = Path.Combine(DataDir, "W_00001.png");
+        Assert.True(new FileInfo(widget).Length > 0);
+        Do("tap NOTE_1", "wait 1", "tap BUTTON_AARCHIVO", "wait 1");
+        Assert.False(File.Exists(widget));
+        NoErrors();
+    }
+
+    string PngSize()
+    {
+        var b = File.ReadAllBytes(Path.Combine(DataDir, "shared.png"));
+        return System.Buffers.Binary.BinaryPrimitives.ReadInt32BigEndian(b.AsSpan(16)) + "x" + System.Buffers.Binary.BinaryPrimitives.ReadInt32BigEndian(b.AsSpan(20));
     }
 }
