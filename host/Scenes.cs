@@ -63,12 +63,12 @@ public static class Scenes
         Inspector.Prefabs["GO_MENU"] = p => Add(p, typeof(MENU_JS), typeof(CONECTOR_JS), typeof(BACKUP));
         // A note is a trigger with a kinematic body, so a dragged note gets OnTriggerStay/Exit from the others.
         Inspector.Prefabs["Nota_public"] = p => { Add(p, typeof(NOTAS_JS), typeof(BoxCollider), typeof(Rigidbody)); p.tag = "nota"; p.GetComponent<BoxCollider>().isTrigger = true; };
-        Inspector.Prefabs["Iman"] = p => Padlock(Add(p, typeof(IMAN_JS), typeof(BoxCollider)).GetComponent<IMAN_JS>().block_tienda = Child(p, "block_tienda"));
-        Inspector.Prefabs["Iman2"] = p => Padlock(Add(p, typeof(IMAN_JS), typeof(BoxCollider)).GetComponent<IMAN_JS>().block_tienda = Child(p, "block_tienda"));
+        Inspector.Prefabs["Iman"] = p => Add(p, typeof(IMAN_JS), typeof(BoxCollider)).GetComponent<IMAN_JS>().block_tienda = Padlock(p);
+        Inspector.Prefabs["Iman2"] = p => Add(p, typeof(IMAN_JS), typeof(BoxCollider)).GetComponent<IMAN_JS>().block_tienda = Padlock(p);
         Inspector.Prefabs["Iman_custom"] = p => Add(p, typeof(IMAN_JS), typeof(BoxCollider));
-        Inspector.Prefabs["Hoja"] = p => Padlock(Add(p, typeof(HOJA_JS), typeof(BoxCollider)).GetComponent<HOJA_JS>().block_tienda = Child(p, "block_tienda"));
+        Inspector.Prefabs["Hoja"] = p => Add(p, typeof(HOJA_JS), typeof(BoxCollider)).GetComponent<HOJA_JS>().block_tienda = Padlock(p);
         Inspector.Prefabs["Hoja_color"] = p => Add(p, typeof(COLOR_JS), typeof(BoxCollider));
-        Inspector.Prefabs["Fuente"] = p => Padlock(Add(p, typeof(FONT_JS), typeof(BoxCollider)).GetComponent<FONT_JS>().block_tienda = Child(p, "block_tienda"));
+        Inspector.Prefabs["Fuente"] = p => Add(p, typeof(FONT_JS), typeof(BoxCollider)).GetComponent<FONT_JS>().block_tienda = Padlock(p);
         Inspector.Prefabs["Frigo"] = p => Add(p, typeof(FRIGO_JS), typeof(BoxCollider));
         Inspector.Prefabs["Pixel"] = p => Add(p, typeof(MINIPIXEL), typeof(BoxCollider));
         Inspector.Prefabs["Pixel_color"] = p => Add(p, typeof(pixel_color), typeof(ParticleSystem), typeof(BoxCollider));
@@ -91,10 +91,11 @@ public static class Scenes
     }
 
     /// <summary>The padlock over a shop item: a collider in front of it, so a tap reaches the lock.</summary>
-    static void Padlock(GameObject l)
+    static GameObject Padlock(GameObject item)
     {
-        Add(l, typeof(BoxCollider));
+        var l = Add(Child(item, "block_tienda"), typeof(BoxCollider));
         l.transform.localPosition = new Vector3(0, 0, -0.1f);
+        return l;
     }
 
     static GameObject Object(string name, params Type[] components) => Add(Child(null, name), components);
