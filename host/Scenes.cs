@@ -85,7 +85,8 @@ public static class Scenes
         Inspector.Prefabs["GO_MENU"] = p => Add(p, typeof(MENU_JS), typeof(CONECTOR_JS), typeof(BACKUP));
         // Unchecked: on each opening of the menu it would overwrite the drive's backup with fewer fields.
         Inspector.Prefabs["GO_MENU"] += p => p.GetComponent<CONECTOR_JS>().enabled = false;
-        Inspector.Prefabs["Nota_public"] = p => { Add(p, typeof(NOTAS_JS), typeof(BoxCollider)); p.tag = "nota"; };
+        // A note is a trigger with a kinematic body, so a dragged note gets OnTriggerStay/Exit from the others.
+        Inspector.Prefabs["Nota_public"] = p => { Add(p, typeof(NOTAS_JS), typeof(BoxCollider), typeof(Rigidbody)); p.tag = "nota"; p.GetComponent<BoxCollider>().isTrigger = true; };
         Inspector.Prefabs["Iman"] = p => Add(p, typeof(IMAN_JS), typeof(BoxCollider)).GetComponent<IMAN_JS>().block_tienda = Lock(p);
         Inspector.Prefabs["CODE_JS.Iman"] = p => Add(p, typeof(BoxCollider)); // a plain magnet to type a code with
         Inspector.Prefabs["Iman2"] = p => Add(p, typeof(IMAN_JS), typeof(BoxCollider)).GetComponent<IMAN_JS>().block_tienda = Lock(p);
@@ -104,6 +105,7 @@ public static class Scenes
         Inspector.Prefabs["Pixel"] = p => Add(p, typeof(BoxCollider));
         Inspector.Prefabs["Pixel_color"] = p => Add(p, typeof(pixel_color), typeof(ParticleSystem), typeof(BoxCollider));
         Inspector.Prefabs["PF_SCORE"] = p => Add(p, typeof(GAME_SCORE_ANIMA));
+        for (int i = 0; i < 6; i++) Inspector.Prefabs["PF_EFECTO_" + i] = p => Add(p, typeof(ParticleSystem));
         // Cubes fall under gravity; glasses carry a Selector trigger; memory tiles are named by the game.
         for (int i = 0; i < 3; i++)
             Inspector.Prefabs["PF_ICE_" + i] = p => { Add(p, typeof(GAME_CUBITO), typeof(Rigidbody2D), typeof(BoxCollider2D), typeof(CircleCollider2D)); p.transform.localScale = Vector3.one * 0.3f; };
@@ -180,7 +182,6 @@ public static class Scenes
     {
         Inspector.BeginScene();
         Camera();
-        GameObject.Find("TIENDA_BLOCK").AddComponent<SpriteRenderer>(); // the shade behind the panels and the store
         Object("admob", typeof(ADMOB), typeof(BANNER_ADAPTER), typeof(RANKING));
         Object("CS", typeof(CS_ADAPTER));
         Object("GAv3", typeof(GoogleAnalyticsV3), typeof(LOG_A));
