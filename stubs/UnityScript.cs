@@ -30,16 +30,13 @@ namespace UnityScript.Lang
     public class Array : IEnumerable
     {
         readonly List<object> items = new List<object>();
-        public int length => items.Count;
         public object this[int i]
         {
             get => i < items.Count ? items[i] : null;
             set { while (items.Count <= i) items.Add(null); items[i] = value; }
         }
         public void Add(object o) => items.Add(o);
-        public int Push(object o) { items.Add(o); return items.Count; }
         public void Clear() => items.Clear();
-        public void RemoveAt(int i) => items.RemoveAt(i);
         public IEnumerator GetEnumerator() => items.GetEnumerator();
     }
 }

@@ -18,14 +18,12 @@ namespace UnityEngine
         static readonly Dictionary<string, Action> scenes = new Dictionary<string, Action>();
         static readonly List<(string name, AsyncOperation op, bool additive)> pendingLoads = new List<(string, AsyncOperation, bool)>();
         static readonly Dictionary<(Type, string), MethodInfo> methods = new Dictionary<(Type, string), MethodInfo>();
-        public static int frameCount { get; private set; }
-        public static string loadedLevel { get; private set; }
 
         /// <summary>Clears every object, coroutine and registered scene (for a new run in the same process).</summary>
         public static void Reset()
         {
             objects.Clear(); coroutines.Clear(); Exceptions.Clear(); invokes.Clear(); destroys.Clear(); scenes.Clear(); pendingLoads.Clear();
-            Time.time = 0; Time.timeScale = 1; Time.unscaledTime = 0; frameCount = 0;
+            Time.time = 0; Time.timeScale = 1; Time.unscaledTime = 0;
             Input.Reset();
             Physics2D.Reset();
         }
@@ -39,7 +37,6 @@ namespace UnityEngine
             if (!additive)
                 foreach (var g in objects.ToList())
                     if (!g.keep && g.transform.parent == null) DestroyNow(g);
-            loadedLevel = name;
             build();
         }
 
@@ -81,7 +78,7 @@ namespace UnityEngine
             object r;
             try { r = m.Invoke(c, args); }
             catch (TargetInvocationException e) { Report(e.InnerException, c); return true; }
-            if (r is IEnumerator e2 && c is MonoBehaviour mb) StartCoroutine(mb, e2, name);
+            if (r is IEnumerator e2 && c is MonoBehaviour mb) StartCoroutine(mb, e2);
             return true;
         }
 
@@ -92,11 +89,6 @@ namespace UnityEngine
         {
             Exceptions.Add(e);
             Debug.LogError(e.GetType().Name + ": " + e.Message + (where != null ? " (" + where.name + ")" : "") + "\n" + e.StackTrace);
-        }
-
-        internal static void Send(GameObject g, string name, object[] args)
-        {
-            foreach (var c in g.components.ToList()) if (c is MonoBehaviour) Call(c, name, args);
         }
 
         internal static void Added(Component c)
@@ -192,23 +184,13 @@ namespace UnityEngine
 
         // ---- coroutines and invokes ----
 
-        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine, string method)
+        internal static Coroutine StartCoroutine(MonoBehaviour owner, IEnumerator routine)
         {
-            var co = new Coroutine { owner = owner, method = method };
+            var co = new Coroutine { owner = owner };
             co.stack.Push(routine);
             Advance(co);
             if (!co.done) coroutines.Add(co);
             return co;
-        }
-
-        internal static void StopCoroutines(MonoBehaviour owner, string method)
-        {
-            foreach (var co in coroutines) if (co.owner == (object)owner && (method == null || co.method == method)) co.done = true;
-        }
-
-        internal static void StopCoroutine(MonoBehaviour owner, IEnumerator routine)
-        {
-            foreach (var co in coroutines) if (co.owner == (object)owner && co.stack.Contains(routine)) co.done = true;
         }
 
         /// <summary>Runs a coroutine until it waits on something or ends.</summary>
@@ -245,7 +227,6 @@ namespace UnityEngine
 
         internal static void AddInvoke(MonoBehaviour owner, string method, float time, float repeat) => invokes.Add((owner, method, Time.time + time, repeat));
         internal static void CancelInvoke(MonoBehaviour owner, string method) => invokes.RemoveAll(i => i.owner == (object)owner && (method == null || i.method == method));
-        internal static bool IsInvoking(MonoBehaviour owner, string method) => invokes.Any(i => i.owner == (object)owner && i.method == method);
 
         static bool Alive(MonoBehaviour b) => !b.destroyed && b.gameObject != null && !b.gameObject.destroyed && b.gameObject.activeInHierarchy;
 
@@ -254,7 +235,6 @@ namespace UnityEngine
         /// <summary>Runs one frame of dt seconds (scaled by Time.timeScale).</summary>
         public static void Step(float dt = 1f / 30f)
         {
-            frameCount++;
             Time.unscaledDeltaTime = dt;
             Time.deltaTime = dt * Time.timeScale;
             Time.unscaledTime += dt;
@@ -283,15 +263,12 @@ namespace UnityEngine
             {
                 if (co.done) continue;
                 if (!Alive(co.owner)) { co.done = true; continue; }
-                if (co.waiting is WaitForEndOfFrame) continue;
                 if (Ready(co)) Advance(co);
             }
 
             foreach (var b in Behaviours()) if (b.started && Alive(b) && b.enabled) Call(b, "LateUpdate");
             foreach (var b in Behaviours()) if (b.started && Alive(b) && b.enabled) Call(b, "OnGUI");
 
-            foreach (var co in coroutines.ToList())
-                if (!co.done && co.waiting is WaitForEndOfFrame && Alive(co.owner)) Advance(co);
             coroutines.RemoveAll(c => c.done);
 
             foreach (var d in destroys.ToList())

@@ -17,18 +17,15 @@ namespace UnityEngine
     public class WWW : IDisposable
     {
         static readonly HttpClient client = new HttpClient { Timeout = TimeSpan.FromSeconds(10) };
-        public string url { get; }
         public string text { get; private set; } = "";
         public byte[] bytes { get; private set; } = new byte[0];
         public string error { get; private set; }
         public bool isDone { get; private set; }
         public float uploadProgress { get; private set; }
-        public float progress => isDone ? 1 : 0;
 
         public WWW(string url) : this(url, null) { }
         public WWW(string url, WWWForm form)
         {
-            this.url = url;
             try
             {
                 if (url.StartsWith("file://")) { bytes = System.IO.File.ReadAllBytes(new Uri(url).LocalPath); uploadProgress = 1; }

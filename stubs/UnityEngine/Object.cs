@@ -24,7 +24,6 @@ namespace UnityEngine
 
         /// <summary>Takes effect at the end of the frame (or after t seconds).</summary>
         public static void Destroy(Object obj, float t = 0f) { if (!IsNull(obj)) Engine.ScheduleDestroy(obj, t); }
-        public static void DestroyImmediate(Object obj) { if (!IsNull(obj)) Engine.DestroyNow(obj); }
         public static void DontDestroyOnLoad(Object obj)
         {
             var go = obj is Component c ? c.gameObject : obj as GameObject;
@@ -35,9 +34,6 @@ namespace UnityEngine
         public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) => Engine.Clone(original, position, rotation);
         public static T Instantiate<T>(T original) where T : Object => (T)Engine.Clone(original, null, null);
         public static T Instantiate<T>(T original, Vector3 position, Quaternion rotation) where T : Object => (T)Engine.Clone(original, position, rotation);
-        public static T FindObjectOfType<T>() where T : Object => (T)FindObjectOfType(typeof(T));
-        public static Object FindObjectOfType(Type t) =>
-            Engine.AllObjects().Where(g => g.activeInHierarchy).SelectMany(g => g.components).FirstOrDefault(c => t.IsInstanceOfType(c) && !c.destroyed);
     }
 
     public class GameObject : Object
@@ -71,8 +67,6 @@ namespace UnityEngine
             if (!was && activeInHierarchy) Engine.Enabled(this);
         }
 
-        public bool CompareTag(string t) => tag == t;
-
         public Component AddComponent(Type t)
         {
             var c = (Component)Activator.CreateInstance(t);
@@ -103,8 +97,6 @@ namespace UnityEngine
         public T GetComponentInChildren<T>() => (T)(object)GetComponentInChildren(typeof(T));
         public T[] GetComponentsInChildren<T>() => Engine.Tree(this).SelectMany(g => g.components).OfType<T>().ToArray();
 
-        public void SendMessage(string method, object value = null) => Engine.Send(this, method, value == null ? new object[0] : new[] { value });
-
         /// <summary>The first active object with this name; "a/b" looks down from a.</summary>
         public static GameObject Find(string name)
         {
@@ -118,9 +110,6 @@ namespace UnityEngine
             }
             return null;
         }
-        public static GameObject FindWithTag(string tag) => FindGameObjectWithTag(tag);
-        public static GameObject FindGameObjectWithTag(string tag) => Engine.AllObjects().FirstOrDefault(g => g.activeInHierarchy && g.tag == tag);
-        public static GameObject[] FindGameObjectsWithTag(string tag) => Engine.AllObjects().Where(g => g.activeInHierarchy && g.tag == tag).ToArray();
     }
 
     public class Component : Object
@@ -136,8 +125,6 @@ namespace UnityEngine
         public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
         public T[] GetComponentsInChildren<T>() => gameObject.GetComponentsInChildren<T>();
         public Component[] GetComponents(Type t) => gameObject.GetComponents(t);
-        public bool CompareTag(string t) => gameObject.tag == t;
-        public void SendMessage(string method, object value = null) => gameObject.SendMessage(method, value);
     }
 
     public class Behaviour : Component
@@ -148,7 +135,6 @@ namespace UnityEngine
             get => _enabled;
             set { bool was = _enabled; _enabled = value; if (!was && value && gameObject != null && gameObject.activeInHierarchy) Engine.Call(this, "OnEnable"); }
         }
-        public bool isActiveAndEnabled => enabled && gameObject.activeInHierarchy;
     }
 
     public class Coroutine : YieldInstruction
@@ -158,32 +144,18 @@ namespace UnityEngine
         internal object waiting;
         internal float resumeAt;
         internal bool done;
-        internal string method;
     }
 
     public class MonoBehaviour : Behaviour
     {
         internal bool started;
 
-        public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine, null);
-        public Coroutine StartCoroutine(string methodName) => StartCoroutine(methodName, null);
-        public Coroutine StartCoroutine(string methodName, object value)
-        {
-            var m = Engine.FindMethod(GetType(), methodName);
-            var r = m.Invoke(this, value == null && m.GetParameters().Length == 0 ? new object[0] : new[] { value });
-            return r is IEnumerator e ? Engine.StartCoroutine(this, e, methodName) : null;
-        }
-        public Coroutine StartCoroutine_Auto(IEnumerator routine) => StartCoroutine(routine);
-        public void StopCoroutine(string methodName) => Engine.StopCoroutines(this, methodName);
-        public void StopCoroutine(IEnumerator routine) => Engine.StopCoroutine(this, routine);
-        public void StopCoroutine(Coroutine routine) { if (routine != null) routine.done = true; }
-        public void StopAllCoroutines() => Engine.StopCoroutines(this, null);
+        public Coroutine StartCoroutine(IEnumerator routine) => Engine.StartCoroutine(this, routine);
 
         public void Invoke(string methodName, float time) => Engine.AddInvoke(this, methodName, time, -1);
         public void InvokeRepeating(string methodName, float time, float repeatRate) => Engine.AddInvoke(this, methodName, time, repeatRate);
         public void CancelInvoke() => Engine.CancelInvoke(this, null);
         public void CancelInvoke(string methodName) => Engine.CancelInvoke(this, methodName);
-        public bool IsInvoking(string methodName) => Engine.IsInvoking(this, methodName);
 
         public static void print(object message) => Debug.Log(message);
     }
@@ -228,7 +200,6 @@ namespace UnityEngine
             }
             return t;
         }
-        public Transform FindChild(string n) => Find(n);
         public IEnumerator GetEnumerator() => children.ToList().GetEnumerator();
 
         public Vector3 lossyScale => _parent == null ? localScale : Vector3.Scale(_parent.lossyScale, localScale);
@@ -265,18 +236,11 @@ namespace UnityEngine
         public WaitForSeconds(float seconds) { this.seconds = seconds; }
     }
 
-    public sealed class WaitForEndOfFrame : YieldInstruction { }
-
     public class AsyncOperation : YieldInstruction
     {
         public bool isDone { get; internal set; }
-        public float progress => isDone ? 1f : 0f;
-        public bool allowSceneActivation = true;
     }
 
     [AttributeUsage(AttributeTargets.Field)] public sealed class HideInInspector : Attribute { }
     [AttributeUsage(AttributeTargets.Field)] public sealed class SerializeField : Attribute { }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class RangeAttribute : Attribute { public RangeAttribute(float min, float max) { } }
-    [AttributeUsage(AttributeTargets.Field)] public sealed class TextAreaAttribute : Attribute { public TextAreaAttribute() { } public TextAreaAttribute(int a, int b) { } }
-    [AttributeUsage(AttributeTargets.Class)] public sealed class RequireComponent : Attribute { public RequireComponent(Type t) { } }
 }

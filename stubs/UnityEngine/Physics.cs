@@ -92,7 +92,6 @@ namespace UnityEngine
     public class Collider2D : Collider
     {
         public Vector2 offset;
-        public Rigidbody2D attachedRigidbody => gameObject.GetComponent<Rigidbody2D>();
     }
 
     public class BoxCollider2D : Collider2D

@@ -10,10 +10,8 @@ namespace UnityEngine
 {
     public class Camera : Behaviour
     {
-        public bool orthographic = true;
         public float orthographicSize = 5;
         public RenderTexture targetTexture;
-        public Color backgroundColor;
 
         /// <summary>The first active camera tagged MainCamera.</summary>
         public static Camera main =>
@@ -44,25 +42,19 @@ namespace UnityEngine
     public class Material : Object
     {
         public Color color = Color.white;
-        public Material() { }
-        public Material(Material m) { color = m.color; }
     }
 
     public class Renderer : Component
     {
         public bool enabled = true;
-        public int sortingOrder;
-        public string sortingLayerName = "Default";
         Material _material;
         public Material material { get => _material ?? (_material = new Material()); set => _material = value; }
-        public Material sharedMaterial { get => material; set => material = value; }
     }
 
     public class SpriteRenderer : Renderer
     {
         public Sprite sprite;
         public Color color = Color.white;
-        public bool flipX, flipY;
     }
 
     public class Texture : Object
@@ -121,23 +113,8 @@ namespace UnityEngine
             return ms.ToArray();
         }
 
-        public Color GetPixel(int x, int y)
-        {
-            int i = (Math.Clamp(y, 0, height - 1) * width + Math.Clamp(x, 0, width - 1)) * 4;
-            return new Color(pixels[i] / 255f, pixels[i + 1] / 255f, pixels[i + 2] / 255f, pixels[i + 3] / 255f);
-        }
-
-        public void SetPixel(int x, int y, Color c)
-        {
-            if (x < 0 || y < 0 || x >= width || y >= height) return;
-            int i = (y * width + x) * 4;
-            pixels[i] = (byte)(Mathf.Clamp01(c.r) * 255); pixels[i + 1] = (byte)(Mathf.Clamp01(c.g) * 255);
-            pixels[i + 2] = (byte)(Mathf.Clamp01(c.b) * 255); pixels[i + 3] = (byte)(Mathf.Clamp01(c.a) * 255);
-        }
-
         /// <summary>Nothing is rendered, so what is read is blank.</summary>
         public void ReadPixels(Rect source, int destX, int destY) { }
-        public void Apply() { }
     }
 
     public enum RenderTextureFormat { ARGB32 = 0 }
@@ -154,27 +131,17 @@ namespace UnityEngine
     {
         public Texture2D texture { get; private set; }
         public Rect rect { get; private set; }
-        public Vector2 pivot { get; private set; }
-        public float pixelsPerUnit { get; private set; } = 100;
 
         public static Sprite Create(Texture2D texture, Rect rect, Vector2 pivot, float pixelsPerUnit = 100f) =>
-            new Sprite { texture = texture, rect = rect, pivot = pivot, pixelsPerUnit = pixelsPerUnit, name = texture?.name ?? "" };
+            new Sprite { texture = texture, rect = rect, name = texture?.name ?? "" };
 
         internal static Sprite Placeholder(string name) => new Sprite { name = name, rect = new Rect(0, 0, 1, 1) };
     }
-
-    public class Font : Object { }
-
-    public enum TextAnchor { UpperLeft, UpperCenter, UpperRight, MiddleLeft, MiddleCenter, MiddleRight, LowerLeft, LowerCenter, LowerRight }
 
     public class TextMesh : Component
     {
         public string text = "";
         public Color color = Color.white;
-        public int fontSize;
-        public float characterSize = 1;
-        public Font font;
-        public TextAnchor anchor;
     }
 
     public class AudioClip : Object { }
@@ -182,12 +149,10 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public bool loop, mute;
-        public float volume = 1;
+        public bool loop;
         public bool isPlaying { get; private set; }
         public void Play() { isPlaying = true; Debug.Log("[sound] play " + clip?.name + (loop ? " (loop)" : "")); }
         public void Stop() { if (isPlaying) Debug.Log("[sound] stop " + clip?.name); isPlaying = false; }
-        public void PlayOneShot(AudioClip c, float v = 1) => Debug.Log("[sound] " + c?.name);
         public static void PlayClipAtPoint(AudioClip c, Vector3 position, float volume = 1) => Debug.Log("[sound] " + c?.name);
     }
 

@@ -15,7 +15,6 @@ namespace UnityEngine
         public static float unscaledTime { get; internal set; }
         public static float unscaledDeltaTime { get; internal set; } = 1f / 30f;
         public static float timeScale = 1f;
-        public static float realtimeSinceStartup => unscaledTime;
     }
 
     public static class Debug
@@ -23,7 +22,6 @@ namespace UnityEngine
         /// <summary>Where the log goes; the start points it at stdout.</summary>
         public static Action<string> Sink = s => Console.WriteLine(s);
         public static void Log(object message) => Sink(message?.ToString() ?? "Null");
-        public static void LogWarning(object message) => Sink("Warning: " + message);
         public static void LogError(object message) => Sink("Error: " + message);
     }
 
@@ -35,8 +33,6 @@ namespace UnityEngine
         Slovak, Slovenian, Spanish, Swedish, Thai, Turkish, Ukrainian, Vietnamese, ChineseSimplified,
         ChineseTraditional, Unknown, Hungarian = 18
     }
-
-    public enum RuntimePlatform { Android = 11, IPhonePlayer = 8, LinuxPlayer = 13 }
 
     public static class Application
     {
@@ -50,20 +46,12 @@ namespace UnityEngine
         /// <summary>The system language: setting SYSTEM_LANGUAGE (a SystemLanguage name), else English.</summary>
         public static SystemLanguage systemLanguage =>
             Enum.TryParse(Environment.GetEnvironmentVariable("SYSTEM_LANGUAGE"), out SystemLanguage l) ? l : SystemLanguage.English;
-        public static RuntimePlatform platform => RuntimePlatform.Android;
-        public static bool isEditor => false;
         public static int targetFrameRate = 30;
         public static readonly List<string> openedUrls = new List<string>();
-        public static bool quitRequested;
         public static void OpenURL(string url) { openedUrls.Add(url); Debug.Log("[OpenURL] " + url); }
-        public static void Quit() { quitRequested = true; Debug.Log("[Quit]"); }
-        public static int loadedLevel => 0;
-        public static string loadedLevelName => Engine.loadedLevel;
+        public static void Quit() => Debug.Log("[Quit]");
         public static void LoadLevel(string name) => Engine.LoadAsync(name, false);
-        public static void LoadLevel(int index) => LoadLevel(index.ToString());
-        public static AsyncOperation LoadLevelAsync(string name) => LoadLevelAdditiveAsync(name);
         public static AsyncOperation LoadLevelAdditiveAsync(string name) => Engine.LoadAsync(name, true);
-        public static void LoadLevelAdditive(string name) => Engine.LoadAsync(name, true);
     }
 
     /// <summary>Kept in PlayerPrefs.txt in the data folder, one "kind key value" line each.</summary>
@@ -88,8 +76,7 @@ namespace UnityEngine
                         if (p.Length < 3) continue;
                         var key = Uri.UnescapeDataString(p[1]);
                         var v = Uri.UnescapeDataString(p[2]);
-                        values[key] = p[0] == "i" ? int.Parse(v, CultureInfo.InvariantCulture)
-                            : p[0] == "f" ? float.Parse(v, CultureInfo.InvariantCulture) : (object)v;
+                        values[key] = p[0] == "i" ? int.Parse(v, CultureInfo.InvariantCulture) : (object)v;
                     }
                 return values;
             }
@@ -99,18 +86,15 @@ namespace UnityEngine
         public static void Save()
         {
             File.WriteAllLines(FilePath, Values.Select(kv =>
-                (kv.Value is int ? "i " : kv.Value is float ? "f " : "s ") + Uri.EscapeDataString(kv.Key) + " " +
+                (kv.Value is int ? "i " : "s ") + Uri.EscapeDataString(kv.Key) + " " +
                 Uri.EscapeDataString(Convert.ToString(kv.Value, CultureInfo.InvariantCulture))));
         }
         public static void SetInt(string key, int v) => Set(key, v);
-        public static void SetFloat(string key, float v) => Set(key, v);
         public static void SetString(string key, string v) => Set(key, v ?? "");
         public static int GetInt(string key, int d = 0) => Values.TryGetValue(key, out var v) && v is int i ? i : d;
-        public static float GetFloat(string key, float d = 0) => Values.TryGetValue(key, out var v) && v is float f ? f : d;
         public static string GetString(string key, string d = "") => Values.TryGetValue(key, out var v) && v is string s ? s : d;
         public static bool HasKey(string key) => Values.ContainsKey(key);
         public static void DeleteKey(string key) { if (Values.Remove(key)) Save(); }
-        public static void DeleteAll() { Values.Clear(); Save(); }
     }
 
     public static class SleepTimeout { public const int NeverSleep = -1, SystemSetting = -2; }
@@ -122,41 +106,35 @@ namespace UnityEngine
         public static int sleepTimeout;
     }
 
-    public enum KeyCode { None = 0, Escape = 27, Space = 32, Menu = 319 }
-    public enum TouchPhase { Began, Moved, Stationary, Ended, Canceled }
+    public enum KeyCode { None = 0, Escape = 27 }
 
     public struct Touch
     {
-        public int fingerId;
         public Vector2 position, deltaPosition;
-        public TouchPhase phase;
     }
 
     /// <summary>Input as the start feeds it: one mouse (button 0), touches and keys.</summary>
     public static class Input
     {
-        static readonly bool[] held = new bool[3], down = new bool[3], up = new bool[3];
+        static readonly bool[] down = new bool[3], up = new bool[3];
         static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
         static readonly List<Touch> touches = new List<Touch>();
         public static Vector3 mousePosition { get; set; }
 
-        internal static void Reset() { Array.Clear(held, 0, 3); Array.Clear(down, 0, 3); Array.Clear(up, 0, 3); keysDown.Clear(); touches.Clear(); }
+        internal static void Reset() { Array.Clear(down, 0, 3); Array.Clear(up, 0, 3); keysDown.Clear(); touches.Clear(); }
         internal static void EndFrame() { Array.Clear(down, 0, 3); Array.Clear(up, 0, 3); keysDown.Clear(); }
 
-        public static void Press(Vector2 screen, int button = 0) { mousePosition = screen; held[button] = true; down[button] = true; }
+        public static void Press(Vector2 screen, int button = 0) { mousePosition = screen; down[button] = true; }
         public static void Move(Vector2 screen) => mousePosition = screen;
-        public static void Release(int button = 0) { held[button] = false; up[button] = true; }
+        public static void Release(int button = 0) => up[button] = true;
         public static void PressKey(KeyCode k) => keysDown.Add(k);
         public static void SetTouches(params Touch[] t) { touches.Clear(); touches.AddRange(t); }
 
-        public static bool GetMouseButton(int b) => held[b];
         public static bool GetMouseButtonDown(int b) => down[b];
         public static bool GetMouseButtonUp(int b) => up[b];
         public static bool GetKeyDown(KeyCode k) => keysDown.Contains(k);
-        public static bool GetKey(KeyCode k) => keysDown.Contains(k);
         public static int touchCount => touches.Count;
         public static Touch GetTouch(int i) => touches[i];
-        public static bool multiTouchEnabled = false;
     }
 
     /// <summary>Placeholder art: Resources/NAME.txt in the build output lists a sheet's sprite names.</summary>
@@ -171,26 +149,10 @@ namespace UnityEngine
             var names = File.ReadAllLines(file).Select(l => l.Trim()).Where(l => l.Length > 0);
             return names.Select(n => (T)(Object)Sprite.Placeholder(n)).ToArray();
         }
-        public static Object[] LoadAll(string path) => LoadAll<Sprite>(path);
 
-        public static Object Load(string path) => Load(path, typeof(Sprite));
-        public static T Load<T>(string path) where T : Object => (T)Load(path, typeof(T));
-        public static Object Load(string path, Type t)
-        {
-            var dir = Path.GetDirectoryName(path) ?? "";
-            var file = Path.Combine(Root, path + ".txt");
-            if (!File.Exists(file)) return null;
-            var name = Path.GetFileName(path);
-            if (t == typeof(Texture2D)) return new Texture2D(1, 1) { name = name };
-            if (t == typeof(TextAsset)) return new TextAsset(File.ReadAllText(file)) { name = name };
-            return Sprite.Placeholder(name);
-        }
+        /// <summary>A sprite named after the file when its placeholder exists; else null, as Unity.</summary>
+        public static Object Load(string path, Type t) =>
+            File.Exists(Path.Combine(Root, path + ".txt")) ? Sprite.Placeholder(Path.GetFileName(path)) : null;
         public static AsyncOperation UnloadUnusedAssets() => new AsyncOperation { isDone = true };
-    }
-
-    public class TextAsset : Object
-    {
-        public string text { get; }
-        public TextAsset(string text) { this.text = text; }
     }
 }
