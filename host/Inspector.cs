@@ -14,8 +14,6 @@ public static class Inspector
 {
     public static Dictionary<string, Action<GameObject>> Prefabs = new Dictionary<string, Action<GameObject>>();
     public static Dictionary<string, int> ArraySizes = new Dictionary<string, int>();
-    /// <summary>Fields the scene files left empty because the script looks the object up itself.</summary>
-    public static HashSet<string> LeftEmpty = new HashSet<string>();
     static GameObject prefabRoot;
     static readonly Dictionary<string, GameObject> built = new Dictionary<string, GameObject>();
     static readonly Assembly game = typeof(INPUT_A).Assembly;
@@ -35,7 +33,7 @@ public static class Inspector
     }
 
     static IEnumerable<GameObject> Tree(GameObject g) =>
-        new[] { g }.Concat(Enumerable.Range(0, g.transform.childCount).SelectMany(i => Tree(g.transform.GetChild(i).gameObject)));
+        g.GetComponentsInChildren<Transform>().Select(t => t.gameObject);
 
     static IEnumerable<GameObject> Scene() => Engine.Roots().Where(g => g.name != "PREFABS" && !otherScenes.Contains(g)).SelectMany(Tree);
 
@@ -44,7 +42,7 @@ public static class Inspector
         for (var t = c.GetType(); t != null && t.Assembly == game; t = t.BaseType)
             foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
             {
-                if (f.IsNotSerialized || (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null) || LeftEmpty.Contains(f.Name)) continue;
+                if (f.IsNotSerialized || (!f.IsPublic && f.GetCustomAttribute<SerializeField>() == null)) continue;
                 var v = f.GetValue(c);
                 var ft = f.FieldType;
                 if (ft == typeof(string)) { if (v == null) f.SetValue(c, ""); continue; }

@@ -46,7 +46,6 @@ public static class Scenes
             ("GO_CELDAS", 4), ("GO_check", 3), ("GO_PANEL", 14), ("GO_HEADER", 9), ("GO_GAME", 6), ("GO_MARCAS", 25), ("GO_REVOKE", 2),
             ("TB_BACKUP", 20), ("ICONO_nota", 2), ("sfx", 48), ("PF_EFECTO", 6), ("PF_ICE", 3), ("PF_VASO", 8), ("REFTX", 12) })
             Inspector.ArraySizes[field] = size;
-        Inspector.LeftEmpty.Add("GO_SOMBRA");
         Inspector.Prefabs["GO_UI"] = ui =>
         {
             var canvas = Child(ui, "Canvas");

@@ -54,10 +54,6 @@ namespace UnityEngine
         internal static IEnumerable<GameObject> Tree(GameObject g) =>
             new[] { g }.Concat(g.transform.children.SelectMany(c => Tree(c.gameObject)));
 
-        internal static Type FindType(string name) =>
-            AppDomain.CurrentDomain.GetAssemblies().SelectMany(a => { try { return a.GetTypes(); } catch { return new Type[0]; } })
-                .FirstOrDefault(t => t.Name == name && typeof(Component).IsAssignableFrom(t));
-
         internal static MethodInfo FindMethod(Type t, string name)
         {
             if (!methods.TryGetValue((t, name), out var m))
@@ -126,8 +122,7 @@ namespace UnityEngine
         /// <summary>Instantiate: copies the whole hierarchy with its components; references that point inside it point to the copy.</summary>
         internal static Object Clone(Object original, Vector3? position, Quaternion? rotation)
         {
-            var root = original is Component oc ? oc.gameObject : original as GameObject;
-            if (root == null) return (Object)typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(original, null);
+            var root = original is Component oc ? oc.gameObject : (GameObject)original;
             var map = new Dictionary<object, object>();
             var copy = CopyTree(root, null, map);
             foreach (var pair in map.ToList())
