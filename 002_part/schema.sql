@@ -15,7 +15,7 @@ INSERT INTO CUSTOM SELECT i, replace(hex(zeroblob(256)), '00', '16') FROM n;
 CREATE TABLE IDIOMA (ID INTEGER PRIMARY KEY, ES TEXT, EN TEXT, FR TEXT, DE TEXT, IT TEXT, PT TEXT);
 WITH RECURSIVE n(i) AS (SELECT 1 UNION ALL SELECT i + 1 FROM n WHERE i < 151)
 INSERT INTO IDIOMA SELECT i, 'ES ' || i, 'EN ' || i, 'FR ' || i, 'DE ' || i, 'IT ' || i, 'PT ' || i FROM n;
--- Menu settings by field: 1 sound, 3 fridge, 4 random, 7 language.
+-- Menu settings by field: 1 sound, 2 performance, 3 fridge, 4 random, 7 language.
 CREATE TABLE MENU (CAMPO INTEGER PRIMARY KEY, VALOR INTEGER);
 INSERT INTO MENU VALUES (1, 1), (3, 1), (4, 0), (7, 2);
 -- Promo codes redeemed on this device.

@@ -92,7 +92,7 @@ public class StoreJobsTests : EngineTest
     {
         Host.Start();
         Run("tap BUTTON_NOTUTO", "tap BUTTON_MENU", "wait 2", "tap MENU_SONIDO", "tap MENU_IDIOMA", "wait 1", "tap IDIOMA_3", "wait 1",
-            "tap MENU_KEYBOARD", "wait 1", "tap TECLADO_1", "wait 1", "tap MENU_RANDOM", "wait 1");
+            "tap MENU_KEYBOARD", "wait 1", "tap TECLADO_1", "wait 1", "tap MENU_RANDOM", "wait 1", "tap MENU_RENDIMIENTO", "wait 1");
         Assert.Equal("FR 56", GameObject.Find("TB_SONIDO").GetComponent<CatlikeCoding.TextBox.TextBox>().text);
 
         Host.Start();
@@ -101,6 +101,8 @@ public class StoreJobsTests : EngineTest
         Assert.Contains("sprite checkbox_off", Host.Look("GO_SONIDO"));
         Assert.Contains("sprite idioma_3", Host.Look("GO_IDIOMA"));
         Assert.Contains("sprite checkbox_on", Host.Look("GO_RANDOM"));
+        Assert.Contains("sprite checkbox_on", Host.Look("GO_RENDIMIENTO"));
+        Assert.Equal(60, Application.targetFrameRate);
         Assert.Contains("GO_check_1: active", Host.Look("GO_check_1"));
         Assert.Equal(1, VAR_STATIC.FONT);
     }

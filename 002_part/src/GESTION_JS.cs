@@ -75,6 +75,7 @@ public partial class GESTION_JS : MonoBehaviour
 			switch (Convert.ToInt32(row["CAMPO"]))
 			{
 			case 1: VAR_STATIC.SOUND = valor; break;
+			case 2: VAR_STATIC.RENDIMIENTO = valor; break;
 			case 4: VAR_STATIC.RANDOM = valor; break;
 			case 7: VAR_STATIC.IDIOMA = valor; break;
 			}
@@ -157,7 +158,7 @@ public partial class GESTION_JS : MonoBehaviour
 		yield break;
 	}
 	/// <summary>
-	/// Saves one menu setting: field 1 sound, 3 fridge, 4 random, 7 language.
+	/// Saves one menu setting: field 1 sound, 2 performance, 3 fridge, 4 random, 7 language.
 	/// </summary>
 	public static IEnumerator guardarcambiosmenu(int value, int field)
 	{

@@ -9,6 +9,7 @@ public class MENU_JS : MonoBehaviour
   public GameObject GO_IDIOMA;
   public GameObject GO_TECLADO;
   public GameObject GO_RANDOM;
+  public GameObject GO_RENDIMIENTO;
   public int IDIOMA;
   public int FONT;
   public int SOUND;
@@ -49,6 +50,7 @@ public class MENU_JS : MonoBehaviour
 		SOUND  =  VAR_STATIC.SOUND;
 		RENDIMIENTO  =  VAR_STATIC.RENDIMIENTO;
 		cambiarS(false);
+		cambiarR(false);
 		cambiarF(false);
 		cambiarI(false);
 		cargartextos();
@@ -618,6 +620,7 @@ public class MENU_JS : MonoBehaviour
 		}
 		if (RANDOM != VAR_STATIC.RANDOM) cambiarF(true);
 		if (SOUND != VAR_STATIC.SOUND) cambiarS(true);
+		if (RENDIMIENTO != VAR_STATIC.RENDIMIENTO) cambiarR(true);
 		if (FONT != VAR_STATIC.FONT) cambiarT(true);
 		if (IDIOMA != VAR_STATIC.IDIOMA){
 			cambiarI(true);
@@ -680,5 +683,15 @@ public class MENU_JS : MonoBehaviour
 		}
 		SOUND  =  VAR_STATIC.SOUND;
 		if (boo) StartCoroutine(GESTION_JS.guardarcambiosmenu(SOUND, 1));
+  }
+
+  /// <summary>
+  /// Same even/odd rule for the performance setting: on (1) runs at 60 frames a second.
+  /// </summary>
+  public virtual void  cambiarR ( bool boo  ){
+		VAR_STATIC.RENDIMIENTO  =  VAR_STATIC.RENDIMIENTO % 2;
+		GO_RENDIMIENTO.gameObject.GetComponent<SpriteRenderer>().sprite  =  ATLAS.SPRITE(10, VAR_STATIC.RENDIMIENTO == 0 ? "checkbox_off" : "checkbox_on");
+		RENDIMIENTO  =  VAR_STATIC.RENDIMIENTO;
+		if (boo) StartCoroutine(GESTION_JS.guardarcambiosmenu(RENDIMIENTO, 2));
   }
 }
