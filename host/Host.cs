@@ -75,6 +75,17 @@ public static class Host
                 var from = Input.mousePosition; var to = ScreenOf(Find(p[2]));
                 for (int i = 1; i <= 10; i++) { Input.Move(Vector3.Lerp(from, to, i / 10f)); Engine.Step(Frame); }
                 Engine.Run(0.3f, Frame); Input.Release(); Engine.Run(0.5f, Frame); break;
+            case "pinch":
+                // Two fingers on NAME, 200 pixels apart, spread by PIXELS over ten frames (negative: together).
+                Press(p[1]); Engine.Step(Frame);
+                var at = (Vector2)Input.mousePosition; var step = new Vector2(float.Parse(p[2]) / 20, 0);
+                for (int i = 1; i <= 10; i++)
+                {
+                    var half = new Vector2(100, 0) + step * i;
+                    Input.SetTouches(new Touch { position = at - half, deltaPosition = step * -1 }, new Touch { position = at + half, deltaPosition = step });
+                    Engine.Step(Frame);
+                }
+                Input.SetTouches(); Input.Release(); Engine.Run(0.5f, Frame); break;
             case "type":
                 var field = Find(p[1]).GetComponent<InputField>();
                 field.ActivateInputField(); Engine.Step(Frame);
@@ -97,14 +108,15 @@ public static class Host
 
     static void Press(string name) => Input.Press(ScreenOf(Find(name)));
 
-    /// <summary>What the object shows: active or not, position, sprite and text.</summary>
+    /// <summary>What the object shows: active or not, position, scale, sprite and text.</summary>
     public static string Look(string name)
     {
         var g = GameObject.Find(name) ?? Engine.Roots().SelectMany(r => r.GetComponentsInChildren<Transform>()).Select(t => t.gameObject).FirstOrDefault(o => o.name == name);
         if (g == null) return name + ": none";
         var sprite = g.GetComponent<SpriteRenderer>()?.sprite;
         var text = g.GetComponent<TextBox>()?.text ?? g.GetComponent<TextMesh>()?.text ?? g.GetComponent<InputField>()?.text;
-        return string.Format("{0}: {1} at {2}{3}{4}", name, g.activeInHierarchy ? "active" : "inactive", g.transform.position,
-            sprite != null ? " sprite " + sprite.name : "", text != null ? " text \"" + text.Replace("\n", "\\n") + "\"" : "");
+        return string.Format("{0}: {1} at {2}{5}{3}{4}", name, g.activeInHierarchy ? "active" : "inactive", g.transform.position,
+            sprite != null ? " sprite " + sprite.name : "", text != null ? " text \"" + text.Replace("\n", "\\n") + "\"" : "",
+            g.transform.localScale != Vector3.one ? " scale " + g.transform.localScale : "");
     }
 }

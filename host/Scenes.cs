@@ -188,6 +188,7 @@ public static class Scenes
         Object("WIDGET", typeof(WIDGET_JS));
         Object("VOLATIL");
         Object("FOTOMARCADA_FOTOMARCADA", typeof(mostarfoto), typeof(BoxCollider)).transform.position = new Vector3(0, 0, 40);
+        Object("JS_FOTO", typeof(JS_FOTO)); // crops the camera's picture (PANEL_JS.RECORTARFOTO)
         // The ice games, seen from the camera's game view (6, -9): screens, dispenser, belt, dirt destroyer, score, pause.
         var game = Object("GAME", typeof(GAME_ICE), typeof(GAME_PARTICULAS));
         game.transform.position = new Vector3(6, -9, 0);

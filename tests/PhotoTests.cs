@@ -24,7 +24,9 @@ public class PhotoTests : EngineTest
             Host.Run("tap BUTTON_SALIRPANEL"); Host.Run("wait 2");
             Assert.Null(GameObject.Find("mostarfoto"));
             Assert.False(File.Exists(photo));
-            foreach (var c in new[] { "tap BUTTON_NEWFOTO", "tap BUTTON_FGALERIA", "wait 1", "tap BUTTON_ROTAR90" }) Host.Run(c);
+            foreach (var c in new[] { "tap BUTTON_NEWFOTO", "tap BUTTON_FGALERIA", "wait 1", "drag mostarfoto BUTTON_SALIRPANEL", "pinch mostarfoto 100", "tap BUTTON_ROTAR90" }) Host.Run(c);
+            Assert.NotEqual(0f, GameObject.Find("mostarfoto").transform.position.x);
+            Assert.Equal(2.25f, GameObject.Find("mostarfoto").transform.localScale.x, 3);
             Assert.Equal(90f, GameObject.Find("mostarfoto").transform.localEulerAngles.z, 3);
             Host.Run("tap BUTTON_RECORTA"); Host.Run("wait 2");
             Assert.True(File.Exists(photo));
@@ -39,5 +41,30 @@ public class PhotoTests : EngineTest
         Assert.Null(GameObject.Find("NOTE_1/FOTO").GetComponent<SpriteRenderer>().sprite);
         Assert.False(File.Exists(photo));
         Assert.Equal(1, Hoja());
+    }
+
+    [Fact]
+    public void TheCameraPictureIsCroppedOntoTheNoteAndBackingOutChangesNothing()
+    {
+        var picture = Path.Combine(DataDir, "shot.png");
+        File.WriteAllBytes(picture, new Texture2D(300, 250).EncodeToPNG());
+        var photo = Path.Combine(DataDir, "PHOTO_00001.jpg");
+        Host.Start();
+        foreach (var c in new[] { "tap BUTTON_NEW", "tap BUTTON_SAVE", "wait 1", "tap NOTE_1", "wait 1", "tap BUTTON_NEWFOTO", "tap BUTTON_FCAMARA", "wait 3", "tap BUTTON_SALIRPANEL", "tap BUTTON_SAVE", "wait 1" }) Host.Run(c);
+        Assert.Equal(1, Hoja());
+        Environment.SetEnvironmentVariable("GALLERY_PICTURE", picture);
+        try
+        {
+            foreach (var c in new[] { "tap NOTE_1", "wait 1", "tap BUTTON_NEWFOTO", "tap BUTTON_FCAMARA", "wait 3" }) Host.Run(c);
+            Assert.Equal(300f, Width("FOTOMARCADA_FOTOMARCADA"));
+            foreach (var c in new[] { "tap BUTTON_RECORTA", "wait 2", "tap BUTTON_SAVE", "wait 1" }) Host.Run(c);
+        }
+        finally { Environment.SetEnvironmentVariable("GALLERY_PICTURE", null); }
+        Assert.True(File.Exists(photo));
+        Assert.Equal(0, Hoja());
+        Assert.Empty(Engine.Exceptions);
+        Host.Start();
+        Host.Run("wait 1");
+        Assert.Equal(600f, Width("NOTE_1/FOTO"));
     }
 }

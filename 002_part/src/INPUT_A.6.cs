@@ -693,6 +693,7 @@ UnityEngine.Debug.Log("destruir");
                         UnityEngine.PlayerPrefs.SetInt("NOTA_ABIERTA",INPUT_A.OPEN);
                         ys.StartCoroutine(ys.panel_JS.okpanel());
                         if ((ys.mostarfoto == null))  ys.mostarfoto=(mostarfoto)UnityEngine.GameObject.Find("FOTOMARCADA_FOTOMARCADA").GetComponent("mostarfoto");
+                        mostarfoto1.CAMARA(INPUT_A.OPEN);
                         xs = true;
                         break;
                     case "FGALERIA":

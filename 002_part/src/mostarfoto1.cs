@@ -6,4 +6,21 @@ using UnityEngine;
 public class mostarfoto1
 {
 	public static Sprite SPRITE;
+
+	/// <summary>
+	/// Asks the phone's camera for a picture for note ID. The shot is kept in SPRITE and the main
+	/// scene is loaded again with ABRIRNOTA set, so INPUT_A reopens the note with the picture in
+	/// panel 11. When the user backs out nothing changes.
+	/// </summary>
+	public static void CAMARA(int ID)
+	{
+		string path = Gallery.TakePhoto();
+		if (path == null)
+			return;
+		Texture2D tEXTURA = new Texture2D(2, 2);
+		tEXTURA.LoadImage(System.IO.File.ReadAllBytes(path));
+		SPRITE = Sprite.Create(tEXTURA, new Rect(0, 0, tEXTURA.width, tEXTURA.height), new Vector2(0.5f, 0.5f), 100f);
+		PlayerPrefs.SetInt("ABRIRNOTA", ID);
+		Application.LoadLevel("memocool");
+	}
 }

@@ -12,4 +12,7 @@ public static class Gallery
         var path = Environment.GetEnvironmentVariable("GALLERY_PICTURE");
         return path != null && File.Exists(path) ? path : null;
     }
+
+    /// <summary>The camera's shot: the same picture, or null when the user backed out.</summary>
+    public static string TakePhoto() => PickImage();
 }

@@ -113,27 +113,29 @@ namespace UnityEngine
         public Vector2 position, deltaPosition;
     }
 
-    /// <summary>Input as the start feeds it: one mouse (button 0), touches and keys.</summary>
+    /// <summary>Input as the start feeds it: one mouse (button 0), touches and keys. A press held
+    /// down counts as one touch, as a finger on a phone.</summary>
     public static class Input
     {
         static readonly bool[] down = new bool[3], up = new bool[3];
         static readonly HashSet<KeyCode> keysDown = new HashSet<KeyCode>();
         static readonly List<Touch> touches = new List<Touch>();
+        static bool held;
         public static Vector3 mousePosition { get; set; }
 
-        internal static void Reset() { Array.Clear(down, 0, 3); Array.Clear(up, 0, 3); keysDown.Clear(); touches.Clear(); }
+        internal static void Reset() { Array.Clear(down, 0, 3); Array.Clear(up, 0, 3); keysDown.Clear(); touches.Clear(); held = false; }
         internal static void EndFrame() { Array.Clear(down, 0, 3); Array.Clear(up, 0, 3); keysDown.Clear(); }
 
-        public static void Press(Vector2 screen, int button = 0) { mousePosition = screen; down[button] = true; }
+        public static void Press(Vector2 screen, int button = 0) { mousePosition = screen; down[button] = held = true; }
         public static void Move(Vector2 screen) => mousePosition = screen;
-        public static void Release(int button = 0) => up[button] = true;
+        public static void Release(int button = 0) { up[button] = true; held = false; }
         public static void PressKey(KeyCode k) => keysDown.Add(k);
         public static void SetTouches(params Touch[] t) { touches.Clear(); touches.AddRange(t); }
 
         public static bool GetMouseButtonDown(int b) => down[b];
         public static bool GetMouseButtonUp(int b) => up[b];
         public static bool GetKeyDown(KeyCode k) => keysDown.Contains(k);
-        public static int touchCount => touches.Count;
+        public static int touchCount => touches.Count > 0 ? touches.Count : held ? 1 : 0;
         public static Touch GetTouch(int i) => touches[i];
     }
 
