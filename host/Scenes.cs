@@ -205,7 +205,9 @@ public static class Scenes
         destructor.GetComponent<BoxCollider2D>().isTrigger = true;
         Add(Child(game, "RODILLO"), typeof(GAME_rodar));
         Add(Child(game, "MARCADOR"), typeof(GAME_SCORE), typeof(GAME_LED), typeof(GAME_LED_M), typeof(GAME_LED_M1), typeof(GAME_LED_S));
-        Add(Child(game, "CARTEL"), typeof(GAME_CARTEL));
+        var cartel = Add(Child(game, "CARTEL"), typeof(GAME_CARTEL));
+        Child(cartel, "GO_ANUNCIO").SetActive(false); // shown when a game ends
+        Child(cartel, "GO_WIN").SetActive(false);
         Add(Child(Child(game, "GO_CARTEL_PAUSE1"), "GO_CARTEL1"), typeof(GAME_PAUSE));
         Add(Child(Child(game, "GO_CARTEL_PAUSE2"), "GO_CARTEL2"), typeof(GAME_PAUSE));
         var gestion = Object("GESTION", typeof(GESTION_JS));
@@ -225,14 +227,32 @@ public static class Scenes
         // The editor paints through the main camera; IMAN_SAVE writes the saved design's picture.
         Add(Child(gestion, "BUILD_PIXEL"), typeof(PIXEL_INPUT), typeof(IMAN_SAVE)).GetComponent<PIXEL_INPUT>().camara2 = UnityEngine.Camera.main;
         Add(Child(gestion, "BUILD_INPUT"), typeof(INPUT_A));
+        foreach (Transform t in gestion.transform) t.gameObject.SetActive(false);
+        // The screens that GESTION_JS shows and hides, each holding what it names: the builders put
+        // their items beside the *_HERE places, and INPUT_A slides GO_IMANES, GO_HOJAS and GO_FUENTE
+        // from page to page.
+        var screens = new[] { "ARCHIVO", "NOTAS", "BUTTON", "IMANES", "HOJAS", "COLOR", "FUENTE", "PIXEL", "MENU", "GAMES", "REALTIENDA" }
+            .ToDictionary(n => n, n => Child(gestion, n));
+        Child(screens["ARCHIVO"], "ARCHIVOS_HERE");
+        gestion.transform.Find("BUILD_NOTAS").GetComponent<notas_constructor>().NOTAS_HERE_public = Child(screens["NOTAS"], "NOTAS_HERE");
+        var imanes = Child(screens["IMANES"], "GO_IMANES");
+        for (int i = 0; i < 5; i++) Child(Child(imanes, "IMANES_PAG_" + i), "IMAN_HERE_" + i);
+        // The first sheet page holds HOJA_HERE_1's sheets and colours, the second HOJA_HERE_0's; the
+        // last page's sheets (HOJA_HERE_3) have no page of their own to hide them.
+        var hojas = Child(screens["HOJAS"], "GO_HOJAS");
+        foreach (var (pag, here) in new[] { (0, 1), (1, 0), (2, 2) }) Child(Child(hojas, "HOJA_PAG_" + pag), "HOJA_HERE_" + here);
+        Child(hojas, "HOJA_HERE_3");
+        Child(Child(screens["FUENTE"], "GO_FUENTE"), "FUENTE_HERE");
+        Child(screens["PIXEL"], "PIXEL_HERE");
         // The menu's fridge pages (MENU_JS.GO_PAG), each holding the place its fridges are built at.
         for (int i = 0; i < 3; i++)
         {
-            var pag = Child(gestion.transform.Find("BUILD_FRIGO").gameObject, "GO_PAG_" + i);
+            var pag = Child(screens["MENU"], "GO_PAG_" + i);
             Child(pag, "FRIGO_HERE_" + i);
             pag.SetActive(i == 0);
         }
-        foreach (Transform t in gestion.transform) t.gameObject.SetActive(false);
+        game.transform.SetParent(screens["GAMES"].transform, true);
+        screens["GAMES"].SetActive(false);
         foreach (var r in Engine.Roots().Where(g => g.name != "PREFABS").ToList()) Inspector.Wire(r);
     }
 

@@ -39,12 +39,22 @@ public class AppJobsTests : EngineTest
         Assert.False(Shown("GO_TUTO"));
 
         Host.Run("tap BUTTON_GAME");
+        Assert.Equal("\"EN 88\\nEN 89\"", Text("TEXT")); // the game's first opening
+        Host.Run("tap TUTOEXIT_0");
+        Host.Run("tap GAME_PLAY1");
+        Host.Run("wait 1");
+        Assert.Equal("\"EN 90\\nEN 91\"", Text("TEXT"));
+        Assert.False(Shown("GO_WIN"));
+        Host.Run("tap TUTOEXIT_0");
         Host.Run("tap BUTTON_VERINFO1");
         Assert.Equal("\"EN 90\\nEN 91\"", Text("TEXT"));
         Host.Run("tap TUTOEXIT_0");
         Host.Run("tap BUTTON_VERINFO2");
         Assert.Equal("\"EN 90\\nEN 142\"", Text("TEXT"));
         Assert.Empty(Engine.Exceptions);
+        Host.Start();
+        Host.Run("tap BUTTON_GAME");
+        Assert.False(Shown("GO_TUTO")); // once
     }
 
     [Fact]

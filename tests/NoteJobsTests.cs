@@ -53,17 +53,19 @@ public class NoteJobsTests : EngineTest
     {
         StartWith(1);
         int color = (int)Col(1, "ID_COLOR") == 3 ? 4 : 3; // a new note has a random colour; tapping the note's own colour clears it
-        Do("tap NOTE_1", "wait 1", "tap IMAN_2", "tap HOJA_2", "tap COLOR_" + color, "tap FUENTE_2", "tap BUTTON_COLORFONT", "tap BUTTON_SIZE+",
+        Do("tap NOTE_1", "wait 1", "tap ICONONOTA_0", "wait 1", "tap IMAN_2", "tap BUTTON_BACKEDIT", "wait 1", "tap BUTTON_STYLE", "wait 1", "tap HOJA_2", "tap COLOR_" + color,
+            "tap BUTTON_BACKEDIT", "wait 1", "tap BUTTON_FONT", "wait 1", "tap FUENTE_2", "tap BUTTON_BACKEDIT", "wait 1", "tap BUTTON_COLORFONT", "tap BUTTON_SIZE+",
             "tap BUTTON_ALIG", "tap EFECTO_1", "tap BUTTON_SAVE", "wait 1");
         Assert.Equal($"2,2,{color},2,1,0.25,1,1", Notas("ID_IMAN, ID_HOJA, ID_COLOR, ID_FUENTE, C_FONT, round(SIZE, 2), ALIG, EFECTO"));
 
         Do("tap NOTE_1", "wait 1");
-        foreach (var kind in new[] { "COSTEIMAN_", "COSTEHOJA_", "COSTEFONT_" })
+        foreach (var (open, kind) in new[] { ("ICONONOTA_0", "COSTEIMAN_"), ("BUTTON_STYLE", "COSTEHOJA_"), ("BUTTON_FONT", "COSTEFONT_") })
         {
+            Do("tap " + open, "wait 1");
             var padlock = Engine.Roots().SelectMany(r => r.GetComponentsInChildren<Transform>()).First(t => t.name.StartsWith(kind) && t.gameObject.activeInHierarchy);
             Do("tap " + padlock.parent.name, "wait 1");
             Assert.Equal(0, PANEL_JS.tipopanel);
-            Do("tap BUTTON_SALIRPANEL", "wait 1");
+            Do("tap BUTTON_SALIRPANEL", "wait 1", "tap BUTTON_BACKEDIT", "wait 1");
         }
         Do("tap BUTTON_SAVE", "wait 1");
         Assert.Equal("2,2,2", Notas("ID_IMAN, ID_HOJA, ID_FUENTE"));

@@ -16,7 +16,8 @@ public class StartTests : EngineTest
         Assert.Equal(500, PlayerPrefs.GetInt("KEY_6_1"));
         Assert.True(File.Exists(Path.Combine(DataDir, "memocool.db")));
         foreach (var name in new[] { "IMAN_1", "HOJA_1", "FUENTE_1", "FRIGO_1", "BUTTON_NEW" })
-            Assert.NotNull(GameObject.Find(name));
+            Assert.DoesNotContain("none", Host.Look(name));
+        Assert.Null(GameObject.Find("IMAN_1")); // the magnets' screen shows only while choosing one
         Assert.Null(GameObject.Find("LOADING"));
         Assert.Equal(1, GESTION_JS.TUTO[0]);
         Assert.Contains("text \"DE 59\"", Host.Look("OMITIR"));

@@ -18,9 +18,9 @@ public class StoreJobsTests : EngineTest
     {
         Host.Start();
         Run("tap BUTTON_NOTUTO", "tap BUTTON_NEW", "wait 1", "tap ICONONOTA_0", "wait 1",
-            "tap COSTEIMAN_25-25", "tap BUTTON_OKPANEL", "wait 1",
-            "tap BUTTON_STYLE", "wait 1", "tap COSTEHOJA_4-100", "tap BUTTON_OKPANEL", "wait 1",
-            "tap BUTTON_FONT", "wait 1", "tap COSTEFONT_3-250", "tap BUTTON_OKPANEL", "wait 1",
+            "tap COSTEIMAN_25-25", "tap BUTTON_OKPANEL", "wait 1", "tap BUTTON_BACKEDIT", "wait 1",
+            "tap BUTTON_STYLE", "wait 1", "tap COSTEHOJA_4-100", "tap BUTTON_OKPANEL", "wait 1", "tap BUTTON_BACKEDIT", "wait 1",
+            "tap BUTTON_FONT", "wait 1", "tap COSTEFONT_3-250", "tap BUTTON_OKPANEL", "wait 1", "tap BUTTON_BACKEDIT", "wait 1",
             "tap ICONONOTA_0", "wait 1", "tap BUTTON_IMAN-", "wait 1", "tap COSTECUSTOM_501-100", "tap BUTTON_OKPANEL", "wait 1");
         Assert.Equal(25, PlayerPrefs.GetInt("KEY_6_1"));
         Assert.Contains("inactive", Host.Look("COSTEIMAN_25-25"));
