@@ -101,8 +101,10 @@ public static class Host
         return true;
     }
 
+    /// <summary>The active object named NAME: a panel's own button before the one of that name beside the camera.</summary>
     public static GameObject Find(string name) =>
-        GameObject.Find(name) ?? throw new ArgumentException("no active object named " + name);
+        Engine.Roots().Where(r => r.GetComponent<Camera>() == null).SelectMany(r => r.GetComponentsInChildren<Transform>()).Select(t => t.gameObject)
+            .FirstOrDefault(g => g.name == name && g.activeInHierarchy) ?? GameObject.Find(name) ?? throw new ArgumentException("no active object named " + name);
 
     static Vector3 ScreenOf(GameObject g) => Camera.main.WorldToScreenPoint(g.transform.position);
 

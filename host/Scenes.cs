@@ -67,8 +67,17 @@ public static class Scenes
             panels[4].SetActive(false);
             // The promo panel's parts (JS_REF.GO_PARTES): 1 takes a promo code (three magnets), 3 a friend's code (four).
             for (int i = 0; i < 4; i++) Add(Child(panels[4], "GO_PARTES_" + i), i % 2 == 1 ? new[] { typeof(CODE_JS) } : new Type[0]).SetActive(i == 0);
-            foreach (var code in p.GetComponentsInChildren<CODE_JS>()) code.IMAN_HERE = Add(Child(code.gameObject, "IMAN_HERE"));
+            foreach (var code in p.GetComponentsInChildren<CODE_JS>())
+            {
+                code.IMAN_HERE = Add(Child(code.gameObject, "IMAN_HERE"));
+                code.GO_CELDAS = Enumerable.Range(0, 4).Select(i => Add(Child(code.gameObject, "GO_CELDAS_" + i))).ToArray();
+            }
             panels[4].transform.Find("GO_PARTES_3").GetComponent<CODE_JS>().MODO = 1;
+            // The social panel's own OK button, showing the network's art; okpanel turns it off after a tap.
+            var redes = Add(Child(panels[9], "BUTTON_OKPANEL"), typeof(BoxCollider));
+            redes.transform.localPosition = new Vector3(0, 0, 5);
+            p.GetComponent<PANEL_JS>().boton_REDES = redes.GetComponent<SpriteRenderer>();
+            p.GetComponent<PANEL_JS>().boton_REDES_B = redes.GetComponent<BoxCollider>();
         };
         Inspector.Prefabs["GO_REALTIENDA"] = p =>
         {
@@ -84,6 +93,9 @@ public static class Scenes
         Inspector.Prefabs["GO_MENU"] = p => Add(p, typeof(MENU_JS), typeof(CONECTOR_JS), typeof(BACKUP));
         // Unchecked: on each opening of the menu it would overwrite the drive's backup with fewer fields.
         Inspector.Prefabs["GO_MENU"] += p => p.GetComponent<CONECTOR_JS>().enabled = false;
+        // The menu slides the main scene's fridge pages.
+        Inspector.Prefabs["GO_MENU"] += p => p.GetComponent<MENU_JS>().GO_PAG =
+            Enumerable.Range(0, 3).Select(i => GameObject.Find("GESTION").transform.Find("MENU/GO_PAG_" + i).gameObject).ToArray();
         // A note is a trigger with a kinematic body, so a dragged note gets OnTriggerStay/Exit from the others.
         Inspector.Prefabs["Nota_public"] = p => { Add(p, typeof(NOTAS_JS), typeof(BoxCollider), typeof(Rigidbody)); p.tag = "nota"; p.GetComponent<BoxCollider>().isTrigger = true; };
         Inspector.Prefabs["Iman"] = p => Add(p, typeof(IMAN_JS), typeof(BoxCollider)).GetComponent<IMAN_JS>().block_tienda = Lock(p);
@@ -181,6 +193,8 @@ public static class Scenes
     {
         Inspector.BeginScene();
         Camera();
+        // ADMOB renames its object admob_2 at Start, as JS_REF finds it; named so already, it would take
+        // itself for a second copy and destroy itself.
         Object("admob", typeof(ADMOB), typeof(BANNER_ADAPTER), typeof(RANKING));
         Object("CS", typeof(CS_ADAPTER));
         Object("GAv3", typeof(GoogleAnalyticsV3), typeof(LOG_A));

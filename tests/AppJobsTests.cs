@@ -144,9 +144,11 @@ public class AppJobsTests : EngineTest
         Host.Run("tap BUTTON_NOTUTO");
         Host.Run("tap BUTTON_NEW");
         Host.Run("tap ICONONOTA_0");
+        Application.openedUrls.Clear();
         Host.Run("tap BUTTON_OKPANEL");
+        Host.Run("tap BUTTON_OKPANEL"); // the panel's button is off after the first tap
         Host.Run("wait 2");
-        Assert.Equal(VAR_STATIC.URL_FACEBOOK, Application.openedUrls.Last());
+        Assert.Equal(new[] { VAR_STATIC.URL_FACEBOOK }, Application.openedUrls);
         Assert.Equal(1150, VAR_STATIC.MEMOCOIN);
         Assert.Equal(0, PlayerPrefs.GetInt("RESIDUAL"));
         Host.Run("tap ICONONOTA_0");

@@ -74,14 +74,14 @@ public class StoreJobsTests : EngineTest
     public void FridgeSkinIsKeptAndRandomShowsAnOwnedSkinNextStart()
     {
         Host.Start();
-        Run("tap BUTTON_NOTUTO", "tap BUTTON_MENU", "wait 2", "tap COSTEFRIGO_2-500", "tap BUTTON_OKPANEL", "wait 2", "tap FRIGO_2", "wait 1");
-        Assert.Equal(2, PlayerPrefs.GetInt("FRIGO"));
+        Run("tap BUTTON_NOTUTO", "tap BUTTON_MENU", "wait 2", "tap BUTTON_FRIGE+", "wait 2", "tap COSTEFRIGO_8-500", "tap BUTTON_OKPANEL", "wait 2", "tap FRIGO_8", "wait 1");
+        Assert.Equal(8, PlayerPrefs.GetInt("FRIGO"));
         Host.Start();
-        Assert.Contains("sprite n2h", Host.Look("GO_FRIGO_H"));
+        Assert.Contains("sprite n8h", Host.Look("GO_FRIGO_H"));
 
         Run("tap BUTTON_MENU", "wait 2", "tap MENU_RANDOM", "wait 1");
         int next = PlayerPrefs.GetInt("RANDOM");
-        Assert.InRange(next, 1, 2);
+        Assert.Contains(next, new[] { 1, 8 });
         Host.Start();
         Assert.Equal(next, PlayerPrefs.GetInt("FRIGO"));
         Assert.Contains("sprite n" + next + "h", Host.Look("GO_FRIGO_H"));
