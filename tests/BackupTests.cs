@@ -29,7 +29,7 @@ public class BackupTests : EngineTest
         File.WriteAllBytes(Path.Combine(DataDir, "PHOTO_00001.jpg"), new byte[] { 1, 2, 3 });
         PlayerPrefs.SetInt("KEY_1_40", 1);
         VAR_STATIC.MEMOCOIN = 777;
-        foreach (var c in new[] { "tap BUTTON_MENU", "tap BACKUP_HEADERSAVE", "tap BACKUP_SAVE1", "wait 5" }) Host.Run(c);
+        foreach (var c in new[] { "tap BUTTON_MENU", "wait 1", "tap MENU_IDIOMA", "tap IDIOMA_5", "wait 1", "tap BACKUP_HEADERSAVE", "tap BACKUP_SAVE1", "wait 5" }) Host.Run(c);
         Assert.Contains(PlayerPrefs.GetString("BACKUP_FECHA"), Host.Look("TB_BACKUP_8"));
 
         var fresh = Path.Combine(DataDir, "fresh");
@@ -44,6 +44,7 @@ public class BackupTests : EngineTest
 
         Host.Start();
         Assert.Contains("it's milk", Host.Look("NOTE_1/TB_lite"));
+        Assert.Equal("IT 1", GESTION_JS.IDIOM[1]); // the backed-up language
         foreach (var c in new[] { "tap BUTTON_MENU", "tap BACKUP_HEADERLOAD", "tap BACKUP_REVOKE" }) Host.Run(c);
         Assert.Equal("", PlayerPrefs.GetString("BACKUP_CUENTA"));
         Assert.Null(GoogleDrive.account);

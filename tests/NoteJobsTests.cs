@@ -114,20 +114,24 @@ public class NoteJobsTests : EngineTest
     {
         Phone.picked = null;
         Phone.notifications.Clear();
-        StartWith(1);
+        StartWith(2);
         Do("tap NOTE_1", "wait 1", "tap BUTTON_EVENT", "wait 1", "pick 2099-01-02 10:30", "tap BUTTON_OKPANEL", "wait 1");
         int push = (int)Col(1, "ID_PUSH");
         Assert.Equal("2099-01-02 10:30:00", Col(1, "EVENTO"));
         Assert.Equal("2099-01-02 10:30:00 | n1 | ", Phone.notifications[push]);
 
         Do("tap BUTTON_EVENT", "wait 1", "tap BUTTON_NOOKPANEL", "wait 1");
-        Assert.Equal("NULL,-1", Notas("EVENTO, ID_PUSH"));
+        Assert.Equal("NULL,-1 NULL,-1", Notas("EVENTO, ID_PUSH"));
         Assert.Empty(Phone.notifications);
 
         Do("pick 2020-01-02 10:30", "tap BUTTON_EVENT", "wait 1", "tap BUTTON_OKPANEL", "wait 1");
         Assert.Equal("2020-01-02 10:30:00", Col(1, "EVENTO"));
+        // The next note's picker waits for its own answer.
+        Do("tap BUTTON_SAVE", "wait 1", "tap NOTE_2", "wait 1", "tap BUTTON_EVENT", "wait 1", "pick 2099-11-12 21:05", "tap BUTTON_OKPANEL", "wait 1");
+        push = (int)Col(2, "ID_PUSH");
+        Assert.Equal("2099-11-12 21:05:00 | n2 | ", Phone.notifications[push]);
         Host.Start();
-        Assert.Equal("NULL,-1", Notas("EVENTO, ID_PUSH"));
+        Assert.Equal($"NULL,-1 2099-11-12 21:05:00,{push}", Notas("EVENTO, ID_PUSH"));
         Phone.picked = null;
         NoErrors();
     }

@@ -27,13 +27,14 @@ public class CS_ADAPTER : MonoBehaviour
 	private bool abierto;
 
 	/// <summary>Opens the picker; a chosen date sets fechamarcada, at once or when the phone answers
-	/// while the picker is still open.</summary>
+	/// while the picker is still open. Each answer is used once.</summary>
 	public virtual void PICKER_DATE()
 	{
 		abierto = Phone.picked == null;
 		if (Phone.picked != null)
 		{
 			fecha = Phone.picked.Value;
+			Phone.picked = null;
 			fechamarcada = true;
 		}
 	}

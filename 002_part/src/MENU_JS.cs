@@ -500,6 +500,7 @@ public class MENU_JS : MonoBehaviour
   public virtual System.Collections.IEnumerator  REIMPORT_DATA (){
 		PlayerPrefs.SetInt("KEY_6_1",UnityScript.Lang.UnityBuiltins.parseInt(PlayerPrefs.GetString("TEMP_2")));
 		PlayerPrefs.SetInt("IDIOMA",UnityScript.Lang.UnityBuiltins.parseInt(PlayerPrefs.GetString("TEMP_3")));
+		StartCoroutine(GESTION_JS.guardarcambiosmenu(PlayerPrefs.GetInt("IDIOMA"), 7));
 		PlayerPrefs.SetInt("FRIGO",UnityScript.Lang.UnityBuiltins.parseInt(PlayerPrefs.GetString("TEMP_17")));
 		PlayerPrefs.SetString("CODEREF",PlayerPrefs.GetString("TEMP_18"));
 		PlayerPrefs.SetInt("REF_COBRO",UnityScript.Lang.UnityBuiltins.parseInt(PlayerPrefs.GetString("TEMP_19")));
