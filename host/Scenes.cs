@@ -64,7 +64,6 @@ public static class Scenes
             var panels = p.GetComponent<PANEL_JS>().GO_PANEL = Enumerable.Range(0, 14).Select(i => i == 7 ? null : Add(Child(p, "GO_PANEL_" + i))).ToArray();
             panels[7] = panels[4];
             panels[4].AddComponent<JS_REF>();
-            panels[4].SetActive(false);
             // The promo panel's parts (JS_REF.GO_PARTES): 1 takes a promo code (three magnets), 3 a friend's code (four).
             for (int i = 0; i < 4; i++) Add(Child(panels[4], "GO_PARTES_" + i), i % 2 == 1 ? new[] { typeof(CODE_JS) } : new Type[0]).SetActive(i == 0);
             foreach (var code in p.GetComponentsInChildren<CODE_JS>())
@@ -78,6 +77,7 @@ public static class Scenes
             redes.transform.localPosition = new Vector3(0, 0, 5);
             p.GetComponent<PANEL_JS>().boton_REDES = redes.GetComponent<SpriteRenderer>();
             p.GetComponent<PANEL_JS>().boton_REDES_B = redes.GetComponent<BoxCollider>();
+            foreach (var panel in panels) panel.SetActive(false); // each shows while it is open
         };
         Inspector.Prefabs["GO_REALTIENDA"] = p =>
         {
