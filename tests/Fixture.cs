@@ -18,6 +18,7 @@ public abstract class EngineTest : IDisposable
         Environment.SetEnvironmentVariable("DRIVE_DIR", DriveDir);
         Engine.Reset();
         Host.ResetStatics();
+        UnityEngine.Random.InitState(1); // the same draws on every run
         // Every scene has the analytics object that LOG_A reports to.
         var analytics = new GameObject("GAv3");
         analytics.AddComponent<GoogleAnalyticsV3>();

@@ -13,8 +13,7 @@ public class NoteJobsTests : EngineTest
 
     static string Notas(string cols) => string.Join(" ", GESTION_JS.cargarbd().ExecuteQuery("SELECT " + cols + " FROM NOTAS ORDER BY ID").Rows.Select(r => string.Join(",", r.Values)));
 
-    /// <summary>No script exception but the offer's date (OFERTA) and the referral page (JS_REF), which are not note jobs.</summary>
-    static void NoErrors() => Assert.DoesNotContain(Engine.Exceptions, e => !e.ToString().Contains("OFERTA") && !e.ToString().Contains("JS_REF"));
+    static void NoErrors() => Assert.Empty(Engine.Exceptions);
 
     static NOTAS_JS Nota(string name) => GameObject.Find(name).GetComponent<NOTAS_JS>();
 

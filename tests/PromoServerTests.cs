@@ -89,19 +89,12 @@ public class PromoServerTests : EngineTest, IDisposable
     }
 
     [Fact]
-    public void AFriendsCodeTheServerNeverIssuedIsRefused()
+    public void AFriendsCodeTheServerNeverIssuedAndAPromoCodePastItsEndPayNothing()
     {
         int coins = VAR_STATIC.MEMOCOIN;
         Run(conect_php.VALIDARREFERIDO("001-002-003-004"), 4);
         Assert.Equal("T4", LastToast());
-        Assert.Equal(coins, VAR_STATIC.MEMOCOIN);
         Assert.Equal(0, PlayerPrefs.GetInt("TUREFERENCIA"));
-    }
-
-    [Fact]
-    public void APromoCodePastItsEndGivesItsMessage()
-    {
-        int coins = VAR_STATIC.MEMOCOIN;
         Run(conect_php.VALIDARCODE("007007007"), 6);
         Assert.Equal("T5", LastToast());
         Assert.Equal(coins, VAR_STATIC.MEMOCOIN);

@@ -23,6 +23,7 @@ public class StoreJobsTests : EngineTest
             "tap BUTTON_FONT", "wait 1", "tap COSTEFONT_3-250", "tap BUTTON_OKPANEL", "wait 1", "tap BUTTON_BACKEDIT", "wait 1",
             "tap ICONONOTA_0", "wait 1", "tap BUTTON_IMAN-", "wait 1", "tap COSTECUSTOM_501-100", "tap BUTTON_OKPANEL", "wait 1");
         Assert.Equal(25, PlayerPrefs.GetInt("KEY_6_1"));
+        Assert.Contains("text \"25\"", Host.Look("TB_SCORE")); // the counter follows the balance
         Assert.Contains("inactive", Host.Look("COSTEIMAN_25-25"));
 
         Run("tap BUTTON_MENU", "wait 2", "tap COSTEFRIGO_2-500", "tap BUTTON_OKPANEL", "wait 2");

@@ -690,8 +690,16 @@ public class MENU_JS : MonoBehaviour
   /// Same even/odd rule for the performance setting: on (1) runs at 60 frames a second.
   /// </summary>
   public virtual void  cambiarR ( bool boo  ){
-		VAR_STATIC.RENDIMIENTO  =  VAR_STATIC.RENDIMIENTO % 2;
-		GO_RENDIMIENTO.gameObject.GetComponent<SpriteRenderer>().sprite  =  ATLAS.SPRITE(10, VAR_STATIC.RENDIMIENTO == 0 ? "checkbox_off" : "checkbox_on");
+		if (( VAR_STATIC.RENDIMIENTO % 2 == 0 ))
+		{
+			VAR_STATIC.RENDIMIENTO  =  0;
+			GO_RENDIMIENTO.gameObject.GetComponent<SpriteRenderer>().sprite  =  ATLAS.SPRITE(10, "checkbox_off");
+		}
+		else
+		{
+			VAR_STATIC.RENDIMIENTO  =  1;
+			GO_RENDIMIENTO.gameObject.GetComponent<SpriteRenderer>().sprite  =  ATLAS.SPRITE(10, "checkbox_on");
+		}
 		RENDIMIENTO  =  VAR_STATIC.RENDIMIENTO;
 		if (boo) StartCoroutine(GESTION_JS.guardarcambiosmenu(RENDIMIENTO, 2));
   }

@@ -10,7 +10,6 @@ namespace GoogleMobileAds.Api
     public class AdSize
     {
         public static readonly AdSize SmartBanner = new AdSize();
-        public static readonly AdSize Banner = new AdSize();
     }
 
     public class AdRequest
@@ -30,7 +29,6 @@ namespace GoogleMobileAds.Api
         public void LoadAd(AdRequest request) => Say("load");
         public void Show() => Say("show");
         public void Hide() => Say("hide");
-        public void Destroy() => Say("destroy");
     }
 
     public class InterstitialAd

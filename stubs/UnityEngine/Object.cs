@@ -80,7 +80,6 @@ namespace UnityEngine
         public Component GetComponent(Type t) => components.FirstOrDefault(c => t.IsInstanceOfType(c) && !c.destroyed);
         public T GetComponent<T>() => (T)(object)GetComponent(typeof(T));
         public Component GetComponent(string className) => components.FirstOrDefault(c => c.GetType().Name == className && !c.destroyed);
-        public Component[] GetComponents(Type t) => components.Where(c => t.IsInstanceOfType(c) && !c.destroyed).ToArray();
         public T[] GetComponents<T>() => components.OfType<T>().ToArray();
         public Component GetComponentInChildren(Type t)
         {
@@ -123,7 +122,6 @@ namespace UnityEngine
         public Component GetComponentInChildren(Type t) => gameObject.GetComponentInChildren(t);
         public T GetComponentInChildren<T>() => gameObject.GetComponentInChildren<T>();
         public T[] GetComponentsInChildren<T>() => gameObject.GetComponentsInChildren<T>();
-        public Component[] GetComponents(Type t) => gameObject.GetComponents(t);
     }
 
     public class Behaviour : Component

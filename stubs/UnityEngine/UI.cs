@@ -46,10 +46,8 @@ namespace UnityEngine.UI
     }
 }
 
+// The namespace that INPUT_A and notas_constructor import; nothing in it is called.
 namespace UnityEngine.SceneManagement
 {
-    public static class SceneManager
-    {
-        public static void LoadScene(string name) => Application.LoadLevel(name);
-    }
+    public static class SceneManager { }
 }
