@@ -117,8 +117,8 @@ public static class Host
         if (g == null) return name + ": none";
         var sprite = g.GetComponent<SpriteRenderer>()?.sprite;
         var text = g.GetComponent<TextBox>()?.text ?? g.GetComponent<TextMesh>()?.text ?? g.GetComponent<InputField>()?.text;
-        return string.Format("{0}: {1} at {2}{5}{3}{4}", name, g.activeInHierarchy ? "active" : "inactive", g.transform.position,
-            sprite != null ? " sprite " + sprite.name : "", text != null ? " text \"" + text.Replace("\n", "\\n") + "\"" : "",
-            g.transform.localScale != Vector3.one ? " scale " + g.transform.localScale : "");
+        return string.Format("{0}: {1} at {2}{3}{4}{5}", name, g.activeInHierarchy ? "active" : "inactive", g.transform.position,
+            g.transform.localScale != Vector3.one ? " scale " + g.transform.localScale : "",
+            sprite != null ? " sprite " + sprite.name : "", text != null ? " text \"" + text.Replace("\n", "\\n") + "\"" : "");
     }
 }
