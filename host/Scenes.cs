@@ -244,11 +244,12 @@ public static class Scenes
         foreach (Transform t in gestion.transform) t.gameObject.SetActive(false);
         // The screens that GESTION_JS shows and hides, each holding what it names: the builders put
         // their items beside the *_HERE places, and INPUT_A slides GO_IMANES, GO_HOJAS and GO_FUENTE
-        // from page to page.
+        // from page to page. The notes stay beside NOTAS_HERE in GESTION, shown in both the board and
+        // the archive, as notas_constructor puts the archived notes loaded at start there too.
         var screens = new[] { "ARCHIVO", "NOTAS", "BUTTON", "IMANES", "HOJAS", "COLOR", "FUENTE", "PIXEL", "MENU", "GAMES", "REALTIENDA" }
             .ToDictionary(n => n, n => Child(gestion, n));
         Child(screens["ARCHIVO"], "ARCHIVOS_HERE");
-        gestion.transform.Find("BUILD_NOTAS").GetComponent<notas_constructor>().NOTAS_HERE_public = Child(screens["NOTAS"], "NOTAS_HERE");
+        gestion.transform.Find("BUILD_NOTAS").GetComponent<notas_constructor>().NOTAS_HERE_public = Child(gestion, "NOTAS_HERE");
         var imanes = Child(screens["IMANES"], "GO_IMANES");
         for (int i = 0; i < 5; i++) Child(Child(imanes, "IMANES_PAG_" + i), "IMAN_HERE_" + i);
         // The first sheet page holds HOJA_HERE_1's sheets and colours, the second HOJA_HERE_0's; the

@@ -92,6 +92,7 @@ public class NoteJobsTests : EngineTest
         Assert.Equal("NOTE_3 NOTE_1", Board("NOTE_"));
 
         Do("tap NOTE_3", "wait 1", "tap BUTTON_AARCHIVO", "wait 1", "tap NOTE_1", "wait 1", "tap BUTTON_AARCHIVO", "wait 1");
+        Host.Start(); // the archive opens on the archived notes loaded at start
         Do("tap BUTTON_ARCHIVOS", "wait 1", "tap ARCHIVO_2", "wait 1", "tap BUTTON_RECO", "wait 1");
         Assert.Equal("1,1,1 2,0,1 3,1,2", Notas("ID, ESTADO, ORDEN"));
         Assert.Equal("ARCHIVO_1 ARCHIVO_3", Board("ARCHIVO_"));
