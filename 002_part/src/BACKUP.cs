@@ -48,8 +48,9 @@ public class BACKUP : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator UploadFOTO(int id)
 	{
-		string path = System.IO.Path.Combine(Application.persistentDataPath, "PHOTO_" + id.ToString("D5") + ".jpg");
-		if (System.IO.File.Exists(path)) GoogleDrive.Upload("PHOTO_" + id.ToString("D5") + ".jpg", System.IO.File.ReadAllBytes(path));
+		string nombre = "PHOTO_" + id.ToString("D5") + ".jpg";
+		string path = System.IO.Path.Combine(Application.persistentDataPath, nombre);
+		if (System.IO.File.Exists(path)) GoogleDrive.Upload(nombre, System.IO.File.ReadAllBytes(path));
 		yield return null;
 	}
 
@@ -93,8 +94,9 @@ public class BACKUP : MonoBehaviour
 
 	public virtual IEnumerator IMPORTFOTO(int id)
 	{
-		byte[] bytes = GoogleDrive.Download("PHOTO_" + id.ToString("D5") + ".jpg");
-		if (bytes != null) System.IO.File.WriteAllBytes(System.IO.Path.Combine(Application.persistentDataPath, "PHOTO_" + id.ToString("D5") + ".jpg"), bytes);
+		string nombre = "PHOTO_" + id.ToString("D5") + ".jpg";
+		byte[] bytes = GoogleDrive.Download(nombre);
+		if (bytes != null) System.IO.File.WriteAllBytes(System.IO.Path.Combine(Application.persistentDataPath, nombre), bytes);
 		yield return null;
 	}
 

@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityScript.Lang;
 
 [System.Serializable]
-public partial class GESTION_JS : MonoBehaviour
+public class GESTION_JS : MonoBehaviour
 {
 	public GameObject ARCHIVO;
 	public GameObject NOTAS;
