@@ -235,6 +235,8 @@ public class ADMOB : MonoBehaviour
 
 
 
+		// The ad it replaces is released first.
+		if (interstitial != null) interstitial.Destroy();
 		interstitial = new GoogleMobileAds.Api.InterstitialAd(adUnitId);
 		request = new AdRequest.Builder().Build();
 		interstitial.LoadAd(request);

@@ -41,7 +41,8 @@ public class COPY_CUSTOM : MonoBehaviour {
 				while (!copyfile.isDone) {
 				}
 
-				File.WriteAllBytes (CUSTOM, copyfile.bytes);                // WRITE FILE TO DES RESULT 
+				if (copyfile.error == null)                                 // A FAILED READ WRITES NOTHING, SO IT IS TRIED AGAIN
+					File.WriteAllBytes (CUSTOM, copyfile.bytes);            // WRITE FILE TO DES RESULT 
 			} else if (File.Exists (sourcePath))                     // PATH : UNITY IDE / COMPUTER
 				File.Copy (sourcePath, CUSTOM, true);
 			else

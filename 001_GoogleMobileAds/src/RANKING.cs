@@ -13,6 +13,10 @@ public class RANKING : AndroidNativeExampleBase
         GooglePlayConnection.ActionConnectionResultReceived += ActionConnectionResultReceived;
         GooglePlayConnection.instance.connect();
     }
+    void OnDestroy()
+    {
+        GooglePlayConnection.ActionConnectionResultReceived -= ActionConnectionResultReceived;
+    }
     private void ActionConnectionResultReceived(GooglePlayConnectionResult result)
     {
 

@@ -31,9 +31,10 @@ public class text_area_cs : MonoBehaviour
         // pass. Repeating it gives the same caret position.
         if (Input.GetMouseButtonUp(0))
         {
-            // Logs the release point as x:y in screen pixels.
+            // Logs the release point as x:y in screen pixels. Screen y counts from the bottom and
+            // the GUI's from the top, so the caret gets the height turned over.
             Debug.Log(Input.mousePosition.x+":"+ Input.mousePosition.y);
-            te.MoveCursorToPosition(new Vector2(Input.mousePosition.x, Input.mousePosition.y));
+            te.MoveCursorToPosition(new Vector2(Input.mousePosition.x, Screen.height - Input.mousePosition.y));
         }
     }
 }

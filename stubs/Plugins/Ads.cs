@@ -39,6 +39,7 @@ namespace GoogleMobileAds.Api
         public void LoadAd(AdRequest request) { loaded = true; log.Add("load"); Debug.Log("[ads] interstitial load"); }
         public bool IsLoaded() => loaded;
         public void Show() { loaded = false; log.Add("show"); Debug.Log("[ads] interstitial show"); }
+        public void Destroy() { loaded = false; }
     }
 }
 

@@ -1,6 +1,6 @@
 // Stand-in for Unity's player loop: it keeps the objects of the loaded scenes and runs frames on a
 // simulated clock (Start, Update, coroutines, Invoke, a small physics step, OnGUI, end-of-frame
-// destroys) and loads the scenes that the start registers. It draws nothing.
+// destroys with OnDestroy) and loads the scenes that the start registers. It draws nothing.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -106,7 +106,7 @@ namespace UnityEngine
             if (o is GameObject g)
             {
                 foreach (var child in g.transform.children.ToList()) DestroyNow(child.gameObject);
-                foreach (var c in g.components.ToList()) c.destroyed = true;
+                foreach (var c in g.components.ToList()) { if (c is MonoBehaviour) Call(c, "OnDestroy"); c.destroyed = true; }
                 g.transform.parent?.children.Remove(g.transform);
                 g.destroyed = true;
                 objects.Remove(g);
