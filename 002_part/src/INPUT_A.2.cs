@@ -268,6 +268,7 @@ break;
 case "VOLVER":
 {
 sound.sonidosologame(((object)18));
+touch_main = true;
 // Unlike the first-pass VOLVER, un-pausing here also ends the game via gameoverjuego.
 if ((GAME_ICE.status != 0))
 {

@@ -33,6 +33,7 @@ public class TUTORIAL_JS : MonoBehaviour
 	public TextBox VALORAR;
 	bool arraycargadas;
 	public int tutoactual;
+	Coroutine olas;
 
 	public TUTORIAL_JS()
 	{
@@ -484,8 +485,9 @@ public class TUTORIAL_JS : MonoBehaviour
 			GO_TUTO.transform.localPosition = posFinal;
 		}
 		// Runs even when the step was already seen, and uses that step's fin sign to choose the
-		// sway direction.
-		StartCoroutine(animarolas(fin[id]));
+		// sway direction. The previous step's sway stops, so one sway moves the pointer.
+		if (olas != null) StopCoroutine(olas);
+		olas = StartCoroutine(animarolas(fin[id]));
 	}
 
 	/// <summary>

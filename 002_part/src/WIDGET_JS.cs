@@ -135,6 +135,7 @@ public class WIDGET_JS : MonoBehaviour
         // The PNG overwrites any earlier file for this note, so the widget always shows the latest
         // render.
         bytes = screenShot.EncodeToPNG();
+        UnityEngine.Object.Destroy(screenShot);
         filename = ScreenShotName(512, 512, OPEN);
         System.IO.File.WriteAllBytes(filename, bytes);
         GO_CAMARA.SetActive(false);

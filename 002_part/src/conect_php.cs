@@ -45,6 +45,7 @@ public class conect_php : MonoBehaviour
             if (w.error != null)
             {
                 MonoBehaviour.print(w.error);
+                w.Dispose();
                 Toast.Add_msg_id(GESTION_JS.IDIOM[6]);
             }
             else
@@ -84,6 +85,7 @@ formText = w.text;
             {
                 Debug.Log("error2");
                 MonoBehaviour.print(w.error);
+                w.Dispose();
                 Toast.Add_msg_id(GESTION_JS.IDIOM[6]);
                 JS_REF.Static_idpag--;
             }
@@ -117,6 +119,7 @@ formText = w.text;
             {
                 Debug.Log("error2");
                 MonoBehaviour.print(w.error);
+                w.Dispose();
                 Toast.Add_msg_id(GESTION_JS.IDIOM[6]);
                 JS_REF.Static_idpag--;
             }
@@ -148,6 +151,7 @@ formText = w.text;
             if (w.error != null)
             {
                 MonoBehaviour.print(w.error);
+                w.Dispose();
                 Toast.Add_msg_id(GESTION_JS.IDIOM[6]);
             }
             else

@@ -247,8 +247,7 @@ public class hojas_constructor : UnityEngine.MonoBehaviour
 			hoja_js = ((HOJA_JS) Hoja_TEMP.GetComponent("HOJA_JS"));
 			hoja_js.ID_HOJA = (y + 1 + (num_hojas * 3));
 			pos++;
-			// The price index uses num_hojas * 2, but ownership uses num_hojas * 3.
-			hoja_js.coste = COST_PUNTOS[y + (num_hojas * 2)];
+			hoja_js.coste = COST_PUNTOS[y + (num_hojas * 3)];
 			hoja_js.posees = POSEER[y + (num_hojas * 3)];
 		}
 	}
