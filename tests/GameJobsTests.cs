@@ -40,6 +40,11 @@ public class GameJobsTests : EngineTest
         Run("tap RANKING_1", "tap GAME_VOLVER");
         Assert.Equal(new[] { "submit LEADERBOARD_ID_1 100", "submit LEADERBOARD_ID_4 100", "show LEADERBOARD_ID_1" }, plays.Skip(plays.Count - 3));
         Assert.Contains("GO_GAME_0: active", Host.Look("GO_GAME_0"));
+
+        // The final threshold (9999 points) pays its 500 coins once; later scores read past no table.
+        GAME_SCORE.tramo = 10; GAME_SCORE.restar = 5000; GAME_SCORE.puntos = 9999;
+        GAME_SCORE.cambiarbarra(); GAME_SCORE.cambiarbarra();
+        Assert.Equal(503, PlayerPrefs.GetInt("G_MEMOCOIN"));
     }
 
     [Fact]
@@ -88,5 +93,17 @@ public class GameJobsTests : EngineTest
         Assert.Equal("PAUSE", GAME_JS.D_STATUS);
         Assert.True(game.GO_INICIO.activeSelf);
         Assert.False(game.GO_ACCION.activeSelf);
+
+        // A game lost at zero lives, then a new one: three lives again, one timer, blocks from the first row.
+        for (int i = 0; i < 3; i++) game.L_ganas(7);
+        Assert.Equal("LOOSE", GAME_JS.D_STATUS);
+        game.cargarjuego(1);
+        Run("wait 0.5");
+        int time = GAME_JS.D_TIME;
+        Run("wait 5");
+        Assert.Equal(time + 5, GAME_JS.D_TIME);
+        Assert.Equal(1.8f, game.PIEZAS_AQUI.transform.parent.Cast<Transform>().Where(t => t.name.StartsWith("PIEZA_")).Max(t => t.localPosition.y), 3);
+        for (int i = 0; i < 3; i++) game.L_ganas(7);
+        Assert.Equal("LOOSE", GAME_JS.D_STATUS);
     }
 }

@@ -151,6 +151,7 @@ public class NoteJobsTests : EngineTest
         Assert.Equal("1280x1280", PngSize());
         Assert.NotNull(GameObject.Find("MARCO"));
         Assert.Equal(coins + 50, VAR_STATIC.MEMOCOIN);
+        Assert.Contains("GO_PANEL_2: inactive", Host.Look("GO_PANEL_2")); // a share that pays nothing closes its panel too
         NoErrors();
     }
 
@@ -160,6 +161,11 @@ public class NoteJobsTests : EngineTest
         StartWith(1);
         var widget = Path.Combine(DataDir, "W_00001.png");
         Assert.True(new FileInfo(widget).Length > 0);
+        // A custom magnet after a capture without one shows on the widget.
+        Do("tap NOTE_1", "wait 1", "tap ICONONOTA_0", "wait 1", "tap IMAN_" + GameObject.Find("NOTE_1").GetComponent<NOTAS_JS>().BD_icono, "wait 1", "tap BUTTON_BACKEDIT", "wait 1", "tap BUTTON_SAVE", "wait 2");
+        Assert.Contains("GO_ICONO: inactive", Host.Look("GO_ICONO"));
+        Do("tap NOTE_1", "wait 1", "tap ICONONOTA_0", "wait 1", "tap BUTTON_IMAN-", "wait 1", "tap IMANCUSTOM_500", "wait 1", "tap BUTTON_SAVE", "wait 2");
+        Assert.Contains("GO_ICONO: active", Host.Look("GO_ICONO"));
         Do("tap NOTE_1", "wait 1", "tap BUTTON_AARCHIVO", "wait 1");
         Assert.False(File.Exists(widget));
         NoErrors();

@@ -66,5 +66,12 @@ public class PhotoTests : EngineTest
         Host.Start();
         Host.Run("wait 1");
         Assert.Equal(600f, Width("NOTE_1/FOTO"));
+
+        // A note to reopen that no longer exists is given up after the wait, and only once.
+        PlayerPrefs.SetInt("NOTA_ABIERTA", 7); PlayerPrefs.SetInt("ABRIRNOTA", 8);
+        Host.Start();
+        Host.Run("wait 70");
+        Assert.False(PlayerPrefs.HasKey("NOTA_ABIERTA") || PlayerPrefs.HasKey("ABRIRNOTA"));
+        Assert.Empty(Engine.Exceptions);
     }
 }

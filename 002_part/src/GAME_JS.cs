@@ -223,8 +223,10 @@ public class GAME_JS : MonoBehaviour
 	
 	public void CREARJUEGO(object id)
 	{
-		// This runs on every call and is never cancelled here, so each new game adds another
-		// one-second timer.
+		// Each game starts with one one-second timer, three lives and the blocks from the first row.
+		CancelInvoke("cronometro");
+		D_LIFE = 3;
+		linea = -1;
 		InvokeRepeating("cronometro",0,1);
 		if(Random.Range(0,2)==1)
 		temp_BALL = (GameObject)Instantiate(PF_BALL,new Vector2(6,-11.4f), Quaternion.Euler(new Vector3(0,0,9)));

@@ -283,6 +283,8 @@ public class GAME_SCORE : MonoBehaviour
 			llenarbarra((int)((puntos - restar) * 10 / (p_necesarios[tramo] - restar)));
 			return;
 		}
+		// The final threshold (index 10) pays once: after it, restar equals its target.
+		if (restar == (int)p_necesarios[tramo]) return;
 		// Reached a threshold: empty the bar, make this target the new base and pay its coins.
 		llenarbarra(-1);
 		restar = (int)p_necesarios[tramo];
@@ -291,9 +293,8 @@ public class GAME_SCORE : MonoBehaviour
 		Debug.Log((object)("GANAS " + p_recibidos[tramo] + " MEMOCOINS"));
 		sound.sonidosologame(46);
 		VAR_STATIC.MEMOCOIN += p_recibidos[tramo];
-		// After the final threshold (index 10) tramo becomes 11 and the next line reads past both
-		// arrays.
-		tramo++;
+		// tramo stays on the final threshold, the last index of both arrays.
+		if (tramo < 10) tramo++;
 		GAME_LED_M.numero = p_recibidos[tramo];
 		GAME_LED_M1.numero = p_recibidos[tramo];
 	}

@@ -71,6 +71,7 @@ public class IMAN_SAVE : MonoBehaviour
 		RenderTexture.active = null;
 		Destroy(rt);
 		bytes = screenShot.EncodeToPNG();
+		Destroy(screenShot);
 		PASTE_CUSTOM.REMPLAZARCUSTOM(bytes, OPEN);
 		filename = ScreenShotName(RES, RES, OPEN);
 		File.WriteAllBytes(filename, bytes);

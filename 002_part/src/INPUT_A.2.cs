@@ -517,7 +517,7 @@ Vector3 _BOX_SHOW_EVENT_size_ = BOX_SHOW_EVENT.size;
 _BOX_SHOW_EVENT_size_.x = 8;
 BOX_SHOW_EVENT.size = _BOX_SHOW_EVENT_size_;
 Vector3 _GO_SHOW_EVENT_transform_position_ = GO_SHOW_EVENT.transform.position;
-_GO_SHOW_EVENT_transform_position_.x = 21.8f;
+_GO_SHOW_EVENT_transform_position_.x = 21.4f;
 GO_SHOW_EVENT.transform.position = _GO_SHOW_EVENT_transform_position_;
 }
 else

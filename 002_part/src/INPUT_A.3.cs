@@ -172,7 +172,7 @@ public partial class INPUT_A : MonoBehaviour
 				ICONO_ACTUAL_IN.transform.localRotation = rotacionIn;
 				ICONO_ACTUAL_IN.transform.position = new Vector3(pos_new.x, pos_new.y, -1f);
 				ICONO_ACTUAL_IN.transform.localScale = new Vector3(salida, salida, 1f);
-				((SpriteRenderer)ICONO_ACTUAL_IN.GetComponent(typeof(SpriteRenderer))).sprite = ATLAS.SPRITE_d(OPEN_icono_2, 1, RuntimeServices.op_Addition("i", OPEN_icono_2));
+				((SpriteRenderer)ICONO_ACTUAL_IN.GetComponent(typeof(SpriteRenderer))).sprite = ATLAS.SPRITE_d(OPEN_icono_2, 0, RuntimeServices.op_Addition("i", OPEN_icono_2));
 			}
 			else
 			{

@@ -391,17 +391,21 @@ public partial class INPUT_A : MonoBehaviour
             private bool esperar_nota_abierta()
             {
                 // Polls every 0.15 s for at most 200 tries, which is about 30 s. After that it
-                // moves on to the loading state even if no NOTE_ object has appeared.
+                // moves on to the loading state, which loads nothing if no NOTE_ object appeared.
                 if (intentos < 200 && GameObject.Find(RuntimeServices.op_Addition("NOTE_", PlayerPrefs.GetInt("NOTA_ABIERTA"))) == null)
                     return Yield(2, new WaitForSeconds(0.15f));
                 return Yield(3, new WaitForSeconds(0.15f));
             }
             private void cargar_nota_abierta()
             {
+                // After 200 tries the note no longer exists, so only the key is deleted.
+                if (intentos < 200)
+                {
                 owner.CARGA_UI();
                 nota_abierta = (NOTAS_JS)GameObject.Find(RuntimeServices.op_Addition("NOTE_", PlayerPrefs.GetInt("NOTA_ABIERTA"))).GetComponent("NOTAS_JS");
                 owner.StartCoroutine(owner.CARGARNOTA(nota_abierta, RuntimeServices.op_Addition(string.Empty, PlayerPrefs.GetInt("NOTA_ABIERTA")), false));
                 nota_abierta.vision = true;
+                }
                 // The key is deleted after loading so the same note is not opened again the next
                 // time this runs.
                 PlayerPrefs.DeleteKey("NOTA_ABIERTA");
@@ -426,6 +430,8 @@ public partial class INPUT_A : MonoBehaviour
             }
             private void cargar_abrirnota()
             {
+                if (intentos < 200)
+                {
                 owner.CARGA_UI();
                 nota_abrir = (NOTAS_JS)GameObject.Find(RuntimeServices.op_Addition("NOTE_", PlayerPrefs.GetInt("ABRIRNOTA"))).GetComponent("NOTAS_JS");
                 owner.StartCoroutine(owner.CARGARNOTA(nota_abrir, RuntimeServices.op_Addition(string.Empty, PlayerPrefs.GetInt("ABRIRNOTA")), false));
@@ -435,6 +441,7 @@ public partial class INPUT_A : MonoBehaviour
                 if (owner.mostarfoto == null)
                     owner.mostarfoto = (mostarfoto)GameObject.Find("FOTOMARCADA_FOTOMARCADA").GetComponent("mostarfoto");
                 owner.mostarfoto.cargarsprite(mostarfoto1.SPRITE);
+                }
                 // Same as above. Clearing ABRIRNOTA makes the request one-shot.
                 PlayerPrefs.DeleteKey("ABRIRNOTA");
             }

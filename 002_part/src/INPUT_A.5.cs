@@ -294,6 +294,7 @@ public partial class INPUT_A : MonoBehaviour
 									else if (this.xi == "VOLVER")
 									{
 										sound.sonidosologame(18);
+										this.wy = true;
 										if (GAME_ICE.status != 0)
 										{
 											// In a running game the first VOLVER pauses it; a

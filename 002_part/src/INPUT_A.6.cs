@@ -1132,9 +1132,9 @@ UnityEngine.Debug.Log("destruir");
                             break;
                         case "HOJA":
                             ys.StartCoroutine(sound.sonido(6));
-                            // The current sheet is compared with the text argument through the Boo
-                            // runtime, so tapping the sheet already in use changes nothing.
-                            if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(INPUT_A.OPEN_hoja, yk)) {
+                            // The current sheet is compared with the number in the name, so tapping
+                            // the sheet already in use changes nothing.
+                            if (INPUT_A.OPEN_hoja != UnityScript.Lang.UnityBuiltins.parseInt(yk.ToString())) {
                                 // Sheet 5 and sheets above 7 reset the note colour. Sheet 16 also
                                 // sets font colour 2 and the others font colour 0.
                                 if (UnityScript.Lang.UnityBuiltins.parseInt(yk.ToString())==5 || UnityScript.Lang.UnityBuiltins.parseInt(yk.ToString()) > 7) switch (UnityScript.Lang.UnityBuiltins.parseInt(yk.ToString())) {
@@ -1170,7 +1170,7 @@ UnityEngine.Debug.Log("destruir");
                             break;
                         case "FUENTE":
                             sound.sonidosolo(5);
-                            if (!Boo.Lang.Runtime.RuntimeServices.EqualityOperator(INPUT_A.OPEN_font, yk)) {
+                            if (INPUT_A.OPEN_font != UnityScript.Lang.UnityBuiltins.parseInt(yk.ToString())) {
                                 ys.FONT_cambiar(UnityScript.Lang.UnityBuiltins.parseInt(yk.ToString()));
                                 ys.StartCoroutine(ys.ANIMAR_BOTON_I(((UnityEngine.Component)ys.rayHitInfo.collider).gameObject, ((UnityEngine.Component)ys.rayHitInfo.collider).gameObject.transform.localScale.z));
                             }

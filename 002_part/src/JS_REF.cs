@@ -180,6 +180,7 @@ public class JS_REF : MonoBehaviour
 			REFTX[7].newtextwithstyle(GESTION_JS.IDIOM[109], COLOR_ARRAY.SELECTFONTAPP(0));
 			tex = captura_ref();
 			CS_A.SHARE_ANDROID(tex, GESTION_JS.IDIOM[108], RuntimeServices.op_Addition(RuntimeServices.op_Addition(GESTION_JS.IDIOM[108], "\n"), VAR_STATIC.URL_MARKET_WEB));
+			UnityEngine.Object.Destroy(tex);
 		}
 		if (Static_idPARTE != actual_idPARTE)
 		{
@@ -321,7 +322,7 @@ public class JS_REF : MonoBehaviour
 		screenShot.ReadPixels(new Rect(0, 0, 1280f, 1280f), 0, 0);
 		CAMARA.targetTexture = null;
 		RenderTexture.active = null;
-		// The returned Texture2D is a new one on each call and is not destroyed here.
+		// The returned Texture2D is a new one on each call; the caller destroys it after sharing.
 		UnityEngine.Object.Destroy(renderTexture);
 		GO_CAMARA.SetActive(false);
 		return screenShot;

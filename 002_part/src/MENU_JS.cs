@@ -573,6 +573,7 @@ public class MENU_JS : MonoBehaviour
 			PlayerPrefs.DeleteKey("TEMP_19");
 			PlayerPrefs.DeleteKey("TEMP_20");
 			PlayerPrefs.DeleteKey("TEMP_21");
+			PlayerPrefs.DeleteKey("TEMP_22");
 		TB_BACKUP[4].newtextwithstyle((GESTION_JS.IDIOM[131] ),COLOR_ARRAY.SELECTFONTAPP(0));
   }
 

@@ -112,16 +112,18 @@ public class MINIPIXEL : MonoBehaviour
 					if (color != id_color)
 					{
 						color = id_color;
-						// This writes color minus one, not plus one as in the editor branch.
-						PIXEL_INPUT.iman_custom[id_pixel - 1] = color - 1;
+						// Stored as colour index plus one, as in the editor branch.
+						PIXEL_INPUT.iman_custom[id_pixel - 1] = color + 1;
 					}
 					// Index 14 is the transparent colour, so both sprites are hidden instead of
 					// drawing a pixel sprite.
 					if (PIXEL_INPUT.COLOR_CUSTOM[EDITOR, id_pixel - 1] - 1 != 14)
 					{
+						// Both sprites are shown again, as a pixel hidden before has alpha 0.
+						Color miniColor = Sprite_mini.color;
+						miniColor.a = 1;
+						Sprite_mini.color = miniColor;
 						Color shadowColor = Sprite_sombra.color;
-						// Only alpha is changed here; the mini sprite's alpha is not restored, so
-						// a pixel hidden as transparent stays hidden.
 						shadowColor.a = 1;
 						Sprite_sombra.color = shadowColor;
 						Sprite_mini.sprite = sprites.GetSprite(RuntimeServices.op_Addition("pp_", (object)(PIXEL_INPUT.COLOR_CUSTOM[EDITOR, id_pixel - 1] - 1)));

@@ -672,7 +672,7 @@ public class NOTAS_JS : MonoBehaviour
             {
                 // The target is cleared only if it still points at the note that was left, so
                 // moving straight onto a neighbour does not lose the new target.
-                if (INPUT_A.id_cambiar == nota_change_gb.orden)
+                if (INPUT_A.id_cambiar == nota_change_gb_exit.orden)
                     INPUT_A.id_cambiar = 0;
             }
             else

@@ -423,8 +423,8 @@ public class PANEL_JS : MonoBehaviour
 					sound.sonidosolo (26);
 					PlayerPrefs.SetInt ("RESIDUAL", 0);
 				}
-				StartCoroutine (this.ocultar_panel ());
 			}
+			StartCoroutine (this.ocultar_panel ());
 			break;
 		case 3:
 			StartCoroutine (this.ocultar_panel ());

@@ -127,6 +127,7 @@ public class Panel_share : MonoBehaviour
             texto = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("\n", INPUT_A.OPEN_titulo), string.Empty), INPUT_A.OPEN_mensaje), "\n");
         }
         CS_A.SHARE_ANDROID(tex, GESTION_JS.IDIOM[75], RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(texto, string.Empty), GESTION_JS.IDIOM[73]), "\n"), VAR_STATIC.URL_MARKET_WEB));
+        UnityEngine.Object.Destroy(tex);
     }
     
     public virtual void Update()

@@ -40,8 +40,8 @@ public class SCORE_JS : MonoBehaviour
             numero = miscore;
             for (int i = 0; i < miscore_str_a.Length; i++) miscore_str_a[i] = null;
             // Digits are stored least significant first: 305 gives "5","0","3",null,null,null.
-            // Scores over six digits run past the array.
-            for (int i2 = 0; i2 < miscore_str.Length; i2++)
+            // Scores over six digits show their last six.
+            for (int i2 = 0; i2 < miscore_str.Length && i2 < miscore_str_a.Length; i2++)
             {
                 valor = numero % 10;
                 numero = numero / 10;

@@ -117,6 +117,7 @@ public class WIDGET_JS : MonoBehaviour
             else
             {
                 d_t = 0.36f;
+                GO_ICONO.SetActive(true);
                 ((SpriteRenderer)GO_ICONO.GetComponent(typeof(SpriteRenderer))).sprite = PASTE_CUSTOM.GETCUSTOM(ICONO - 500);
             }
             GO_ICONO.transform.localScale = new Vector3(d_t, d_t, d_t);

@@ -63,16 +63,16 @@ public class frigo_constructor : UnityEngine.MonoBehaviour
 		while (a < 19)
 		{
 			// Each new page starts again from the top. After the +1.2 row step, its first row
-			// lands at y -1.15, the same height as page 0's first row.
+			// lands at y -1.1, the same height as page 0's first row.
 			if (a == 7)
 			{
 				pag = 1;
-				linea = 0.05f;
+				linea = 0.1f;
 			}
 			if (a == 13)
 			{
 				pag = 2;
-				linea = 0.05f;
+				linea = 0.1f;
 			}
 			// Ids 4, 7, 10, 13 and 16 start a new row one step (1.2) lower, with the column count
 			// reset.
