@@ -41,7 +41,7 @@ public class GameJobsTests : EngineTest
         Assert.Equal(new[] { "submit LEADERBOARD_ID_1 100", "submit LEADERBOARD_ID_4 100", "show LEADERBOARD_ID_1" }, plays.Skip(plays.Count - 3));
         Assert.Contains("GO_GAME_0: active", Host.Look("GO_GAME_0"));
 
-        // The final threshold (9999 points) pays its 500 coins once; later scores read past no table.
+        // The final threshold (9999 points) pays its 500 coins once, and the next score call still works.
         GAME_SCORE.tramo = 10; GAME_SCORE.restar = 5000; GAME_SCORE.puntos = 9999;
         GAME_SCORE.cambiarbarra(); GAME_SCORE.cambiarbarra();
         Assert.Equal(503, PlayerPrefs.GetInt("G_MEMOCOIN"));

@@ -401,10 +401,10 @@ public partial class INPUT_A : MonoBehaviour
                 // After 200 tries the note no longer exists, so only the key is deleted.
                 if (intentos < 200)
                 {
-                owner.CARGA_UI();
-                nota_abierta = (NOTAS_JS)GameObject.Find(RuntimeServices.op_Addition("NOTE_", PlayerPrefs.GetInt("NOTA_ABIERTA"))).GetComponent("NOTAS_JS");
-                owner.StartCoroutine(owner.CARGARNOTA(nota_abierta, RuntimeServices.op_Addition(string.Empty, PlayerPrefs.GetInt("NOTA_ABIERTA")), false));
-                nota_abierta.vision = true;
+                    owner.CARGA_UI();
+                    nota_abierta = (NOTAS_JS)GameObject.Find(RuntimeServices.op_Addition("NOTE_", PlayerPrefs.GetInt("NOTA_ABIERTA"))).GetComponent("NOTAS_JS");
+                    owner.StartCoroutine(owner.CARGARNOTA(nota_abierta, RuntimeServices.op_Addition(string.Empty, PlayerPrefs.GetInt("NOTA_ABIERTA")), false));
+                    nota_abierta.vision = true;
                 }
                 // The key is deleted after loading so the same note is not opened again the next
                 // time this runs.
@@ -432,15 +432,15 @@ public partial class INPUT_A : MonoBehaviour
             {
                 if (intentos < 200)
                 {
-                owner.CARGA_UI();
-                nota_abrir = (NOTAS_JS)GameObject.Find(RuntimeServices.op_Addition("NOTE_", PlayerPrefs.GetInt("ABRIRNOTA"))).GetComponent("NOTAS_JS");
-                owner.StartCoroutine(owner.CARGARNOTA(nota_abrir, RuntimeServices.op_Addition(string.Empty, PlayerPrefs.GetInt("ABRIRNOTA")), false));
-                nota_abrir.vision = true;
-                owner.mostrarelpanel(11);
-                // The lookup result is cached on the owner, so Find runs only on the first load.
-                if (owner.mostarfoto == null)
-                    owner.mostarfoto = (mostarfoto)GameObject.Find("FOTOMARCADA_FOTOMARCADA").GetComponent("mostarfoto");
-                owner.mostarfoto.cargarsprite(mostarfoto1.SPRITE);
+                    owner.CARGA_UI();
+                    nota_abrir = (NOTAS_JS)GameObject.Find(RuntimeServices.op_Addition("NOTE_", PlayerPrefs.GetInt("ABRIRNOTA"))).GetComponent("NOTAS_JS");
+                    owner.StartCoroutine(owner.CARGARNOTA(nota_abrir, RuntimeServices.op_Addition(string.Empty, PlayerPrefs.GetInt("ABRIRNOTA")), false));
+                    nota_abrir.vision = true;
+                    owner.mostrarelpanel(11);
+                    // The lookup result is cached on the owner, so Find runs only on the first load.
+                    if (owner.mostarfoto == null)
+                        owner.mostarfoto = (mostarfoto)GameObject.Find("FOTOMARCADA_FOTOMARCADA").GetComponent("mostarfoto");
+                    owner.mostarfoto.cargarsprite(mostarfoto1.SPRITE);
                 }
                 // Same as above. Clearing ABRIRNOTA makes the request one-shot.
                 PlayerPrefs.DeleteKey("ABRIRNOTA");

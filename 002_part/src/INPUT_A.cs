@@ -256,10 +256,10 @@ public partial class INPUT_A : MonoBehaviour {
 			yield return new WaitForSeconds(0.15f);
 			// After 200 tries the note no longer exists: nothing is opened, and the key still goes.
 			if (cuenta<200) {
-			CARGA_UI();
-			NOTAS_JS NOTAS=(NOTAS_JS)GameObject.Find("NOTE_"+PlayerPrefs.GetInt ("NOTA_ABIERTA")).GetComponent("NOTAS_JS");
-			StartCoroutine(CARGARNOTA(NOTAS,""+PlayerPrefs.GetInt ("NOTA_ABIERTA"),false));
-			NOTAS.vision = true;
+				CARGA_UI();
+				NOTAS_JS NOTAS=(NOTAS_JS)GameObject.Find("NOTE_"+PlayerPrefs.GetInt ("NOTA_ABIERTA")).GetComponent("NOTAS_JS");
+				StartCoroutine(CARGARNOTA(NOTAS,""+PlayerPrefs.GetInt ("NOTA_ABIERTA"),false));
+				NOTAS.vision = true;
 			}
 			PlayerPrefs.DeleteKey ("NOTA_ABIERTA");
 		}
@@ -273,13 +273,13 @@ public partial class INPUT_A : MonoBehaviour {
 			}
 			yield return new WaitForSeconds(0.15f);
 			if (cuenta<200) {
-			CARGA_UI();
-			NOTAS_JS NOTAS=(NOTAS_JS)GameObject.Find("NOTE_"+PlayerPrefs.GetInt ("ABRIRNOTA")).GetComponent("NOTAS_JS");
-			StartCoroutine(CARGARNOTA(NOTAS,""+PlayerPrefs.GetInt ("ABRIRNOTA"),false));
-			NOTAS.vision = true;
-			mostrarelpanel(11);
-			if(mostarfoto==null) mostarfoto = (mostarfoto)GameObject.Find ("FOTOMARCADA_FOTOMARCADA").GetComponent ("mostarfoto");
-			mostarfoto.cargarsprite(mostarfoto1.SPRITE);
+				CARGA_UI();
+				NOTAS_JS NOTAS=(NOTAS_JS)GameObject.Find("NOTE_"+PlayerPrefs.GetInt ("ABRIRNOTA")).GetComponent("NOTAS_JS");
+				StartCoroutine(CARGARNOTA(NOTAS,""+PlayerPrefs.GetInt ("ABRIRNOTA"),false));
+				NOTAS.vision = true;
+				mostrarelpanel(11);
+				if(mostarfoto==null) mostarfoto = (mostarfoto)GameObject.Find ("FOTOMARCADA_FOTOMARCADA").GetComponent ("mostarfoto");
+				mostarfoto.cargarsprite(mostarfoto1.SPRITE);
 			}
 			PlayerPrefs.DeleteKey ("ABRIRNOTA");
 		}

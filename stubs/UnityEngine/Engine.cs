@@ -1,6 +1,6 @@
 // Stand-in for Unity's player loop: it keeps the objects of the loaded scenes and runs frames on a
 // simulated clock (Start, Update, coroutines, Invoke, a small physics step, OnGUI, end-of-frame
-// destroys with OnDestroy) and loads the scenes that the start registers. It draws nothing.
+// destroys, OnDestroy) and loads the scenes that the start registers. It draws nothing.
 using System;
 using System.Collections;
 using System.Collections.Generic;
