@@ -32,17 +32,13 @@ public class ADMOB : MonoBehaviour
 
 	bool initialized;
 
-	GameObject tempgameobjet;
-
 	/// <summary>
 	/// Name-based singleton. The first instance renames itself "admob_2" and survives scene loads.
 	/// Any later copy finds that name and destroys itself.
 	/// </summary>
 	void Start()
 	{
-		tempgameobjet = GameObject.Find("admob_2");
-
-		if (!tempgameobjet)
+		if (!GameObject.Find("admob_2"))
 		{
 			transform.name = "admob_2";
 
@@ -122,7 +118,7 @@ public class ADMOB : MonoBehaviour
 			{
 				if (banner.inter2 && interstitial != null && interstitial.IsLoaded())
 				{
-					mostrarintertitial();
+					mostrarintersticial();
 					banner.inter2 = false;
 					banner.borrar();
 				}
@@ -174,7 +170,7 @@ public class ADMOB : MonoBehaviour
 		}
 	}
 
-	void mostrarintertitial()
+	void mostrarintersticial()
 	{
 		interstitial.Show();
 		RequestInterstitial();
@@ -182,13 +178,13 @@ public class ADMOB : MonoBehaviour
 
 
 	/// <summary>
-	/// When vial is false, the stored verbanerold decides and visible is ignored. Either way the
-	/// banner shows only if KEY_6_4 is 0 and SESION is 7 or more.
+	/// When usarvisible is false, the stored verbanerold decides and visible is ignored. Either way
+	/// the banner shows only if KEY_6_4 is 0 and SESION is 7 or more.
 	/// </summary>
-	void mostrarbanner(bool visible, bool vial)
+	void mostrarbanner(bool visible, bool usarvisible)
 	{
 
-		if (!vial)
+		if (!usarvisible)
 		{
 			if (verbanerold && PlayerPrefs.GetInt("KEY_6_4") == 0 && PlayerPrefs.GetInt("SESION") > 6)//KEY_6_4==0 es visible el banner chapao
 			{
@@ -226,7 +222,7 @@ public class ADMOB : MonoBehaviour
 	}
 
 
-	void cargarbanner()
+	void cargarintersticial()
 	{
 		Debug.Log("   admob loading!");
 
@@ -252,14 +248,14 @@ public class ADMOB : MonoBehaviour
 	{
 		if (interstitial == null)
 		{
-			cargarbanner();
+			cargarintersticial();
 		}
 
 		else
 		{
 			if (!interstitial.IsLoaded())
 			{
-				cargarbanner();
+				cargarintersticial();
 			}
 
 			Debug.Log("   admob ya cargado!");

@@ -2,14 +2,12 @@ using UnityEngine;
 using System.IO;
 
 
-using System.Net.Sockets;
 using System;
 
 
 
 public class COPY_CUSTOM : MonoBehaviour {
 	string CUSTOM;
-	byte bytes;
 	// Use this for initialization
 	void Start () {
 	

@@ -45,8 +45,6 @@ public class touchfoto : MonoBehaviour
                 Debug.Log("moviendo");
                 curScreenPoint = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
                 curPosition = Camera.main.ScreenToWorldPoint(new Vector3(curScreenPoint.x, curScreenPoint.y, 0.2f)) + offset;
-                curScreenPoint = new Vector2(Input.mousePosition.x, Input.mousePosition.y);
-                curPosition = Camera.main.ScreenToWorldPoint(new Vector3(curScreenPoint.x, curScreenPoint.y, 0.2f)) + offset;
 
 
                 // The object moves to the midpoint of drag target and anchor. For example, a
@@ -71,7 +69,7 @@ public class touchfoto : MonoBehaviour
                 // Fingers spreading apart by 100 pixels in a frame add 0.25 to each scale axis,
                 // and pinching together shrinks it.
                 float deltaMagnitudeDiff = (prevTouchDeltaMag - touchDeltaMag) * -0.0025f;
-                Vector3 ss = new Vector3(deltaMagnitudeDiff, deltaMagnitudeDiff, 0); ;
+                Vector3 ss = new Vector3(deltaMagnitudeDiff, deltaMagnitudeDiff, 0);
                 // Applied only if the new x scale stays above onimage_externa.scala / 5.
                 if ((transform.localScale.x + ss.x)  >  (onimage_externa.scala/5)) 
                 {
