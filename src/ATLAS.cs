@@ -294,12 +294,11 @@ public class ATLAS : MonoBehaviour
 	{
 		if (id > (72))
 		{
-			int switchValue3 = atla;
-			if ((switchValue3) == (0))
+			if ((atla) == (0))
 			{
 				atla = (32);
 			}
-			else if ((switchValue3) == (1))
+			else if ((atla) == (1))
 			{
 				atla = (33);
 			}
@@ -320,19 +319,17 @@ public class ATLAS : MonoBehaviour
 	/// </summary>
 	public static Sprite SPRITE_hojas(bool lite, int parte, int idhoja)
 	{
-		bool se_applicativo = true;
 		if (((idhoja) < (0)))
 		{
 			idhoja *= -1;
 		}
 
 		int atla1 = 0;
-		if ((lite) == (se_applicativo))
+		if (lite)
 		{
-			int switchValue4 = idhoja;
 			// Lite pages 0, 5, 15, 16, 18 and 20 and up come from sheet 44, pages up to 12 and
 			// page 19 from 12, and the rest from 36.
-			if ((((switchValue4) == (5)) || ((switchValue4) == (15)) || ((switchValue4) == (0)) || ((switchValue4) == (16)) || ((switchValue4) == (18)) || ((switchValue4) >= (20))))
+			if ((((idhoja) == (5)) || ((idhoja) == (15)) || ((idhoja) == (0)) || ((idhoja) == (16)) || ((idhoja) == (18)) || ((idhoja) >= (20))))
 			{
 				atla1 = (44);
 			}
@@ -348,11 +345,10 @@ public class ATLAS : MonoBehaviour
 		}
 		else
 		{
-			int switchValue5 = idhoja;
 			// Full pages 0, 5 and 15 come from sheet 45. The other pages use ranges of three: up
 			// to 3 gives 26, up to 6 and page 19 give 27, up to 9 gives 28, up to 12 gives 29. Up
 			// to 15 gives 34, up to 18 gives 35, up to 22 gives 46, and the rest give 47.
-			if ((((switchValue5) == (5)) || ((switchValue5) == (15)) || ((switchValue5) == (0))))
+			if ((((idhoja) == (5)) || ((idhoja) == (15)) || ((idhoja) == (0))))
 			{
 				atla1 = (45);
 			}
