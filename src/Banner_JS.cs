@@ -28,8 +28,7 @@ public class BANNER_JS : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool close_cartel = true;
-		if (((close) == (close_cartel)))
+		if (close)
 		{
 			GO_CARTEL.SetActive(false );
 			close = false;
@@ -41,14 +40,14 @@ public class BANNER_JS : MonoBehaviour
 	{
 		LOG_A.analytics("BANNER", "VERVIDEO", "MOSTARMONEDA", (0));
 		GO_CARTEL.SetActive(true );
-		float variable = 0;
-		while (variable < (0.5f))
+		float factor = 0;
+		while (factor < (0.5f))
 		{
 			yield return new UnityEngine.WaitForSeconds(0.001f);
 			// Each step lerps from the current y toward -5 with a growing factor (0 to 0.48), so
 			// the banner eases in over about 25 steps.
-			GO_CARTEL.transform.localPosition = new Vector3(GO_CARTEL.transform.localPosition.x, (UnityEngine.Mathf.Lerp(GO_CARTEL.transform.localPosition.y, (-5), variable)), GO_CARTEL.transform.localPosition.z);
-			variable += 0.02f;
+			GO_CARTEL.transform.localPosition = new Vector3(GO_CARTEL.transform.localPosition.x, (UnityEngine.Mathf.Lerp(GO_CARTEL.transform.localPosition.y, (-5), factor)), GO_CARTEL.transform.localPosition.z);
+			factor += 0.02f;
 		}
 	}
 }
