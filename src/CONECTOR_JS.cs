@@ -62,29 +62,28 @@ public class CONECTOR_JS : MonoBehaviour
 	/// </summary>
 	public virtual string POSSER(int ciclos, int nivel)
 	{
-		bool se_activo = true;
-		string data = "";
+		string cadena = "";
 		for (int i = (0); i < ciclos; i++)
 		{
-			if (((UnityEngine.PlayerPrefs.HasKey(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("KEY_", nivel), "_"), i))) == se_activo))
+			if (UnityEngine.PlayerPrefs.HasKey(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("KEY_", nivel), "_"), i)))
 			{
 				if (((UnityEngine.PlayerPrefs.GetInt(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("KEY_", nivel), "_"), i))) == (1)))
 				{
-					data = (RuntimeServices.op_Addition(data, "1:"));
+					cadena = (RuntimeServices.op_Addition(cadena, "1:"));
 				}
 				else
 				{
-					data = (RuntimeServices.op_Addition(data, "0:"));
+					cadena = (RuntimeServices.op_Addition(cadena, "0:"));
 				}
 
 			}
 			else
 			{
-				data = (RuntimeServices.op_Addition(data, "0:"));
+				cadena = (RuntimeServices.op_Addition(cadena, "0:"));
 			}
 
 		}
 
-		return data;
+		return cadena;
 	}
 }
