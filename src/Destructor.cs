@@ -1,5 +1,3 @@
-using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [System.Serializable]
@@ -12,7 +10,7 @@ public class Destructor : MonoBehaviour {
  }
  
  public virtual void OnTriggerEnter2D (Collider2D collisionInfo){
-   if(((GameObject)collisionInfo.gameObject).name=="BORRAR"){
+   if(collisionInfo.gameObject.name=="BORRAR"){
     contador = contador + 1;
     Debug.Log("SUCIEDADS"+contador);
    }
