@@ -7,7 +7,7 @@ public class EFECTO_JS : MonoBehaviour
 
 	public GameObject GO_CHECK;
 
-	private int color_efecto;
+	private int efecto_open;
 
 	public bool VISIBLE;  public EFECTO_JS() {VISIBLE = (true);}
 
@@ -21,11 +21,11 @@ public class EFECTO_JS : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		if (((color_efecto) != (INPUT_A.OPEN_efecto)))
+		if (((efecto_open) != (INPUT_A.OPEN_efecto)))
 		{
-			color_efecto = INPUT_A.OPEN_efecto;
+			efecto_open = INPUT_A.OPEN_efecto;
 			// Exactly one effect whose ID_EFECTO matches OPEN_efecto shows its check.
-			if (((color_efecto) == (ID_EFECTO)))
+			if (((efecto_open) == (ID_EFECTO)))
 			{
 				GO_CHECK.SetActive(true );
 			}
