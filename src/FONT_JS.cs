@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 using System.Collections;
 using Boo.Lang.Runtime;
 
@@ -81,14 +80,14 @@ public class FONT_JS : MonoBehaviour
                 this.dibujarcandado();
             }
         }
-        if (PANEL_JS.fontcomprado == (float)this.ID_FONT)
+        if (PANEL_JS.fontcomprado == this.ID_FONT)
         {
             StartCoroutine(this.comprar(1));
         }
         if (this.font_open != INPUT_A.OPEN_font)
         {
             this.font_open = INPUT_A.OPEN_font;
-            if (this.font_open == (float)this.ID_FONT)
+            if (this.font_open == this.ID_FONT)
             {
                 this.GO_CHECK.SetActive(true);
             }
