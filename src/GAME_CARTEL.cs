@@ -1,6 +1,4 @@
 using CatlikeCoding.TextBox;
-using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [System.Serializable]
@@ -64,11 +62,11 @@ public class GAME_CARTEL : MonoBehaviour {
 	// The ad panel and the results panel are never shown together.
 	GO_WIN.SetActive(false);
 	GO_ANUNCIO.SetActive(true);
-	TB_ANUNCIO.GAME(0,(System.String)(GESTION_JS.IDIOM[82]));
-	TB_RECLAMO.GAME(0,(System.String)(GESTION_JS.IDIOM[81]));
+	TB_ANUNCIO.GAME(0,GESTION_JS.IDIOM[82]);
+	TB_RECLAMO.GAME(0,GESTION_JS.IDIOM[81]);
 	TB_OUT.GAME(0,GESTION_JS.IDIOM[80]);
 	TB_OUT_B.GAME_B(0,GESTION_JS.IDIOM[80]);
-	TB_QUIT.GAME(0,(System.String)(GESTION_JS.IDIOM[83]));
+	TB_QUIT.GAME(0,GESTION_JS.IDIOM[83]);
 	anuncio = true;
   }
   
