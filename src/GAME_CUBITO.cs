@@ -1,4 +1,3 @@
-using System;
 using System.Collections;
 using UnityEngine;
 
@@ -30,7 +29,7 @@ public class GAME_CUBITO : MonoBehaviour {
 	
     // Anything not named "CUBITO" goes silent after its first hit. After 0.5 s only this component
     // is removed, not the object.
-    if(((GameObject)gameObject).name!="CUBITO"){
+    if(gameObject.name!="CUBITO"){
      silencio = true;
       yield return new WaitForSeconds(0.5f);
        Destroy(this);
