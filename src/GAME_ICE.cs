@@ -115,7 +115,7 @@ public class GAME_ICE : MonoBehaviour
     public static int D_CUBOS;
     [NonSerialized]
     public static int D_camino;
-    float flo;
+    float desvio;
     bool off;
     public GAME_CARTEL CARTEL_GAME;
 
@@ -140,23 +140,22 @@ public class GAME_ICE : MonoBehaviour
     {
         cargardatos();
     }
-    public void mostrarpause(bool _bool)
+    public void mostrarpause(bool pausa)
     {
-        bool g = true;
-        ENPAUSE = _bool;
+        ENPAUSE = pausa;
 
         if (IDGAME == 1)
         {
-            GO_CARTEL_PAUSE1.SetActive(_bool);
+            GO_CARTEL_PAUSE1.SetActive(pausa);
             GO_CARTEL1.cargartexto();
         }
         else
         {
-            GO_CARTEL_PAUSE2.SetActive(_bool);
+            GO_CARTEL_PAUSE2.SetActive(pausa);
             GO_CARTEL2.cargartexto();
         }
         // Pausing stops the game loops, and only game 1 toggles the banner.
-        if (_bool == g)
+        if (pausa == true)
         {
             STOP = true;
             if (IDGAME == 1)
@@ -187,15 +186,13 @@ public class GAME_ICE : MonoBehaviour
         {
             audiogame.SetActive(true);
             VAR_STATIC.SOUNDGAME = 0;
-            int _newalpha = 1;
-            Color _thisColor = botonsound.color; _thisColor.a = _newalpha; botonsound.color = _thisColor;
+            Color _thisColor = botonsound.color; _thisColor.a = 1; botonsound.color = _thisColor;
         }
         else
         {
             audiogame.SetActive(false);
             VAR_STATIC.SOUNDGAME = 1;
-            float _newalpha = 0.5f;
-            Color _thisColor = botonsound.color; _thisColor.a = _newalpha; botonsound.color = _thisColor;
+            Color _thisColor = botonsound.color; _thisColor.a = 0.5f; botonsound.color = _thisColor;
         }
 
     }
@@ -481,7 +478,6 @@ public class GAME_ICE : MonoBehaviour
     /// </summary>
     public IEnumerator mostrarficha(int id_ficha, bool ultima)
     {
-        bool g = true;
         print("mostrarficha1");
         sound.sonidosologame(2);
 
@@ -498,15 +494,14 @@ public class GAME_ICE : MonoBehaviour
             FICHA_ARRAY[id_ficha].transform.localRotation = rotation;
             w += 0.035f;
         }
-        if (STOP == false || ENPAUSE == g)
+        if (STOP == false || ENPAUSE == true)
         {
             BoxCollider box = (BoxCollider)FICHA_ARRAY[id_ficha].gameObject.GetComponent(typeof(BoxCollider));
             box.enabled = false;
             {
-                float r = 0;
                 Quaternion rotation = FICHA_ARRAY[id_ficha].transform.rotation;
                 Vector3 eulerAngles = rotation.eulerAngles;
-                eulerAngles.y = r;
+                eulerAngles.y = 0;
                 rotation.eulerAngles = eulerAngles;
                 FICHA_ARRAY[id_ficha].transform.rotation = rotation;
 
@@ -523,7 +518,6 @@ public class GAME_ICE : MonoBehaviour
     }
     public IEnumerator ocultar()
     {
-        bool g = true;
         // The picks are copied and cleared first so new touches can start while this pair
         // animates.
         int tocada1temp = tocada1;
@@ -566,7 +560,7 @@ public class GAME_ICE : MonoBehaviour
                 FICHA_ARRAY[tocada2temp].transform.localScale = Vector3.Lerp(new Vector3(scale * 1.15f, scale * 1.15f, scale * 1.15f), new Vector3(scale, scale, scale), r);
                 r += 0.035f;
             }
-            if (STOP == false || ENPAUSE == g)
+            if (STOP == false || ENPAUSE == true)
             {
 
                 FICHA_ARRAY[tocada1temp].transform.localScale = new Vector3(scale, scale, scale);
@@ -619,7 +613,7 @@ public class GAME_ICE : MonoBehaviour
             while (r < 1)
             {
                 yield return new WaitForSeconds(0.01f);
-                if (STOP == true || tocada1temp == -1 || (tocada2temp == -1 && ENPAUSE != g)) break;
+                if (STOP == true || tocada1temp == -1 || (tocada2temp == -1 && ENPAUSE != true)) break;
                 FICHA_ARRAY[tocada1temp].transform.localScale = Vector3.Lerp(new Vector3(scale * 1.15f, scale * 1.15f, scale * 1.15f), new Vector3(scale, scale, scale), r);
                 FICHA_ARRAY[tocada2temp].transform.localScale = Vector3.Lerp(new Vector3(scale * 1.15f, scale * 1.15f, scale * 1.15f), new Vector3(scale, scale, scale), r);
                 Quaternion rotation1 = FICHA_ARRAY[tocada1temp].transform.rotation;
@@ -636,26 +630,24 @@ public class GAME_ICE : MonoBehaviour
                 r += 0.035f;
             }
             // A failed pair is flipped back face down to 180 and made touchable again.
-            if ((tocada1temp != -1 || tocada2temp != -1) && (STOP == false || ENPAUSE == g))
+            if ((tocada1temp != -1 || tocada2temp != -1) && (STOP == false || ENPAUSE == true))
             {
                 BoxCollider box = (BoxCollider)FICHA_ARRAY[tocada1temp].gameObject.GetComponent(typeof(BoxCollider));
                 box.enabled = true;
                 BoxCollider box2 = (BoxCollider)FICHA_ARRAY[tocada2temp].gameObject.GetComponent(typeof(BoxCollider));
                 box2.enabled = true;
                 {
-                    float eulerAngles = 180;
                     Quaternion rotation2 = FICHA_ARRAY[tocada2temp].transform.rotation;
                     Vector3 eulerAngles2 = rotation2.eulerAngles;
-                    eulerAngles2.y = eulerAngles;
+                    eulerAngles2.y = 180;
                     rotation2.eulerAngles = eulerAngles2;
                     FICHA_ARRAY[tocada2temp].transform.rotation = rotation2;
 
                     {
 
-                        float eulerAngles3 = 180;
                         Quaternion rotation1 = FICHA_ARRAY[tocada1temp].transform.rotation;
                         Vector3 eulerAngles4 = rotation1.eulerAngles;
-                        eulerAngles4.y = eulerAngles3;
+                        eulerAngles4.y = 180;
                         rotation1.eulerAngles = eulerAngles4;
                         FICHA_ARRAY[tocada1temp].transform.rotation = rotation1;
                     }
@@ -739,10 +731,9 @@ public class GAME_ICE : MonoBehaviour
     //-------------------------------------------ICE
     public void ICE()
     {
-        bool g = true;
         if (STOP == false)
         {
-            if (INPUT_A.pulsando_ice == g)
+            if (INPUT_A.pulsando_ice == true)
             {
                 // The dispenser only switches on while the dropped cube count is below 100 minus
                 // dirt and path. Example: suciedad 20 and D_camino 10 allow 70 cubes.
@@ -759,20 +750,20 @@ public class GAME_ICE : MonoBehaviour
                 if (GAME_SCORE.suciedad != 100 && !(D_CUBOS >= -(GAME_SCORE.suciedad + D_camino) + 100))
                 {
                     D_CUBOS++;
-                    // Random.Range(0, 4) gives 0..3, so flo is -2..1 divided by 50, a horizontal
+                    // Random.Range(0, 4) gives 0..3, so desvio is -2..1 divided by 50, a horizontal
                     // jitter of -0.04 to 0.02.
-                    flo = UnityEngine.Random.Range(0, 4) - 2;
-                    flo = flo / 50;
+                    desvio = UnityEngine.Random.Range(0, 4) - 2;
+                    desvio = desvio / 50;
                     TEMP_ICE = (GameObject)Object.Instantiate(
                   PF_ICE[UnityEngine.Random.Range(0, 3)],
                   new Vector2(0, 0), Quaternion.Euler(0, 0, UnityEngine.Random.Range(0, 360))
                 );
                 TEMP_ICE.transform.parent = VOLATIL_AQUI.transform;
                 TEMP_ICE.name = "CUBITO";
-                TEMP_ICE.transform.localPosition = new Vector2(flo, 2.55f);
+                TEMP_ICE.transform.localPosition = new Vector2(desvio, 2.55f);
                 }
             }
-            else if (off == g)
+            else if (off == true)
             {
                 GAME_ICE.print("icee");
                 sound.sonidosologame(34);
@@ -787,7 +778,6 @@ public class GAME_ICE : MonoBehaviour
     //-------------------------------------------TIME
     public void TIME()
     {
-        bool g = true;
         if (STOP == false)
         {
             // Seconds played are stored every tick, so the total survives a quit mid-game.
@@ -799,7 +789,7 @@ public class GAME_ICE : MonoBehaviour
 
             if (VELOCIDAD < 5) VELOCIDAD += 0.015f;
         }
-        else if (GAMEOVER == g) gameoverjuego();
+        else if (GAMEOVER == true) gameoverjuego();
     }
     public void CINTA()
     {
@@ -810,10 +800,10 @@ public class GAME_ICE : MonoBehaviour
             // i is the conveyor phase in [0, 1]. At VELOCIDAD 2.5 it grows 0.015 per call and
             // wraps back after passing 1.
             i += 0.006f * VELOCIDAD;
-            float roatae = Mathf.Lerp(0.4f, 0, i);
-            Vector3 eulerAngles = O_CINTA.transform.localPosition;
-            eulerAngles.x = roatae;
-            O_CINTA.transform.localPosition = eulerAngles;
+            float x_cinta = Mathf.Lerp(0.4f, 0, i);
+            Vector3 posicion = O_CINTA.transform.localPosition;
+            posicion.x = x_cinta;
+            O_CINTA.transform.localPosition = posicion;
             if (i > 1)
                 i -= 1;
         }
