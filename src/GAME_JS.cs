@@ -25,14 +25,13 @@ public class GAME_JS : MonoBehaviour
 	public GameObject PF_BALL;
 	GameObject temp_BALL;
 
-	float var0 = 0.2f;
-	float var1 = 0.2f;
-	int var2 = 22;
-	int var3 = 220;
+	float alto_linea = 0.2f;
+	float ancho_pieza = 0.2f;
+	int piezas_linea = 22;
+	int num_piezas = 220;
 
-	float var4;
-	float var5 = -5.32f;
-	float var6 = 0.2f;
+	float inicio_x;
+	float escala_pieza = 0.2f;
 
 	public static Vector3 explotaen;
 	public static bool explotaboo;
@@ -45,10 +44,10 @@ public class GAME_JS : MonoBehaviour
 	{		
 		// Left edge of the block grid: half a row of bricks times the brick spacing, negated, so
 		// 22 columns at 0.2 spacing start at -2.2 and the row is centred on zero.
-		var4 = (var1 * (var2/2))*-1;
+		inicio_x = (ancho_pieza * (piezas_linea/2))*-1;
 		// One enemy is counted per block created, so this must stay equal to the number of blocks
 		// built in CREARJUEGO.
-		D_ENEMY = var3;
+		D_ENEMY = num_piezas;
 		D_LIFE = 3;
 	}
 
@@ -235,11 +234,11 @@ public class GAME_JS : MonoBehaviour
 		temp_BALL.transform.parent = PIEZAS_AQUI.transform.parent;
 		B_numero++;
 		
-		// The blocks are laid out row by row. A new row starts every var2 blocks: 220 blocks in
-		// rows of 22 gives 10 rows, 0.2 apart in height.
-		for(var a = 0;a<var3;a++)
+		// The blocks are laid out row by row. A new row starts every piezas_linea blocks: 220
+		// blocks in rows of 22 gives 10 rows, 0.2 apart in height.
+		for(var a = 0;a<num_piezas;a++)
 		{
-			if(a%var2==0)
+			if(a%piezas_linea==0)
 			{
 				pos = 0;
 				
@@ -249,8 +248,8 @@ public class GAME_JS : MonoBehaviour
 			MESH_tablero[a] = (GameObject)Instantiate(PIEZA, new Vector3( (0),(0),0) ,Quaternion.identity);
 			MESH_tablero[a].name = "PIEZA_" + (a+1);
 			MESH_tablero[a].transform.parent = PIEZAS_AQUI.transform.parent;
-			MESH_tablero[a].transform.localScale = new Vector3(var6,var6,1);
-			MESH_tablero[a].transform.localPosition = new Vector3(var4+var1*pos,(linea*var0),1);
+			MESH_tablero[a].transform.localScale = new Vector3(escala_pieza,escala_pieza,1);
+			MESH_tablero[a].transform.localPosition = new Vector3(inicio_x+ancho_pieza*pos,(linea*alto_linea),1);
 			pos++;
 		}
 		
