@@ -1,18 +1,16 @@
-using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 [System.Serializable]
 public class GAME_rodar : MonoBehaviour
 {
 	public virtual void Start()
 	{
-		InvokeRepeating("girar", (float)0, 0.01f);
+		InvokeRepeating("girar", 0, 0.01f);
 	}
 	public virtual void girar()
 	{
 		// Spins in step with the conveyor, at half its speed per tick.
-		transform.Rotate(new Vector3((float)0, (float)0, GAME_ICE.VELOCIDAD / 2));
+		transform.Rotate(new Vector3(0, 0, GAME_ICE.VELOCIDAD / 2));
 	}
 	public virtual void Main()
 	{
