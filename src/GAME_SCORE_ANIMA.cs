@@ -1,6 +1,4 @@
-using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 [System.Serializable]
 public class GAME_SCORE_ANIMA : MonoBehaviour
@@ -39,7 +37,7 @@ public class GAME_SCORE_ANIMA : MonoBehaviour
 		// Overwrites the constructor value; vel and vel2 are not used by MOVE2.
 		vel = UnityEngine.Random.Range(0.05f, 0.07f);
 		GAME_LED_P.numero = PUNTOS;
-		InvokeRepeating("MOVE2", (float)0, 0.01f);
+		InvokeRepeating("MOVE2", 0, 0.01f);
 	}
 	public virtual void MOVE2()
 	{
