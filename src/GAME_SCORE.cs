@@ -1,8 +1,5 @@
-using Boo.Lang.Runtime;
-using Boo.Lang;
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 [System.Serializable]
 public class GAME_SCORE : MonoBehaviour
@@ -185,7 +182,7 @@ public class GAME_SCORE : MonoBehaviour
 		// against repeats.
 		if (!(suciedad < 100))
 		{
-			Debug.Log((object)"GAME OVER");
+			Debug.Log("GAME OVER");
 			GAME_ICE.STOP = true;
 			GAME_ICE.GAMEOVER = true;
 			sound.pararmotor();
@@ -201,7 +198,7 @@ public class GAME_SCORE : MonoBehaviour
 		{
 			return;
 		}
-		Debug.Log((object)("n_barra_s" + n_barra_s));
+		Debug.Log("n_barra_s" + n_barra_s);
 		// No sound when resetting or when moving past the last segment.
 		if (!(barra == -1 || n_barra_s == 9))
 		{
@@ -240,7 +237,7 @@ public class GAME_SCORE : MonoBehaviour
 	/// </summary>
 	public static void llenarbarra(int barra)
 	{
-		Debug.Log((object)("llenarbarra" + barra));
+		Debug.Log("llenarbarra" + barra);
 		if (barra != n_barra)
 		{
 			n_barra = barra;
@@ -258,14 +255,14 @@ public class GAME_SCORE : MonoBehaviour
 			}
 			else
 			{
-				int num4 = 0;
+				int num = 0;
 				// Segments above barra are not hidden here; only a reset to -1 clears them.
-				while (num4 <= barra)
+				while (num <= barra)
 				{
-					Color color5 = SPRITE1[num4].material.color;
-					color5.a = 1f;
-					SPRITE1[num4].material.color = color5;
-					num4++;
+					Color color = SPRITE1[num].material.color;
+					color.a = 1f;
+					SPRITE1[num].material.color = color;
+					num++;
 				}
 			}
 		}
@@ -273,7 +270,7 @@ public class GAME_SCORE : MonoBehaviour
 	public static void cambiarbarra()
 	{
 		GAME_LED.numero = (int)puntos;
-		Debug.Log((object)("TRAMO" + p_necesarios[tramo]));
+		Debug.Log("TRAMO" + p_necesarios[tramo]);
 		// Progress within the current threshold: with restar 100, target 200 and 150 points,
 		// (50*10)/100 gives segment 5.
 		if (!(p_necesarios[tramo] <= puntos))
@@ -290,7 +287,7 @@ public class GAME_SCORE : MonoBehaviour
 		restar = (int)p_necesarios[tramo];
 		PlayerPrefs.SetInt("G_MEMOCOIN", PlayerPrefs.GetInt("G_MEMOCOIN") + p_recibidos[tramo]);
 		GAME_ICE.memotemp += p_recibidos[tramo];
-		Debug.Log((object)("GANAS " + p_recibidos[tramo] + " MEMOCOINS"));
+		Debug.Log("GANAS " + p_recibidos[tramo] + " MEMOCOINS");
 		sound.sonidosologame(46);
 		VAR_STATIC.MEMOCOIN += p_recibidos[tramo];
 		// tramo stays on the final threshold, the last index of both arrays.
