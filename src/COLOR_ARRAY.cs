@@ -1,5 +1,4 @@
 using UnityEngine;
-using System;
 
 [System.Serializable]
 public class COLOR_ARRAY : MonoBehaviour

@@ -1,7 +1,5 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
 using Object = UnityEngine.Object;
