@@ -336,26 +336,26 @@ public partial class INPUT_A : MonoBehaviour
     }
     #region Local IEnumerator Classes
     [Serializable]
-    internal sealed class bx : Boo.Lang.GenericGenerator<WaitForSeconds>
+    internal sealed class CARGARONIMAGE_generator : Boo.Lang.GenericGenerator<WaitForSeconds>
     {
         internal INPUT_A owner;
-        public bx(INPUT_A self_)
+        public CARGARONIMAGE_generator(INPUT_A self_)
         {
             owner = self_;
         }
         public override IEnumerator<WaitForSeconds> GetEnumerator()
         {
-            return new bz(owner);
+            return new CARGARONIMAGE_enumerator(owner);
         }
 
         [Serializable]
-        internal sealed class bz : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+        internal sealed class CARGARONIMAGE_enumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
         {
             internal int intentos;
             internal NOTAS_JS nota_abierta;
             internal NOTAS_JS nota_abrir;
             internal INPUT_A owner;
-            public bz(INPUT_A self_)
+            public CARGARONIMAGE_enumerator(INPUT_A self_)
             {
                 owner = self_;
             }
@@ -448,20 +448,20 @@ public partial class INPUT_A : MonoBehaviour
         }
     }
     [Serializable]
-    internal sealed partial class cc : Boo.Lang.GenericGenerator<WaitForSeconds>
+    internal sealed partial class input_game_generator : Boo.Lang.GenericGenerator<WaitForSeconds>
     {
         internal INPUT_A wx;
-        public cc(INPUT_A self_)
+        public input_game_generator(INPUT_A self_)
         {
             wx = self_;
         }
         public override IEnumerator<WaitForSeconds> GetEnumerator()
         {
-            return new cd(wx);
+            return new input_game_enumerator(wx);
         }
 
         [Serializable]
-        internal sealed partial class cd : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+        internal sealed partial class input_game_enumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
         {
             internal bool wy;
             internal String[] wz;
@@ -481,7 +481,7 @@ public partial class INPUT_A : MonoBehaviour
             internal float xn;
             internal Color xo;
             internal INPUT_A xp;
-            public cd(INPUT_A self_)
+            public input_game_enumerator(INPUT_A self_)
             {
                 xp = self_;
             }

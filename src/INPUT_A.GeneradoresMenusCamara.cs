@@ -2,7 +2,7 @@
 public partial class INPUT_A : UnityEngine.MonoBehaviour
 {
 	[System.Serializable]
-	internal sealed class cg : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
+	internal sealed class CARGARNOTA_generator : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
 	{
 		internal NOTAS_JS notas;
 		
@@ -12,7 +12,7 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour
 		
 		internal INPUT_A owner;
 		
-		public cg(NOTAS_JS JS, string acction, bool boo, INPUT_A self_)
+		public CARGARNOTA_generator(NOTAS_JS JS, string acction, bool boo, INPUT_A self_)
 		{
 			this.notas = JS;
 			this.action = acction;
@@ -22,11 +22,11 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour
 		
 		public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator()
 		{
-			return new ch(this.notas, this.action, this.isNew, this.owner);
+			return new CARGARNOTA_enumerator(this.notas, this.action, this.isNew, this.owner);
 		}
 		
 		[System.Serializable]
-		internal sealed class ch : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
+		internal sealed class CARGARNOTA_enumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
 		{
 			internal NOTAS_JS notas;
 			
@@ -36,7 +36,7 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour
 			
 			internal INPUT_A owner;
 			
-			public ch(NOTAS_JS JS, string acction, bool boo, INPUT_A self_)
+			public CARGARNOTA_enumerator(NOTAS_JS JS, string acction, bool boo, INPUT_A self_)
 			{
 				this.notas = JS;
 				this.action = acction;
@@ -127,22 +127,22 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour
 	}
 
 	[System.Serializable]
-	internal sealed class ci : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
+	internal sealed class animarevento_generator : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
 	{
 		internal INPUT_A owner;
 		
-		public ci(INPUT_A self_)
+		public animarevento_generator(INPUT_A self_)
 		{
 			this.owner = self_;
 		}
 		
 		public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator()
 		{
-			return new cj(this.owner);
+			return new animarevento_enumerator(this.owner);
 		}
 		
 		[System.Serializable]
-		internal sealed class cj : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
+		internal sealed class animarevento_enumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
 		{
 			internal float t;
 			
@@ -172,7 +172,7 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour
 			
 			internal INPUT_A owner;
 			
-			public cj(INPUT_A self_)
+			public animarevento_enumerator(INPUT_A self_)
 			{
 				this.owner = self_;
 			}
@@ -273,7 +273,7 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour
 	}
 
 	[System.Serializable]
-	internal sealed class cq : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
+	internal sealed class ANIMAR_BOTON_NO_generator : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
 	{
 		internal UnityEngine.GameObject target;
 		
@@ -283,7 +283,7 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour
 		
 		internal INPUT_A owner;
 		
-		public cq(UnityEngine.GameObject GO, float tamano, float z, INPUT_A self_)
+		public ANIMAR_BOTON_NO_generator(UnityEngine.GameObject GO, float tamano, float z, INPUT_A self_)
 		{
 			this.target = GO;
 			this.size = tamano;
@@ -293,11 +293,11 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour
 		
 		public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator()
 		{
-			return new cr(this.target, this.size, this.z, this.owner);
+			return new ANIMAR_BOTON_NO_enumerator(this.target, this.size, this.z, this.owner);
 		}
 		
 		[System.Serializable]
-		internal sealed class cr : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
+		internal sealed class ANIMAR_BOTON_NO_enumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
 		{
 			internal float minX;
 			
@@ -317,7 +317,7 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour
 			
 			internal INPUT_A owner;
 			
-			public cr(UnityEngine.GameObject GO, float tamano, float z, INPUT_A self_)
+			public ANIMAR_BOTON_NO_enumerator(UnityEngine.GameObject GO, float tamano, float z, INPUT_A self_)
 			{
 				this.target = GO;
 				this.size = tamano;
@@ -367,22 +367,22 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour
 	}
 	
 	[System.Serializable]
-	internal sealed class cu : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
+	internal sealed class pag_FONT_generator : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
 	{
 		internal INPUT_A owner;
 		
-		public cu(INPUT_A self_)
+		public pag_FONT_generator(INPUT_A self_)
 		{
 			this.owner = self_;
 		}
 		
 		public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator()
 		{
-			return new cv(this.owner);
+			return new pag_FONT_enumerator(this.owner);
 		}
 		
 		[System.Serializable]
-		internal sealed class cv : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
+		internal sealed class pag_FONT_enumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
 		{
 			internal UnityEngine.AnimationCurve curve;
 			
@@ -394,7 +394,7 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour
 			
 			internal INPUT_A owner;
 			
-			public cv(INPUT_A self_)
+			public pag_FONT_enumerator(INPUT_A self_)
 			{
 				this.owner = self_;
 			}
@@ -440,22 +440,22 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour
 	}
 	
 	[System.Serializable]
-	internal sealed class cy : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
+	internal sealed class mostrar_menu_generator : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
 	{
 		internal INPUT_A owner;
 		
-		public cy(INPUT_A self_)
+		public mostrar_menu_generator(INPUT_A self_)
 		{
 			this.owner = self_;
 		}
 		
 		public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator()
 		{
-			return new cz(this.owner);
+			return new mostrar_menu_enumerator(this.owner);
 		}
 		
 		[System.Serializable]
-		internal sealed class cz : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
+		internal sealed class mostrar_menu_enumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
 		{
 			internal UnityEngine.AnimationCurve curve;
 			
@@ -467,7 +467,7 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour
 			
 			internal INPUT_A owner;
 			
-			public cz(INPUT_A self_)
+			public mostrar_menu_enumerator(INPUT_A self_)
 			{
 				this.owner = self_;
 			}
@@ -517,22 +517,22 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour
 	}
 
 	[System.Serializable]
-	internal sealed class de : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
+	internal sealed class ocultar_menu_generator : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
 	{
 		internal INPUT_A owner;
 		
-		public de(INPUT_A self_)
+		public ocultar_menu_generator(INPUT_A self_)
 		{
 			this.owner = self_;
 		}
 		
 		public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator()
 		{
-			return new df(this.owner);
+			return new ocultar_menu_enumerator(this.owner);
 		}
 		
 		[System.Serializable]
-		internal sealed class df : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
+		internal sealed class ocultar_menu_enumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
 		{
 			internal UnityEngine.AnimationCurve curve;
 			
@@ -544,7 +544,7 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour
 			
 			internal INPUT_A owner;
 			
-			public df(INPUT_A self_)
+			public ocultar_menu_enumerator(INPUT_A self_)
 			{
 				this.owner = self_;
 			}
@@ -592,22 +592,22 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour
 	}
 
 	[System.Serializable]
-	internal sealed class di : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
+	internal sealed class mostrar_style_generator : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
 	{
 		internal INPUT_A owner;
 		
-		public di(INPUT_A self_)
+		public mostrar_style_generator(INPUT_A self_)
 		{
 			this.owner = self_;
 		}
 		
 		public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator()
 		{
-			return new dj(this.owner);
+			return new mostrar_style_enumerator(this.owner);
 		}
 		
 		[System.Serializable]
-		internal sealed class dj : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
+		internal sealed class mostrar_style_enumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
 		{
 			internal UnityEngine.AnimationCurve curve;
 			
@@ -619,7 +619,7 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour
 			
 			internal INPUT_A owner;
 			
-			public dj(INPUT_A self_)
+			public mostrar_style_enumerator(INPUT_A self_)
 			{
 				this.owner = self_;
 			}
@@ -659,22 +659,22 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour
 	}
 
 	[System.Serializable]
-	internal sealed class dm : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
+	internal sealed class ocultar_custom_generator : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
 	{
 		internal INPUT_A owner;
 		
-		public dm(INPUT_A self_)
+		public ocultar_custom_generator(INPUT_A self_)
 		{
 			this.owner = self_;
 		}
 		
 		public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator()
 		{
-			return new dn(this.owner);
+			return new ocultar_custom_enumerator(this.owner);
 		}
 		
 		[System.Serializable]
-		internal sealed class dn : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
+		internal sealed class ocultar_custom_enumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
 		{
 			internal UnityEngine.AnimationCurve curve;
 			
@@ -686,7 +686,7 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour
 			
 			internal INPUT_A owner;
 			
-			public dn(INPUT_A self_)
+			public ocultar_custom_enumerator(INPUT_A self_)
 			{
 				this.owner = self_;
 			}
@@ -725,22 +725,22 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour
 	}
 
 	[System.Serializable]
-	internal sealed class dp : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
+	internal sealed class mostrar_custom_generator : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
 	{
 		internal INPUT_A owner;
 		
-		public dp(INPUT_A self_)
+		public mostrar_custom_generator(INPUT_A self_)
 		{
 			this.owner = self_;
 		}
 		
 		public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator()
 		{
-			return new dq(this.owner);
+			return new mostrar_custom_enumerator(this.owner);
 		}
 		
 		[System.Serializable]
-		internal sealed class dq : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
+		internal sealed class mostrar_custom_enumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
 		{
 			internal UnityEngine.AnimationCurve curve;
 			
@@ -752,7 +752,7 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour
 			
 			internal INPUT_A owner;
 			
-			public dq(INPUT_A self_)
+			public mostrar_custom_enumerator(INPUT_A self_)
 			{
 				this.owner = self_;
 			}
@@ -790,22 +790,22 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour
 	}
 
 	[System.Serializable]
-	internal sealed class dr : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
+	internal sealed class mostrar_imanes_generator : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
 	{
 		internal INPUT_A owner;
 		
-		public dr(INPUT_A self_)
+		public mostrar_imanes_generator(INPUT_A self_)
 		{
 			this.owner = self_;
 		}
 		
 		public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator()
 		{
-			return new ds(this.owner);
+			return new mostrar_imanes_enumerator(this.owner);
 		}
 		
 		[System.Serializable]
-		internal sealed class ds : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
+		internal sealed class mostrar_imanes_enumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
 		{
 			internal UnityEngine.AnimationCurve curve;
 			
@@ -817,7 +817,7 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour
 			
 			internal INPUT_A owner;
 			
-			public ds(INPUT_A self_)
+			public mostrar_imanes_enumerator(INPUT_A self_)
 			{
 				this.owner = self_;
 			}
@@ -858,22 +858,22 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour
 	}
 
 	[System.Serializable]
-	internal sealed class dt : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
+	internal sealed class ocultar_game_generator : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
 	{
 		internal INPUT_A owner;
 		
-		public dt(INPUT_A self_)
+		public ocultar_game_generator(INPUT_A self_)
 		{
 			this.owner = self_;
 		}
 		
 		public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator()
 		{
-			return new du(this.owner);
+			return new ocultar_game_enumerator(this.owner);
 		}
 		
 		[System.Serializable]
-		internal sealed class du : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
+		internal sealed class ocultar_game_enumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
 		{
 			internal UnityEngine.AnimationCurve curveX;
 			
@@ -891,7 +891,7 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour
 			
 			internal INPUT_A owner;
 			
-			public du(INPUT_A self_)
+			public ocultar_game_enumerator(INPUT_A self_)
 			{
 				this.owner = self_;
 			}
@@ -940,22 +940,22 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour
 	}
 
 	[System.Serializable]
-	internal sealed partial class dv : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
+	internal sealed partial class mostrar_game_generator : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds>
 	{
 		internal INPUT_A owner;
 		
-		public dv(INPUT_A self_)
+		public mostrar_game_generator(INPUT_A self_)
 		{
 			this.owner = self_;
 		}
 		
 		public override System.Collections.Generic.IEnumerator<UnityEngine.WaitForSeconds> GetEnumerator()
 		{
-			return new dw(this.owner);
+			return new mostrar_game_enumerator(this.owner);
 		}
 		
 		[System.Serializable]
-		internal sealed partial class dw : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
+		internal sealed partial class mostrar_game_enumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
 		{
 			internal UnityEngine.AnimationCurve ahi;
 			
@@ -973,7 +973,7 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour
 			
 			internal INPUT_A ahp;
 			
-			public dw(INPUT_A self_)
+			public mostrar_game_enumerator(INPUT_A self_)
 			{
 				this.ahp = self_;
 			}

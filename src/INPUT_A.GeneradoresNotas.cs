@@ -10,9 +10,9 @@ using Boo.Lang;
 
 public partial class INPUT_A : MonoBehaviour
 {
-	internal sealed partial class dv : GenericGenerator<WaitForSeconds>
+	internal sealed partial class mostrar_game_generator : GenericGenerator<WaitForSeconds>
 	{
-		internal sealed partial class dw : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+		internal sealed partial class mostrar_game_enumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
 		{
 			/// <summary>
 			/// State machine: 1 means finished, 2 means one animation frame, 3 means the end after
@@ -76,22 +76,22 @@ public partial class INPUT_A : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed class eb : GenericGenerator<WaitForSeconds>
+	internal sealed class mostrar_nota_arch_generator : GenericGenerator<WaitForSeconds>
 	{
 		internal INPUT_A owner;
 
-		public eb(INPUT_A self_)
+		public mostrar_nota_arch_generator(INPUT_A self_)
 		{
 			owner = self_;
 		}
 
 		public override IEnumerator<WaitForSeconds> GetEnumerator()
 		{
-			return new ec(owner);
+			return new mostrar_nota_arch_enumerator(owner);
 		}
 
 		[Serializable]
-		internal sealed class ec : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+		internal sealed class mostrar_nota_arch_enumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
 		{
 			internal AnimationCurve curve;
 			internal float time;
@@ -99,7 +99,7 @@ public partial class INPUT_A : MonoBehaviour
 			internal Vector3 position;
 			internal INPUT_A owner;
 
-			public ec(INPUT_A self_)
+			public mostrar_nota_arch_enumerator(INPUT_A self_)
 			{
 				owner = self_;
 			}
@@ -141,22 +141,22 @@ public partial class INPUT_A : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed class ed : GenericGenerator<WaitForSeconds>
+	internal sealed class mostrar_nota_generator : GenericGenerator<WaitForSeconds>
 	{
 		internal INPUT_A owner;
 
-		public ed(INPUT_A self_)
+		public mostrar_nota_generator(INPUT_A self_)
 		{
 			owner = self_;
 		}
 
 		public override IEnumerator<WaitForSeconds> GetEnumerator()
 		{
-			return new ee(owner);
+			return new mostrar_nota_enumerator(owner);
 		}
 
 		[Serializable]
-		internal sealed class ee : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+		internal sealed class mostrar_nota_enumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
 		{
 			internal AnimationCurve curve;
 			internal float time;
@@ -164,7 +164,7 @@ public partial class INPUT_A : MonoBehaviour
 			internal Vector3 position;
 			internal INPUT_A owner;
 
-			public ee(INPUT_A self_)
+			public mostrar_nota_enumerator(INPUT_A self_)
 			{
 				owner = self_;
 			}
@@ -205,22 +205,22 @@ public partial class INPUT_A : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed class ef : GenericGenerator<WaitForSeconds>
+	internal sealed class ocultar_nota_arch_generator : GenericGenerator<WaitForSeconds>
 	{
 		internal INPUT_A owner;
 
-		public ef(INPUT_A self_)
+		public ocultar_nota_arch_generator(INPUT_A self_)
 		{
 			owner = self_;
 		}
 
 		public override IEnumerator<WaitForSeconds> GetEnumerator()
 		{
-			return new eg(owner);
+			return new ocultar_nota_arch_enumerator(owner);
 		}
 
 		[Serializable]
-		internal sealed class eg : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+		internal sealed class ocultar_nota_arch_enumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
 		{
 			internal AnimationCurve curve;
 			internal float time;
@@ -228,7 +228,7 @@ public partial class INPUT_A : MonoBehaviour
 			internal Vector3 position;
 			internal INPUT_A owner;
 
-			public eg(INPUT_A self_)
+			public ocultar_nota_arch_enumerator(INPUT_A self_)
 			{
 				owner = self_;
 			}
@@ -273,12 +273,12 @@ public partial class INPUT_A : MonoBehaviour
 	}
 
 	[Serializable]
-	internal sealed class ej : GenericGenerator<WaitForSeconds>
+	internal sealed class ocultar_nota_generator : GenericGenerator<WaitForSeconds>
 	{
 		internal bool save;
 		internal INPUT_A owner;
 
-		public ej(bool boo, INPUT_A self_)
+		public ocultar_nota_generator(bool boo, INPUT_A self_)
 		{
 			save = boo;
 			owner = self_;
@@ -286,11 +286,11 @@ public partial class INPUT_A : MonoBehaviour
 
 		public override IEnumerator<WaitForSeconds> GetEnumerator()
 		{
-			return new ek(save, owner);
+			return new ocultar_nota_enumerator(save, owner);
 		}
 
 		[Serializable]
-		internal sealed class ek : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
+		internal sealed class ocultar_nota_enumerator : GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
 		{
 			internal AnimationCurve curveX;
 			internal AnimationCurve curveY;
@@ -302,7 +302,7 @@ public partial class INPUT_A : MonoBehaviour
 			internal bool save;
 			internal INPUT_A owner;
 
-			public ek(bool boo, INPUT_A self_)
+			public ocultar_nota_enumerator(bool boo, INPUT_A self_)
 			{
 				save = boo;
 				owner = self_;

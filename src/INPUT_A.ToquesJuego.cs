@@ -11,9 +11,9 @@ using UnityScript.Lang;
 
 public partial class INPUT_A : MonoBehaviour
 {
-	internal sealed partial class cc : GenericGenerator<WaitForSeconds>
+	internal sealed partial class input_game_generator : GenericGenerator<WaitForSeconds>
 	{
-		internal sealed partial class cd : GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
+		internal sealed partial class input_game_enumerator : GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
 		{
 			/// <summary>
 			/// Resumes a tap handler that was suspended by a yield: state 2 resumes after the 0.1 s
@@ -420,21 +420,21 @@ public partial class INPUT_A : MonoBehaviour
 
 	public virtual IEnumerator input_down(bool c_long)
 	{
-		return new ce(c_long, this).GetEnumerator();
+		return new input_down_generator(c_long, this).GetEnumerator();
 	}
 
 	[Serializable]
-	internal sealed partial class ce : GenericGenerator<WaitForSeconds>
+	internal sealed partial class input_down_generator : GenericGenerator<WaitForSeconds>
 	{
 		internal bool xq;
 
 		internal INPUT_A xr;
 
 		/// <summary>
-		/// Only stores the flag and owner. Each enumeration gets a fresh cf holding the same two
+		/// Only stores the flag and owner. Each enumeration gets a fresh input_down_enumerator holding the same two
 		/// values, so the generator can be iterated more than once.
 		/// </summary>
-		public ce(bool c_long, INPUT_A self_)
+		public input_down_generator(bool c_long, INPUT_A self_)
 		{
 			this.xq = c_long;
 			this.xr = self_;
@@ -442,11 +442,11 @@ public partial class INPUT_A : MonoBehaviour
 
 		public override IEnumerator<WaitForSeconds> GetEnumerator()
 		{
-			return new INPUT_A.ce.cf(this.xq, this.xr);
+			return new INPUT_A.input_down_generator.input_down_enumerator(this.xq, this.xr);
 		}
 
 		[Serializable]
-		internal sealed partial class cf : GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
+		internal sealed partial class input_down_enumerator : GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
 		{
 			internal bool xs;
 
@@ -502,7 +502,7 @@ public partial class INPUT_A : MonoBehaviour
 
 			internal INPUT_A ys;
 
-			public cf(bool c_long, INPUT_A self_)
+			public input_down_enumerator(bool c_long, INPUT_A self_)
 			{
 				this.yr = c_long;
 				this.ys = self_;

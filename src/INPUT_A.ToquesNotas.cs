@@ -1,6 +1,6 @@
 public partial class INPUT_A : UnityEngine.MonoBehaviour {
-    internal sealed partial class ce : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds> {
-        internal sealed partial class cf : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator {
+    internal sealed partial class input_down_generator : Boo.Lang.GenericGenerator<UnityEngine.WaitForSeconds> {
+        internal sealed partial class input_down_enumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator {
             /// <summary>
             /// Coroutine body as a state machine. State 0 is a fresh tap, state 1 means finished,
             /// and states 2 to 11 resume the step that was waiting on a WaitForSeconds. Each number
