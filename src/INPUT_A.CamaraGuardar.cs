@@ -450,40 +450,37 @@ public partial class INPUT_A : MonoBehaviour
     [Serializable]
     internal sealed partial class input_game_generator : Boo.Lang.GenericGenerator<WaitForSeconds>
     {
-        internal INPUT_A wx;
+        internal INPUT_A owner;
         public input_game_generator(INPUT_A self_)
         {
-            wx = self_;
+            owner = self_;
         }
         public override IEnumerator<WaitForSeconds> GetEnumerator()
         {
-            return new input_game_enumerator(wx);
+            return new input_game_enumerator(owner);
         }
 
         [Serializable]
         internal sealed partial class input_game_enumerator : Boo.Lang.GenericGeneratorEnumerator<WaitForSeconds>, IEnumerator
         {
-            internal bool wy;
-            internal String[] wz;
-            internal String xa;
-            internal String xb;
-            internal String xc;
-            internal String xd;
-            internal String xe;
-            internal String[] xf;
-            internal String xg;
-            internal String xh;
-            internal String xi;
-            internal String xj;
-            internal String xk;
-            internal int xl;
-            internal Color xm;
-            internal float xn;
-            internal Color xo;
-            internal INPUT_A xp;
+            internal bool touch_main;
+            internal String[] split_main;
+            internal String genero_main;
+            internal String accion_main;
+            internal String boton_main;
+            internal String[] split;
+            internal String genero;
+            internal String accion;
+            internal String boton;
+            internal String boton_game;
+            internal int alfa_con_sonido;
+            internal Color color_con_sonido;
+            internal float alfa_sin_sonido;
+            internal Color color_sin_sonido;
+            internal INPUT_A owner;
             public input_game_enumerator(INPUT_A self_)
             {
-                xp = self_;
+                owner = self_;
             }
         }
     }

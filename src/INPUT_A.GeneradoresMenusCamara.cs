@@ -957,25 +957,25 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour
 		[System.Serializable]
 		internal sealed partial class mostrar_game_enumerator : Boo.Lang.GenericGeneratorEnumerator<UnityEngine.WaitForSeconds>, System.Collections.IEnumerator
 		{
-			internal UnityEngine.AnimationCurve ahi;
+			internal UnityEngine.AnimationCurve curveX;
 			
-			internal UnityEngine.AnimationCurve ahj;
+			internal UnityEngine.AnimationCurve curveY;
 			
-			internal float ahk;
+			internal float t;
 			
-			internal float ahl;
+			internal float x;
 			
-			internal UnityEngine.Vector3 ahm;
+			internal UnityEngine.Vector3 positionX;
 			
-			internal float ahn;
+			internal float y;
 			
-			internal UnityEngine.Vector3 aho;
+			internal UnityEngine.Vector3 positionY;
 			
-			internal INPUT_A ahp;
+			internal INPUT_A owner;
 			
 			public mostrar_game_enumerator(INPUT_A self_)
 			{
-				this.ahp = self_;
+				this.owner = self_;
 			}
 		}
 	}

@@ -29,17 +29,17 @@ public partial class INPUT_A : MonoBehaviour
 					return false;
 				case 2:
 					// Both axes read the same time value, so X and Y reach their targets together.
-					ahl = ahi.Evaluate(ahk);
-					ahm = ahp.mycamera.transform.localPosition;
-					ahm.x = ahl;
-					ahp.mycamera.transform.localPosition = ahm;
-					ahn = ahj.Evaluate(ahk);
-					aho = ahp.mycamera.transform.localPosition;
-					aho.y = ahn;
-					ahp.mycamera.transform.localPosition = aho;
+					x = curveX.Evaluate(t);
+					positionX = owner.mycamera.transform.localPosition;
+					positionX.x = x;
+					owner.mycamera.transform.localPosition = positionX;
+					y = curveY.Evaluate(t);
+					positionY = owner.mycamera.transform.localPosition;
+					positionY.y = y;
+					owner.mycamera.transform.localPosition = positionY;
 					// Time advances by 0.04 per 0.01 s wait, so the 0..1 curve takes about 26
 					// frames, not 1 s of real time.
-					ahk += 0.04f;
+					t += 0.04f;
 					break;
 				default:
 					Debug.Log((object)"cargar playservice");
@@ -47,29 +47,29 @@ public partial class INPUT_A : MonoBehaviour
 					// The game tutorial starts only when no G_RECORD key exists yet.
 					if (!PlayerPrefs.HasKey("G_RECORD"))
 					{
-						ahp.StartCoroutine(ahp.TUTORIAL.mostrar_tuto_game(1));
+						owner.StartCoroutine(owner.TUTORIAL.mostrar_tuto_game(1));
 					}
 					HEADER_JS.HEADER = 8;
 					en_game = true;
 					// The curves run from the camera's current position to (6, -9) over a span of
 					// 2 passed to crearcurva, and only the 0..1 part of that span is sampled.
-					ahi = ahp.crearcurva(ahp.mycamera.transform.position.x, 6, 2);
-					ahj = ahp.crearcurva(ahp.mycamera.transform.position.y, -9, 2);
-					ahk = 0;
+					curveX = owner.crearcurva(owner.mycamera.transform.position.x, 6, 2);
+					curveY = owner.crearcurva(owner.mycamera.transform.position.y, -9, 2);
+					t = 0;
 					break;
 				}
 				// The 1.04 bound allows one sample past 1.0, so the curve's end value gets
 				// applied.
-				if (ahk < 1.04f)
+				if (t < 1.04f)
 				{
 					return Yield(2, new WaitForSeconds(0.01f));
 				}
 				en_archivo = false;
 				en_notas = false;
-				ahp.move_nota = false;
+				owner.move_nota = false;
 				// Snaps the camera to the target with z = -10, which removes any leftover error
 				// from the curve sampling.
-				ahp.mycamera.transform.position = new Vector3(6, -9, -10);
+				owner.mycamera.transform.position = new Vector3(6, -9, -10);
 				return Yield(3, new WaitForSeconds(0.5f));
 			}
 		}

@@ -29,142 +29,142 @@ public partial class INPUT_A : MonoBehaviour
 					case 2:
 						global::BANNER_ADAPTER.inter = true;
 						PlayerPrefs.SetInt("KEY_6_4", 1);
-						this.xp.StartCoroutine(this.xp.panel_JS.ocultar_panel());
-						this.wy = true;
-						// Setting wy before going on to rayo_camara stops the second camera's
+						this.owner.StartCoroutine(this.owner.panel_JS.ocultar_panel());
+						this.touch_main = true;
+						// Setting touch_main before going on to rayo_camara stops the second camera's
 						// raycast from running again on the tap that caused the wait.
 						return this.rayo_camara();
 					case 3:
 						// Runs only after the 0.3 s wait that follows CONTINUAR, so the flag set
 						// just before that wait has had time to take effect before the game
 						// continues.
-						this.xp.GAME.continuarjuego();
+						this.owner.GAME.continuarjuego();
 						return this.fin_toque();
 				}
 
-				// wy records whether a hit on the main camera already handled the tap. While it
-				// stays false, rayo_camara tests the same screen point against mycamera.
-				this.wy = false;
-				this.xp.ray = Camera.main.ScreenPointToRay(this.xp.miraton);
-				if (Physics.Raycast(this.xp.ray, out this.xp.rayHitInfo))
+				// touch_main records whether a hit on the main camera already handled the tap. While
+				// it stays false, rayo_camara tests the same screen point against mycamera.
+				this.touch_main = false;
+				this.owner.ray = Camera.main.ScreenPointToRay(this.owner.miraton);
+				if (Physics.Raycast(this.owner.ray, out this.owner.rayHitInfo))
 				{
-					this.xp.queHeTocado = RuntimeServices.op_Addition(string.Empty, this.xp.rayHitInfo.collider.gameObject.name);
+					this.owner.queHeTocado = RuntimeServices.op_Addition(string.Empty, this.owner.rayHitInfo.collider.gameObject.name);
 					// Object names are split on "_" into a prefix and an action, for example
 					// "BUTTON_VOLVER" gives "BUTTON" and "VOLVER". A hit name without "_" leaves
 					// no index 1, so that line throws.
-					this.wz = this.xp.queHeTocado.Split("_"[0]);
-					this.xa = this.wz[0];
-					this.xb = this.wz[1];
-					string a = this.xa;
+					this.split_main = this.owner.queHeTocado.Split("_"[0]);
+					this.genero_main = this.split_main[0];
+					this.accion_main = this.split_main[1];
+					string a = this.genero_main;
 					if (a == "TIENDA")
 					{
 						// A hit on the shop counts as handled with no action, so nothing behind it
 						// reacts on the second camera.
-						this.wy = true;
+						this.touch_main = true;
 					}
 					else
 					{
 						if (a == "oferta")
 						{
-							string index = this.xb;
+							string index = this.accion_main;
 							if (index == "CRUZ")
 							{
-								this.xp.OFERTA.cerraroferta();
+								this.owner.OFERTA.cerraroferta();
 							}
 							else if (index == "REALTIENDA")
 							{
-								this.xp.OFERTA.cerraroferta();
+								this.owner.OFERTA.cerraroferta();
 								if (GESTION_JS.TUTOS == true)
-									this.xp.StartCoroutine(this.xp.TUTORIAL.mostrar_tuto(1, 19));
+									this.owner.StartCoroutine(this.owner.TUTORIAL.mostrar_tuto(1, 19));
 								// The same shop button toggles. If the shop is open it closes and
 								// the saved header is restored; otherwise the menu and panel are
 								// hidden before the shop is shown.
 								if (INPUT_A.en_realtienda)
 								{
-									HEADER_JS.HEADER = this.xp.record_header;
-									this.xp.StartCoroutine(this.xp.ocultar_realtienda());
+									HEADER_JS.HEADER = this.owner.record_header;
+									this.owner.StartCoroutine(this.owner.ocultar_realtienda());
 								}
 								else
 								{
-									this.xp.StartCoroutine(sound.sonido(19));
+									this.owner.StartCoroutine(sound.sonido(19));
 									INPUT_A.en_realtienda = true;
 									if (INPUT_A.en_menu == true)
-										this.xp.StartCoroutine(this.xp.ocultar_menu());
+										this.owner.StartCoroutine(this.owner.ocultar_menu());
 									if (INPUT_A.en_panel)
-										this.xp.StartCoroutine(this.xp.panel_JS.ocultar_panel());
-									this.xp.StartCoroutine(this.xp.mostrar_realtienda());
+										this.owner.StartCoroutine(this.owner.panel_JS.ocultar_panel());
+									this.owner.StartCoroutine(this.owner.mostrar_realtienda());
 								}
 							}
-							this.wy = true;
+							this.touch_main = true;
 						}
 						else if (a == "ADS")
 						{
 							global::BANNER_ADAPTER.sadmob = 1;
-							this.xp.GAME.mostrarpause(true);
-							this.xp.mostrarelpanel(4);
-							this.wy = true;
+							this.owner.GAME.mostrarpause(true);
+							this.owner.mostrarelpanel(4);
+							this.touch_main = true;
 						}
 						else if (a == "TUTO")
 						{
-							this.xp.TUTORIAL.clickfuera = true;
-							this.wy = true;
+							this.owner.TUTORIAL.clickfuera = true;
+							this.touch_main = true;
 						}
 						else if (a == "TUTOEXIT")
 						{
-							this.xp.TUTORIAL.ocultar_tuto();
-							this.wy = true;
+							this.owner.TUTORIAL.ocultar_tuto();
+							this.touch_main = true;
 						}
 						else if (a == "BUTTON")
 						{
-							this.xe = this.xb;
+							this.boton_main = this.accion_main;
 							// Yields instead of returning, so the method is called again later
 							// with state 2.
-							if (this.xe == "VERADSSESION")
+							if (this.boton_main == "VERADSSESION")
 							{
 								global::BANNER_ADAPTER.sverbaner = false;
 								return Yield(2, new WaitForSeconds(0.1f));
 							}
-							else if (this.xe == "VOLVER-T")
+							else if (this.boton_main == "VOLVER-T")
 							{
-								this.xp.StartCoroutine(sound.sonido(9));
-								HEADER_JS.HEADER = this.xp.record_header;
-								this.xp.StartCoroutine(this.xp.ocultar_realtienda());
-								this.wy = true;
+								this.owner.StartCoroutine(sound.sonido(9));
+								HEADER_JS.HEADER = this.owner.record_header;
+								this.owner.StartCoroutine(this.owner.ocultar_realtienda());
+								this.touch_main = true;
 							}
-							else if (this.xe == "REALTIENDA")
+							else if (this.boton_main == "REALTIENDA")
 							{
 								if (GESTION_JS.TUTOS == true)
-									this.xp.StartCoroutine(this.xp.TUTORIAL.mostrar_tuto(1, 19));
+									this.owner.StartCoroutine(this.owner.TUTORIAL.mostrar_tuto(1, 19));
 								if (INPUT_A.en_realtienda)
 								{
-									HEADER_JS.HEADER = this.xp.record_header;
-									this.xp.StartCoroutine(this.xp.ocultar_realtienda());
-									this.xp.StartCoroutine(this.xp.mostrar_game());
+									HEADER_JS.HEADER = this.owner.record_header;
+									this.owner.StartCoroutine(this.owner.ocultar_realtienda());
+									this.owner.StartCoroutine(this.owner.mostrar_game());
 								}
 								else
 								{
-									this.xp.StartCoroutine(sound.sonido(19));
+									this.owner.StartCoroutine(sound.sonido(19));
 									INPUT_A.en_realtienda = true;
 									if (INPUT_A.en_panel)
-										this.xp.StartCoroutine(this.xp.panel_JS.ocultar_panel());
-									this.xp.StartCoroutine(this.xp.mostrar_realtienda());
+										this.owner.StartCoroutine(this.owner.panel_JS.ocultar_panel());
+									this.owner.StartCoroutine(this.owner.mostrar_realtienda());
 								}
-								this.wy = true;
+								this.touch_main = true;
 							}
-							else if (this.xe == "SALIRPANEL")
+							else if (this.boton_main == "SALIRPANEL")
 							{
 								PlayerPrefs.DeleteKey("NOTA_ABIERTA");
-								this.xp.StartCoroutine(this.xp.ANIMAR_BOTON_I(this.xp.rayHitInfo.collider.gameObject,this.xp.rayHitInfo.collider.gameObject.transform.localScale.z));
-								this.xp.StartCoroutine(sound.sonido(9));
-								this.xp.StartCoroutine(this.xp.panel_JS.ocultar_panel());
-								this.wy = true;
+								this.owner.StartCoroutine(this.owner.ANIMAR_BOTON_I(this.owner.rayHitInfo.collider.gameObject,this.owner.rayHitInfo.collider.gameObject.transform.localScale.z));
+								this.owner.StartCoroutine(sound.sonido(9));
+								this.owner.StartCoroutine(this.owner.panel_JS.ocultar_panel());
+								this.touch_main = true;
 							}
-							else if (this.xe == "SEGUIR")
+							else if (this.boton_main == "SEGUIR")
 							{
-								this.wy = true;
-								this.xp.GAME.mostrarpause(false);
+								this.touch_main = true;
+								this.owner.GAME.mostrarpause(false);
 							}
-							else if (this.xe == "VOLVER")
+							else if (this.boton_main == "VOLVER")
 							{
 								// A status other than 0 is treated as a running game, where VOLVER
 								// only toggles pause. With status 0 the game screen is hidden,
@@ -172,21 +172,21 @@ public partial class INPUT_A : MonoBehaviour
 								if (GAME_ICE.status != 0)
 								{
 									if (!GAME_ICE.ENPAUSE)
-										this.xp.GAME.mostrarpause(true);
+										this.owner.GAME.mostrarpause(true);
 									else
-										this.xp.GAME.mostrarpause(false);
+										this.owner.GAME.mostrarpause(false);
 
 
 								}
 								else
 								{
-									this.xp.StartCoroutine(this.xp.ANIMAR_BOTON_I(this.xp.rayHitInfo.collider.gameObject,this.xp.rayHitInfo.collider.gameObject.transform.localScale.z));
+									this.owner.StartCoroutine(this.owner.ANIMAR_BOTON_I(this.owner.rayHitInfo.collider.gameObject,this.owner.rayHitInfo.collider.gameObject.transform.localScale.z));
 									if (!HEADER_JS.BLOCK_HEADER)
-										this.xp.StartCoroutine(this.xp.ocultar_game());
+										this.owner.StartCoroutine(this.owner.ocultar_game());
 								}
-								this.wy = true;
+								this.touch_main = true;
 							}
-							else if (this.xe == "SOUNDGAME")
+							else if (this.boton_main == "SOUNDGAME")
 							{
 								VAR_STATIC.SOUNDGAME++;
 								// The counter alternates between odd and even. On even the sound
@@ -196,38 +196,38 @@ public partial class INPUT_A : MonoBehaviour
 								// match.
 								if (VAR_STATIC.SOUNDGAME % 2 == 0)
 								{
-									this.xp.audiogame.SetActive(true);
+									this.owner.audiogame.SetActive(true);
 									VAR_STATIC.SOUNDGAME = 0;
 									var tmp1 = 1;
-									xl = tmp1;
-									var tmp2 = ((SpriteRenderer)this.xp.rayHitInfo.collider.gameObject.GetComponent(typeof(SpriteRenderer))).color;
-									xm = tmp2;
-									var ratio = xl;
-									xm.a = ratio;
-									((SpriteRenderer)this.xp.rayHitInfo.collider.gameObject.GetComponent(typeof(SpriteRenderer))).color = xm;
+									alfa_con_sonido = tmp1;
+									var tmp2 = ((SpriteRenderer)this.owner.rayHitInfo.collider.gameObject.GetComponent(typeof(SpriteRenderer))).color;
+									color_con_sonido = tmp2;
+									var ratio = alfa_con_sonido;
+									color_con_sonido.a = ratio;
+									((SpriteRenderer)this.owner.rayHitInfo.collider.gameObject.GetComponent(typeof(SpriteRenderer))).color = color_con_sonido;
 								}
 								else
 								{
-									this.xp.audiogame.SetActive(false);
+									this.owner.audiogame.SetActive(false);
 									VAR_STATIC.SOUNDGAME = 1;
 									var tmp5= 0.5f;
-									xn = tmp5;
-									var tmp6 = ((SpriteRenderer)this.xp.rayHitInfo.collider.gameObject.GetComponent(typeof(SpriteRenderer))).color;
-									xo = tmp6;
-									var ratio2 = xn;
-									xo.a = ratio2;
-									((SpriteRenderer)this.xp.rayHitInfo.collider.gameObject.GetComponent(typeof(SpriteRenderer))).color = xo;
+									alfa_sin_sonido = tmp5;
+									var tmp6 = ((SpriteRenderer)this.owner.rayHitInfo.collider.gameObject.GetComponent(typeof(SpriteRenderer))).color;
+									color_sin_sonido = tmp6;
+									var ratio2 = alfa_sin_sonido;
+									color_sin_sonido.a = ratio2;
+									((SpriteRenderer)this.owner.rayHitInfo.collider.gameObject.GetComponent(typeof(SpriteRenderer))).color = color_sin_sonido;
 								}
 								// Saved after the toggle, so the state is kept between sessions.
 								PlayerPrefs.SetInt("SOUNDGAME", VAR_STATIC.SOUNDGAME);
-								this.wy = true;
+								this.touch_main = true;
 							}
 						}
 					}
 				}
 
-				// Reached whether or not a main-camera branch ran. The wy check inside rayo_camara
-				// decides whether the second raycast happens.
+				// Reached whether or not a main-camera branch ran. The touch_main check inside
+				// rayo_camara decides whether the second raycast happens.
 				return this.rayo_camara();
 			}
 
@@ -237,16 +237,16 @@ public partial class INPUT_A : MonoBehaviour
 			/// </summary>
 			private bool rayo_camara()
 			{
-				if (!this.wy)
+				if (!this.touch_main)
 				{
-					this.xp.ray = this.xp.mycamera.ScreenPointToRay(this.xp.miraton);
-					if (Physics.Raycast(this.xp.ray, out this.xp.rayHitInfo))
+					this.owner.ray = this.owner.mycamera.ScreenPointToRay(this.owner.miraton);
+					if (Physics.Raycast(this.owner.ray, out this.owner.rayHitInfo))
 					{
-						this.xp.queHeTocado = RuntimeServices.op_Addition(string.Empty, this.xp.rayHitInfo.collider.gameObject.name);
-						this.xf = this.xp.queHeTocado.Split("_"[0]);
-						this.xg = this.xf[0];
-						this.xh = this.xf[1];
-						string a2 = this.xg;
+						this.owner.queHeTocado = RuntimeServices.op_Addition(string.Empty, this.owner.rayHitInfo.collider.gameObject.name);
+						this.split = this.owner.queHeTocado.Split("_"[0]);
+						this.genero = this.split[0];
+						this.accion = this.split[1];
+						string a2 = this.genero;
 						if (a2 == "URL")
 						{
 							if (VAR_STATIC.IDIOMA == 1)
@@ -258,107 +258,107 @@ public partial class INPUT_A : MonoBehaviour
 						{
 							if (a2 == "REALTIENDA")
 							{
-								this.xp.StartCoroutine(this.xp.ANIMAR_BOTON_I(this.xp.rayHitInfo.collider.gameObject,this.xp.rayHitInfo.collider.gameObject.transform.localScale.z));
+								this.owner.StartCoroutine(this.owner.ANIMAR_BOTON_I(this.owner.rayHitInfo.collider.gameObject,this.owner.rayHitInfo.collider.gameObject.transform.localScale.z));
 								// The text after "REALTIENDA_" is passed on as the identifier to
 								// consume.
-								CS_ADAPTER.consume(this.xh);
-								this.wy = true;
+								CS_ADAPTER.consume(this.accion);
+								this.touch_main = true;
 							}
 							else
 							{
 								if (a2 == "BUTTON")
 								{
-									this.xi = this.xh;
-									if (this.xi == "VERINFO1")
+									this.boton = this.accion;
+									if (this.boton == "VERINFO1")
 									{
 										// A time scale of 0 is treated as paused, so the pause is
 										// cleared before the in-game tutorial is shown.
 										if (Time.timeScale == 0)
-											this.xp.GAME.mostrarpause(false);
-										this.xp.StartCoroutine(this.xp.TUTORIAL.mostrar_tuto_game(2));
-										this.wy = true;
+											this.owner.GAME.mostrarpause(false);
+										this.owner.StartCoroutine(this.owner.TUTORIAL.mostrar_tuto_game(2));
+										this.touch_main = true;
 									}
-									else if (this.xi == "VERINFO2")
+									else if (this.boton == "VERINFO2")
 									{
 										if (Time.timeScale == 0)
-											this.xp.GAME.mostrarpause(false);
-										this.xp.StartCoroutine(this.xp.TUTORIAL.mostrar_tuto_game(3));
-										this.wy = true;
+											this.owner.GAME.mostrarpause(false);
+										this.owner.StartCoroutine(this.owner.TUTORIAL.mostrar_tuto_game(3));
+										this.touch_main = true;
 									}
-									else if (this.xi == "SEGUIR")
+									else if (this.boton == "SEGUIR")
 									{
 										sound.sonidosologame(18);
-										this.wy = true;
-										this.xp.GAME.mostrarpause(false);
+										this.touch_main = true;
+										this.owner.GAME.mostrarpause(false);
 									}
-									else if (this.xi == "VOLVER")
+									else if (this.boton == "VOLVER")
 									{
 										sound.sonidosologame(18);
-										this.wy = true;
+										this.touch_main = true;
 										if (GAME_ICE.status != 0)
 										{
 											// In a running game the first VOLVER pauses it; a
 											// VOLVER while paused unpauses it and then ends it
 											// with game over.
 											if (!GAME_ICE.ENPAUSE)
-												this.xp.GAME.mostrarpause(true);
+												this.owner.GAME.mostrarpause(true);
 											else
 											{
-												this.xp.GAME.mostrarpause(false);
-												this.xp.GAME.gameoverjuego();
+												this.owner.GAME.mostrarpause(false);
+												this.owner.GAME.gameoverjuego();
 											}
 
 
 										}
 										else
 										{
-											this.xp.StartCoroutine(this.xp.ANIMAR_BOTON_I(this.xp.rayHitInfo.collider.gameObject,this.xp.rayHitInfo.collider.gameObject.transform.localScale.z));
+											this.owner.StartCoroutine(this.owner.ANIMAR_BOTON_I(this.owner.rayHitInfo.collider.gameObject,this.owner.rayHitInfo.collider.gameObject.transform.localScale.z));
 											if (!HEADER_JS.BLOCK_HEADER)
-												this.xp.StartCoroutine(this.xp.ocultar_game());
+												this.owner.StartCoroutine(this.owner.ocultar_game());
 										}
 									}
 								}
 								else if (a2 == "FICHA")
 								{
-									GAME_ICE.touchficha(this.xh);
+									GAME_ICE.touchficha(this.accion);
 								}
 								else if (a2 == "RANKING")
 								{
 									// parseInt reads the numeric suffix of the name, for example
 									// "RANKING_3" gives 3.
-									global::BANNER_ADAPTER.sranking = UnityBuiltins.parseInt(this.xh);
+									global::BANNER_ADAPTER.sranking = UnityBuiltins.parseInt(this.accion);
 								}
 								else
 								{
 
 									if (a2 == "GAME")
 									{
-										this.wy = true;
-										this.xk = this.xh;
-										if (this.xk == "PLAY1")
+										this.touch_main = true;
+										this.boton_game = this.accion;
+										if (this.boton_game == "PLAY1")
 										{
 											global::BANNER_ADAPTER.sverbaner = false;
 											// The in-game tutorial appears only on the first PLAY1
 											// while cargar2 is true; the flag is then cleared.
-											if (this.xp.GAME.cargar2 == true)
+											if (this.owner.GAME.cargar2 == true)
 											{
-												this.xp.StartCoroutine(this.xp.TUTORIAL.mostrar_tuto_game(2));
-												this.xp.GAME.cargar2 = false;
+												this.owner.StartCoroutine(this.owner.TUTORIAL.mostrar_tuto_game(2));
+												this.owner.GAME.cargar2 = false;
 											}
 											global::BANNER_ADAPTER.sunity = 1;
 											global::BANNER_ADAPTER.sadmob = 1;
 											LOG_A.analytics("GAME", "ICE", "PLAY1", 0);
 											sound.sonidosologame(18);
-											this.xp.GAME.cargarjuego1();
+											this.owner.GAME.cargarjuego1();
 										}
-										else if (this.xk == "PLAY2")
+										else if (this.boton_game == "PLAY2")
 										{
 											global::BANNER_ADAPTER.sadmob = 1;
 											LOG_A.analytics("GAME", "ICE", "PLAY2", 0);
 											sound.sonidosologame(18);
-											this.xp.GAME.cargarjuego2();
+											this.owner.GAME.cargarjuego2();
 										}
-										else if (this.xk == "CONTINUAR")
+										else if (this.boton_game == "CONTINUAR")
 										{
 											global::BANNER_ADAPTER.sverbaner = false;
 											sound.sonidosologame(18);
@@ -368,20 +368,20 @@ public partial class INPUT_A : MonoBehaviour
 											// s.
 											return Yield(3, new WaitForSeconds(0.3f));
 										}
-										else if (this.xk == "COMPARTE")
+										else if (this.boton_game == "COMPARTE")
 										{
 										}
-										else if (this.xk == "VOLVER")
+										else if (this.boton_game == "VOLVER")
 										{
 											global::BANNER_ADAPTER.sverbaner = true;
 											sound.sonidosologame(18);
 											global::BANNER_ADAPTER.inter = true;
-											this.xp.GAME.quitarjuego();
+											this.owner.GAME.quitarjuego();
 										}
-										else if (this.xk == "ACABAR")
+										else if (this.boton_game == "ACABAR")
 										{
 											sound.sonidosologame(18);
-											this.xp.GAME.acabar();
+											this.owner.GAME.acabar();
 										}
 										else
 										{
@@ -409,7 +409,7 @@ public partial class INPUT_A : MonoBehaviour
 			/// </summary>
 			private bool fin_toque()
 			{
-				if (!this.wy)
+				if (!this.touch_main)
 					INPUT_A.pulsando_ice = true;
 
 				YieldDefault(1);
@@ -426,86 +426,86 @@ public partial class INPUT_A : MonoBehaviour
 	[Serializable]
 	internal sealed partial class input_down_generator : GenericGenerator<WaitForSeconds>
 	{
-		internal bool xq;
+		internal bool c_long;
 
-		internal INPUT_A xr;
+		internal INPUT_A owner;
 
 		/// <summary>
-		/// Only stores the flag and owner. Each enumeration gets a fresh input_down_enumerator holding the same two
-		/// values, so the generator can be iterated more than once.
+		/// Only stores the flag and owner. Each enumeration gets a fresh input_down_enumerator
+		/// holding the same two values, so the generator can be iterated more than once.
 		/// </summary>
 		public input_down_generator(bool c_long, INPUT_A self_)
 		{
-			this.xq = c_long;
-			this.xr = self_;
+			this.c_long = c_long;
+			this.owner = self_;
 		}
 
 		public override IEnumerator<WaitForSeconds> GetEnumerator()
 		{
-			return new INPUT_A.input_down_generator.input_down_enumerator(this.xq, this.xr);
+			return new INPUT_A.input_down_generator.input_down_enumerator(this.c_long, this.owner);
 		}
 
 		[Serializable]
 		internal sealed partial class input_down_enumerator : GenericGeneratorEnumerator<WaitForSeconds>, System.Collections.IEnumerator
 		{
-			internal bool xs;
+			internal bool touch_main;
 
-			internal string[] xt;
+			internal string[] split_main;
 
-			internal string xu;
+			internal string genero_main;
 
-			internal string xv;
+			internal string accion_main;
 
-			internal string xw;
+			internal string caso_main;
 
-			internal string xx;
+			internal string boton_oferta_main;
 
-			internal string xy;
+			internal string boton_backup_main;
 
-			internal string xz;
+			internal string boton_main;
 
 			internal string ya;
 
-			internal string yb;
+			internal string ruta_deletefoto;
 
-			internal System.IO.FileInfo yc;
+			internal System.IO.FileInfo foto_deletefoto;
 
-			internal string yd;
+			internal string ruta_recorta;
 
-			internal System.IO.FileInfo ye;
+			internal System.IO.FileInfo foto_recorta;
 
-			internal string yf;
+			internal string boton_ref_main;
 
-			internal string yg;
+			internal string boton_url_main;
 
-			internal string yh;
+			internal string boton_menu_main;
 
-			internal string[] yi;
+			internal string[] split;
 
-			internal string yj;
+			internal string genero;
 
-			internal string yk;
+			internal string accion;
 
-			internal string yl;
+			internal string caso;
 
-			internal string ym;
+			internal string boton_menu;
 
-			internal int yn;
+			internal int pixel_custom;
 
-			internal int yo;
+			internal int pixel_imancustom;
 
-			internal string yp;
+			internal string boton_url;
 
-			internal string yq;
+			internal string boton;
 
-			internal bool yr;
+			internal bool c_long;
 
-			internal INPUT_A ys;
+			internal INPUT_A owner;
 
 			public input_down_enumerator(bool c_long, INPUT_A self_)
 			{
-				this.yr = c_long;
-				this.ys = self_;
+				this.c_long = c_long;
+				this.owner = self_;
 			}
 		}
 	}
