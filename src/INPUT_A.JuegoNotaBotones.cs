@@ -25,7 +25,7 @@ if (Physics.Raycast(ray, out rayHitInfo))
 queHeTocado = RuntimeServices.op_Addition(String.Empty, rayHitInfo.collider.gameObject.name);
 // Only the first two underscore-separated parts are read; anything after a second underscore is
 // ignored.
-string[] split_main = (queHeTocado.Split(((char)((Char[])new char[]{'_'})[0])) as string[]);
+string[] split_main = queHeTocado.Split('_');
 string genero_main = split_main[0];
 acction_main = split_main[1];
 switch (genero_main)
@@ -59,7 +59,7 @@ StartCoroutine(ocultar_realtienda());
 }
 else
 {
-StartCoroutine(sound.sonido(((object)19)));
+StartCoroutine(sound.sonido(19));
 en_realtienda = true;
 if ((en_menu == isTrue))
 StartCoroutine(ocultar_menu());
@@ -112,7 +112,7 @@ break;
 }
 case "VOLVER-T":
 {
-StartCoroutine(sound.sonido(((object)9)));
+StartCoroutine(sound.sonido(9));
 HEADER_JS.HEADER = record_header;
 StartCoroutine(ocultar_realtienda());
 touch_main = true;
@@ -130,7 +130,7 @@ StartCoroutine(mostrar_game());
 }
 else
 {
-StartCoroutine(sound.sonido(((object)19)));
+StartCoroutine(sound.sonido(19));
 en_realtienda = true;
 if ((en_panel == true))
 StartCoroutine(panel_JS.ocultar_panel());
@@ -144,7 +144,7 @@ case "SALIRPANEL":
 {
 PlayerPrefs.DeleteKey("NOTA_ABIERTA");
 StartCoroutine(ANIMAR_BOTON_I(rayHitInfo.collider.gameObject, rayHitInfo.collider.gameObject.transform.localScale.z));
-StartCoroutine(sound.sonido(((object)9)));
+StartCoroutine(sound.sonido(9));
 StartCoroutine(panel_JS.ocultar_panel());
 touch_main = true;
 break;
@@ -216,7 +216,7 @@ if (Physics.Raycast(ray, out rayHitInfo))
 {
 //QUE HE TOCADO
 queHeTocado = RuntimeServices.op_Addition(String.Empty, rayHitInfo.collider.gameObject.name);
-string[] split = (queHeTocado.Split(((char)((Char[])new char[]{'_'})[0])) as string[]);
+string[] split = queHeTocado.Split('_');
 string genero = split[0];
 string acction = split[1];
 switch (genero)
@@ -260,14 +260,14 @@ break;
 }
 case "SEGUIR":
 {
-sound.sonidosologame(((object)18));
+sound.sonidosologame(18);
 touch_main = true;
 GAME.mostrarpause(false);
 break;
 }
 case "VOLVER":
 {
-sound.sonidosologame(((object)18));
+sound.sonidosologame(18);
 touch_main = true;
 // Unlike the first-pass VOLVER, un-pausing here also ends the game via gameoverjuego.
 if ((GAME_ICE.status != 0))
@@ -308,8 +308,7 @@ break;
 case "GAME":
 {
 touch_main = true;
-string boButton = (string)acction.Clone();
-switch (boButton)
+switch (acction)
 {
 case "PLAY1":
 {
@@ -322,7 +321,7 @@ GAME.cargar2 = false;
 BANNER_ADAPTER.sunity = 1;
 BANNER_ADAPTER.sadmob = 1;
 LOG_A.analytics("GAME", "ICE", "PLAY1", 0);
-sound.sonidosologame(((object)18));
+sound.sonidosologame(18);
 GAME.cargarjuego1();
 break;
 }
@@ -330,14 +329,14 @@ case "PLAY2":
 {
 BANNER_ADAPTER.sadmob = 1;
 LOG_A.analytics("GAME", "ICE", "PLAY2", 0);
-sound.sonidosologame(((object)18));
+sound.sonidosologame(18);
 GAME.cargarjuego2();
 break;
 }
 case "CONTINUAR":
 {
 BANNER_ADAPTER.sverbaner = false;
-sound.sonidosologame(((object)18));
+sound.sonidosologame(18);
 LOG_A.analytics("GAME", "ICE", "ANUNCIO", 0);
 BANNER_ADAPTER.svar1 = 1;
 // Waits 0.3 s after raising svar1 before resuming the game.
@@ -352,14 +351,14 @@ break;
 case "VOLVER":
 {
 BANNER_ADAPTER.sverbaner = true;
-sound.sonidosologame(((object)18));
+sound.sonidosologame(18);
 BANNER_ADAPTER.inter = true;
 GAME.quitarjuego();
 break;
 }
 case "ACABAR":
 {
-sound.sonidosologame(((object)18));
+sound.sonidosologame(18);
 GAME.acabar();
 break;
 }
@@ -390,9 +389,9 @@ public virtual void cargarpanel()
 if ((TIENES_PANEL == false))
 {
 TIENES_PANEL = true;
-GameObject go = ((Instantiate(GO_PANELES, new Vector3(((float)((-5))), ((float)0), ((float)((-10)))), (Quaternion)Quaternion.identity) as GameObject) as GameObject);
+GameObject go = Instantiate(GO_PANELES, new Vector3(-5, 0, -10), Quaternion.identity);
 go.transform.parent = PANEL_HERE.transform.parent;
-panel_JS = (((PANEL_JS)go.GetComponent("PANEL_JS")) as PANEL_JS);
+panel_JS = (PANEL_JS)go.GetComponent("PANEL_JS");
 }
 
 }
@@ -424,11 +423,11 @@ public virtual void CARGA_UI()
 if ((TIENES_UI == false))
 {
 TIENES_UI = true;
-Instantiate(GO_UI, new Vector3(((float)4.35026f), ((float)7.953103f), ((float)0)), (Quaternion)Quaternion.identity);
+Instantiate(GO_UI, new Vector3(4.35026f, 7.953103f, 0), Quaternion.identity);
 GameObject go_a = GameObject.Find("InputField_0");
-TITULO = ((((InputField)go_a.GetComponent("InputField"))) as InputField);
+TITULO = (InputField)go_a.GetComponent("InputField");
 GameObject go_i = GameObject.Find("InputField_1");
-MENSAJE = ((((InputField)go_i.GetComponent("InputField"))) as InputField);
+MENSAJE = (InputField)go_i.GetComponent("InputField");
 CANVAS = GameObject.Find("Canvas");
 }
 
@@ -440,7 +439,7 @@ CANVAS = GameObject.Find("Canvas");
 /// </summary>
 public virtual IEnumerator CARGARNOTA(NOTAS_JS JS, string acction, bool boo)
 {
-Debug.Log(((object)"quitar banner"));
+Debug.Log("quitar banner");
 BANNER_ADAPTER.sverbaner = false;
 GO_BACKEDIT.SetActive(false);
 NUEVO_IMAN_custom = -1;
@@ -546,7 +545,7 @@ TB_fecha.mifuente2(1, COLOR_ARRAY.SELECTFONT(OPEN_COLOR_FONT, OPEN_color));
 public virtual AnimationCurve crearcurva(float ini, float fin, int iniboo)
 {
 float a_a = default(float);
-AnimationCurve curva = AnimationCurve.EaseInOut(((float)0), ini, ((float)1), fin);
+AnimationCurve curva = AnimationCurve.EaseInOut(0, ini, 1, fin);
 switch (iniboo)
 {
 case 0:
@@ -702,15 +701,14 @@ public virtual IEnumerator ANIMAR_BOTON_I(GameObject GO, float tamano)
 Debug.Log(RuntimeServices.op_Addition("ANIMAR_BOTON_I", GO.name));
 float x = tamano;
 float COUNT = 0;
-COUNT = 0;
 while (COUNT <= 1.05)
 {
 yield return new WaitForSeconds(0.005f);
 Vector3 _GO_transform_localScale_ = GO.transform.localScale;
-_GO_transform_localScale_.x = (float)x * curva_i.Evaluate(COUNT);
+_GO_transform_localScale_.x = x * curva_i.Evaluate(COUNT);
 GO.transform.localScale = _GO_transform_localScale_;
 Vector3 _GO_transform_localScale__0 = GO.transform.localScale;
-_GO_transform_localScale__0.y = (float)x * curva_i.Evaluate(COUNT);
+_GO_transform_localScale__0.y = x * curva_i.Evaluate(COUNT);
 GO.transform.localScale = _GO_transform_localScale__0;
 COUNT += 0.05f;
 }
@@ -729,7 +727,6 @@ public virtual IEnumerator ANIMAR_BOTON_A(GameObject GO, float tamano)
 float x = tamano;
 float x2 = tamano * 1.4f;
 float COUNT = 0;
-COUNT = 0;
 while (COUNT <= 1.1)
 {
 yield return new WaitForSeconds(0.005f);
@@ -752,7 +749,6 @@ if ((GO != null))
 float x = tamano * 1.4f;
 float x2 = tamano;
 float COUNT = 0;
-COUNT = 0;
 while (COUNT < 1.2)
 {
 yield return new WaitForSeconds(0.005f);
