@@ -55,8 +55,8 @@ public partial class INPUT_A : MonoBehaviour
 					this.split_main = this.owner.queHeTocado.Split("_"[0]);
 					this.genero_main = this.split_main[0];
 					this.accion_main = this.split_main[1];
-					string a = this.genero_main;
-					if (a == "TIENDA")
+					string caso_main = this.genero_main;
+					if (caso_main == "TIENDA")
 					{
 						// A hit on the shop counts as handled with no action, so nothing behind it
 						// reacts on the second camera.
@@ -64,14 +64,14 @@ public partial class INPUT_A : MonoBehaviour
 					}
 					else
 					{
-						if (a == "oferta")
+						if (caso_main == "oferta")
 						{
-							string index = this.accion_main;
-							if (index == "CRUZ")
+							string boton_oferta = this.accion_main;
+							if (boton_oferta == "CRUZ")
 							{
 								this.owner.OFERTA.cerraroferta();
 							}
-							else if (index == "REALTIENDA")
+							else if (boton_oferta == "REALTIENDA")
 							{
 								this.owner.OFERTA.cerraroferta();
 								if (GESTION_JS.TUTOS == true)
@@ -97,24 +97,24 @@ public partial class INPUT_A : MonoBehaviour
 							}
 							this.touch_main = true;
 						}
-						else if (a == "ADS")
+						else if (caso_main == "ADS")
 						{
 							global::BANNER_ADAPTER.sadmob = 1;
 							this.owner.GAME.mostrarpause(true);
 							this.owner.mostrarelpanel(4);
 							this.touch_main = true;
 						}
-						else if (a == "TUTO")
+						else if (caso_main == "TUTO")
 						{
 							this.owner.TUTORIAL.clickfuera = true;
 							this.touch_main = true;
 						}
-						else if (a == "TUTOEXIT")
+						else if (caso_main == "TUTOEXIT")
 						{
 							this.owner.TUTORIAL.ocultar_tuto();
 							this.touch_main = true;
 						}
-						else if (a == "BUTTON")
+						else if (caso_main == "BUTTON")
 						{
 							this.boton_main = this.accion_main;
 							// Yields instead of returning, so the method is called again later
@@ -198,24 +198,18 @@ public partial class INPUT_A : MonoBehaviour
 								{
 									this.owner.audiogame.SetActive(true);
 									VAR_STATIC.SOUNDGAME = 0;
-									var tmp1 = 1;
-									alfa_con_sonido = tmp1;
-									var tmp2 = ((SpriteRenderer)this.owner.rayHitInfo.collider.gameObject.GetComponent(typeof(SpriteRenderer))).color;
-									color_con_sonido = tmp2;
-									var ratio = alfa_con_sonido;
-									color_con_sonido.a = ratio;
+									alfa_con_sonido = 1;
+									color_con_sonido = ((SpriteRenderer)this.owner.rayHitInfo.collider.gameObject.GetComponent(typeof(SpriteRenderer))).color;
+									color_con_sonido.a = alfa_con_sonido;
 									((SpriteRenderer)this.owner.rayHitInfo.collider.gameObject.GetComponent(typeof(SpriteRenderer))).color = color_con_sonido;
 								}
 								else
 								{
 									this.owner.audiogame.SetActive(false);
 									VAR_STATIC.SOUNDGAME = 1;
-									var tmp5= 0.5f;
-									alfa_sin_sonido = tmp5;
-									var tmp6 = ((SpriteRenderer)this.owner.rayHitInfo.collider.gameObject.GetComponent(typeof(SpriteRenderer))).color;
-									color_sin_sonido = tmp6;
-									var ratio2 = alfa_sin_sonido;
-									color_sin_sonido.a = ratio2;
+									alfa_sin_sonido = 0.5f;
+									color_sin_sonido = ((SpriteRenderer)this.owner.rayHitInfo.collider.gameObject.GetComponent(typeof(SpriteRenderer))).color;
+									color_sin_sonido.a = alfa_sin_sonido;
 									((SpriteRenderer)this.owner.rayHitInfo.collider.gameObject.GetComponent(typeof(SpriteRenderer))).color = color_sin_sonido;
 								}
 								// Saved after the toggle, so the state is kept between sessions.
@@ -246,8 +240,8 @@ public partial class INPUT_A : MonoBehaviour
 						this.split = this.owner.queHeTocado.Split("_"[0]);
 						this.genero = this.split[0];
 						this.accion = this.split[1];
-						string a2 = this.genero;
-						if (a2 == "URL")
+						string caso = this.genero;
+						if (caso == "URL")
 						{
 							if (VAR_STATIC.IDIOMA == 1)
 								Application.OpenURL(VAR_STATIC.URL_BLOG_es);
@@ -256,7 +250,7 @@ public partial class INPUT_A : MonoBehaviour
 						}
 						else
 						{
-							if (a2 == "REALTIENDA")
+							if (caso == "REALTIENDA")
 							{
 								this.owner.StartCoroutine(this.owner.ANIMAR_BOTON_I(this.owner.rayHitInfo.collider.gameObject,this.owner.rayHitInfo.collider.gameObject.transform.localScale.z));
 								// The text after "REALTIENDA_" is passed on as the identifier to
@@ -266,7 +260,7 @@ public partial class INPUT_A : MonoBehaviour
 							}
 							else
 							{
-								if (a2 == "BUTTON")
+								if (caso == "BUTTON")
 								{
 									this.boton = this.accion;
 									if (this.boton == "VERINFO1")
@@ -318,11 +312,11 @@ public partial class INPUT_A : MonoBehaviour
 										}
 									}
 								}
-								else if (a2 == "FICHA")
+								else if (caso == "FICHA")
 								{
 									GAME_ICE.touchficha(this.accion);
 								}
-								else if (a2 == "RANKING")
+								else if (caso == "RANKING")
 								{
 									// parseInt reads the numeric suffix of the name, for example
 									// "RANKING_3" gives 3.
@@ -331,7 +325,7 @@ public partial class INPUT_A : MonoBehaviour
 								else
 								{
 
-									if (a2 == "GAME")
+									if (caso == "GAME")
 									{
 										this.touch_main = true;
 										this.boton_game = this.accion;
