@@ -48,7 +48,7 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour {
                 }
                 // Every clickable collider is named "KIND_ARG". The part before the first "_"
                 // picks the case and the part after it is the argument.
-                owner.queHeTocado = ""+((UnityEngine.Object)((UnityEngine.Component)owner.rayHitInfo.collider).gameObject).name;
+                owner.queHeTocado = ""+owner.rayHitInfo.collider.gameObject.name;
                 // Split needs at least one "_" in the name, or split_main[1] throws. Only the first
                 // two pieces are read, so "BUTTON_SAVE_X" acts as "BUTTON_SAVE".
                 split_main = owner.queHeTocado.Split(new char[] {
@@ -67,7 +67,7 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour {
                     // The fridge index comes from the name, so "FRIGO_3" selects fridge 3. It is
                     // stored in PlayerPrefs and sent to the menu save, so it survives a restart.
                     owner.StartCoroutine(sound.sonido(18));
-                    owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                    owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                     VAR_STATIC.FRIGO = UnityScript.Lang.UnityBuiltins.parseInt(accion_main);
                     UnityEngine.PlayerPrefs.SetInt("FRIGO", VAR_STATIC.FRIGO);
                     // The 3 passed here is an argument of guardarcambiosmenu.
@@ -105,7 +105,7 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour {
                     break;
                 case "IDIOMA":
                     sound.sonidosolo(25);
-                    owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                    owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                     // The strings are reloaded only when the language really changes. Tapping the
                     // current language just closes the panel.
                     if (VAR_STATIC.IDIOMA != UnityScript.Lang.UnityBuiltins.parseInt(accion_main)) {
@@ -117,7 +117,7 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour {
                     break;
                 case "TECLADO":
                     sound.sonidosolo(25);
-                    owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                    owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                     if (VAR_STATIC.FONT != UnityScript.Lang.UnityBuiltins.parseInt(accion_main)) VAR_STATIC.FONT = UnityScript.Lang.UnityBuiltins.parseInt(accion_main);
                     owner.StartCoroutine(owner.panel_JS.ocultar_panel());
                     // The font choice is only saved and applied to the open note outside the menu.
@@ -170,7 +170,7 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour {
                     break;
                 case "IMANCODE":
                     sound.sonidosolo(25);
-                    owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                    owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                     CODE_JS.CLIC = UnityScript.Lang.UnityBuiltins.parseInt(accion_main);
                     touch_main = true;
                     break;
@@ -225,7 +225,7 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour {
                             VAR_STATIC.RED = -1;
                         }
                         owner.GO_BACKEDIT.SetActive(true);
-                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         // C# binds the else below to "if (!INPUT_A.chosen)". With no note open
                         // (OPEN 0) or in the archive, the tap neither opens nor closes the editor.
                         if (INPUT_A.OPEN!=0 && !INPUT_A.en_archivo) if (!INPUT_A.chosen) {
@@ -243,39 +243,39 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour {
                     boton_backup_main = accion_main;
                     switch (boton_backup_main) {
                     case "HEADERSAVE":
-                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         // CARGANDOMENU codes 1 to 6 tell the menu which backup action to run. Each
                         // button sets one code and leaves the work to the menu script.
                         MENU_JS.CARGANDOMENU = 1;
                         touch_main = true;
                         break;
                     case "HEADERLOAD":
-                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         MENU_JS.CARGANDOMENU = 4;
                         touch_main = true;
                         break;
                     case "SAVE":
-                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         MENU_JS.CARGANDOMENU = 2;
                         touch_main = true;
                         break;
                     case "SAVE1":
-                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         MENU_JS.CARGANDOMENU = 3;
                         touch_main = true;
                         break;
                     case "LOAD":
-                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         MENU_JS.CARGANDOMENU = 5;
                         touch_main = true;
                         break;
                     case "LOAD1":
-                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         MENU_JS.CARGANDOMENU = 6;
                         touch_main = true;
                         break;
                     case "REVOKE":
-                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         MENU_JS.REVOKE = true;
                         touch_main = true;
                         break;
@@ -293,19 +293,19 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour {
                         // the interstitial flag and closes the panel.
                         return Yield(2, new UnityEngine.WaitForSeconds(0.1f));
                     case "FORMATOTEXT":
-                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         PANEL_JS.formatte = true;
                         touch_main = true;
                         break;
                     case "DELETEALL":
-                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         owner.StartCoroutine(sound.sonido(2));
                         if (INPUT_A.en_tuto) owner.TUTORIAL.ocultar_tuto();
                         owner.mostrarelpanel(1);
                         touch_main = true;
                         break;
                     case "DELE":
-                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         if (INPUT_A.en_tuto) owner.TUTORIAL.ocultar_tuto();
                         owner.StartCoroutine(sound.sonido(21));
                         Toast.Add_msg_id(GESTION_JS.IDIOM[9]);
@@ -320,7 +320,7 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour {
                         owner.StartCoroutine(INPUT_A.notas_JS.animar_borrar_unanota());
                         return Yield(3, new UnityEngine.WaitForSeconds(1));
                     case "RECO":
-                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         // Restore from archive. It is skipped entirely while the header is
                         // blocked, so a double tap during the transition does not restore twice.
                         if (!HEADER_JS.BLOCK_HEADER) {
@@ -352,7 +352,7 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour {
                         touch_main = true;
                         break;
                     case "VOLVERIMAN":
-                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         // Leaving the magnet editor also needs the pixel editor to be unlocked.
                         // edit_id and old_id go back to -1, which means no custom magnet is being
                         // edited.
@@ -367,7 +367,7 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour {
                         touch_main = true;
                         break;
                     case "GUARDARIMAN":
-                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         if (!PIXEL_INPUT.bloqueo) {
                             // GUARDANDOIMAN is cleared before GUARDAR is raised.
                             // esperar_guardariman waits for it to turn true again, so a leftover
@@ -381,7 +381,7 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour {
                         touch_main = true;
                         break;
                     case "RESET":
-                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         if (!PIXEL_INPUT.bloqueo) {
                             sound.sonidosolo(25);
                             if (INPUT_A.en_tuto) owner.TUTORIAL.ocultar_tuto();
@@ -390,7 +390,7 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour {
                         touch_main = true;
                         break;
                     case "GOMA":
-                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         if (!PIXEL_INPUT.bloqueo) {
                             sound.sonidosolo(25);
                             // The eraser sets the colour to 16, and the PIXELCOLOR case turns GOMA
@@ -406,7 +406,7 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour {
                         touch_main = true;
                         break;
                     case "SAVE":
-                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         if (!HEADER_JS.BLOCK_HEADER) {
                             // id_cambiar 1 here against 0 in the NOTE drag case tells the note
                             // code which kind of change happened.
@@ -427,7 +427,7 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour {
                     // push are cleared ("NULL" and -1), the object is renamed ARCHIVO_ and
                     // reparented, and the type is set to 1.
                     case "AARCHIVO":
-                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         if (!HEADER_JS.BLOCK_HEADER) {
                             owner.StartCoroutine(sound.sonido(11));
                             Toast.Add_msg_id(GESTION_JS.IDIOM[10]);
@@ -453,7 +453,7 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour {
                         touch_main = true;
                         break;
                     case "NOTAS":
-                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         if (!HEADER_JS.BLOCK_HEADER) {
                             owner.StartCoroutine(sound.sonido(2));
                             owner.StartCoroutine(owner.ocultar_archivo());
@@ -465,7 +465,7 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour {
                         // on the current text.
                         owner.salvarenbd(false);
                         Panel_evento.cargar = true;
-                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         owner.StartCoroutine(sound.sonido(13));
                         owner.mostrarelpanel(3);
                         owner.StartCoroutine(owner.ocultar_editar());
@@ -473,14 +473,14 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour {
                         break;
                     case "SHARE":
                         owner.salvarenbd(false);
-                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         owner.StartCoroutine(sound.sonido(8));
                         owner.mostrarelpanel(2);
                         owner.StartCoroutine(owner.ocultar_editar());
                         touch_main = true;
                         break;
                     case "CODERESET":
-                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         sound.sonidosolo(25);
                         CODE_JS.RESET = true;
                         touch_main = true;
@@ -495,7 +495,7 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour {
                             owner.StartCoroutine(owner.panel_JS.ocultar_panel());
                         }
                         else {
-                            owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                            owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                             sound.sonidosolo(25);
                             CODE_JS.VALIDAR = true;
                         }
@@ -513,7 +513,7 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour {
                     case "CODE":
                         break;
                     case "VOLVER-A":
-                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         if (!HEADER_JS.BLOCK_HEADER) {
                             owner.StartCoroutine(sound.sonido(1));
                             owner.StartCoroutine(owner.ocultar_nota_arch());
@@ -523,13 +523,13 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour {
                         break;
                     case "GAME":
                         owner.StartCoroutine(sound.sonido(19));
-                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         owner.StartCoroutine(owner.mostrar_game());
                         owner.DESTELLO_AYUDA.SetActive(false);
                         touch_main = true;
                         break;
                     case "VOLVER-N":
-                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         // The else binds to the chosen test. A blocked header ignores the tap.
                         // Otherwise an open editor is closed first, and only a second tap closes
                         // the note.
@@ -544,7 +544,7 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour {
                         touch_main = true;
                         break;
                     case "GUARDAR":
-                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         if (!HEADER_JS.BLOCK_HEADER) {
                             // A backup still in progress is cancelled through REVOKE before the
                             // menu closes.
@@ -561,7 +561,7 @@ UnityEngine.Debug.Log("destruir");
                         touch_main = true;
                         break;
                     case "ARCHIVOS":
-                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         if (!HEADER_JS.BLOCK_HEADER) {
                             if (GESTION_JS.TUTOS==bol) owner.StartCoroutine(owner.TUTORIAL.mostrar_tuto(1,13));
                             notas_constructor.cargarchivo = true;
@@ -571,12 +571,12 @@ UnityEngine.Debug.Log("destruir");
                         touch_main = true;
                         break;
                     case "NEWFOTO":
-                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         owner.mostrarelpanel(10);
                         touch_main = true;
                         break;
                     case "NEW":
-                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         if (!HEADER_JS.BLOCK_HEADER) {
                             owner.CARGA_UI();
                             if (GESTION_JS.TUTOS==bol) owner.StartCoroutine(owner.TUTORIAL.mostrar_tuto(1,2));
@@ -609,7 +609,7 @@ UnityEngine.Debug.Log("destruir");
                         break;
                     case "SALIRPANEL":
                         UnityEngine.PlayerPrefs.DeleteKey("NOTA_ABIERTA");
-                            owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                            owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         owner.StartCoroutine(sound.sonido(9));
                         owner.StartCoroutine(owner.panel_JS.ocultar_panel());
                         touch_main = true;
@@ -621,7 +621,7 @@ UnityEngine.Debug.Log("destruir");
                         touch_main = true;
                         break;
                     case "NOOKPANEL":
-                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         // With the picker active, the note's event and push are cleared and
                         // Panel_evento is told to delete them. The date is refreshed after 0.1 s,
                         // once that flag has been seen.
@@ -633,12 +633,12 @@ UnityEngine.Debug.Log("destruir");
                         }
                         return tras_nookpanel();
                     case "TIME":
-                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         owner.CS_A.PICKER_DATE();
                         touch_main = true;
                         break;
                     case "OKPANEL-I":
-                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         Panel_share.share = 2;
                         owner.StartCoroutine(owner.panel_JS.okpanel());
                         touch_main = true;
@@ -659,7 +659,7 @@ UnityEngine.Debug.Log("destruir");
                         touch_main = true;
                         owner.StartCoroutine(owner.vervideoads());
                         UnityEngine.PlayerPrefs.DeleteKey("NOTA_ABIERTA");
-                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         owner.StartCoroutine(sound.sonido(9));
                         owner.StartCoroutine(owner.panel_JS.ocultar_panel());
                         break;
@@ -718,7 +718,7 @@ UnityEngine.Debug.Log("destruir");
                         return Yield(7, new UnityEngine.WaitForSeconds(0.05f));
                     case "OKPANEL":
                         if (INPUT_A.en_tuto) owner.TUTORIAL.ocultar_tuto();
-                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         // Panel type 1 is delete-all. The counters and positions are reset now,
                         // and the database wipe runs in tras_borrartodo after 0.1 s while
                         // deleteall is true.
@@ -732,7 +732,7 @@ UnityEngine.Debug.Log("destruir");
                         }
                         return okpanel_resto();
                     case "FRIGE+":
-                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         if (!MENU_JS.BLOCK_MENU) {
                             owner.StartCoroutine(sound.sonido(2));
                             // The fridge page has no bounds check here. MENU_JS reads the value
@@ -743,7 +743,7 @@ UnityEngine.Debug.Log("destruir");
                         touch_main = true;
                         break;
                     case "FRIGE-":
-                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         if (!MENU_JS.BLOCK_MENU) {
                             owner.StartCoroutine(sound.sonido(2));
                             INPUT_A.frige_pag--;
@@ -752,7 +752,7 @@ UnityEngine.Debug.Log("destruir");
                         touch_main = true;
                         break;
                     case "MENU":
-                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         if (!HEADER_JS.BLOCK_HEADER) {
                             // The tutorial call here uses group 3 where most others use 1.
                             if (GESTION_JS.TUTOS == bol) owner.StartCoroutine(owner.TUTORIAL.mostrar_tuto(3,15));
@@ -765,7 +765,7 @@ UnityEngine.Debug.Log("destruir");
                     }
                     break;
                 case "REF":
-                    owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                    owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                     boton_ref_main = accion_main;
                     switch (boton_ref_main) {
                     // Referral screens are driven by Static_idpag. OK1 requests a unique id and
@@ -843,24 +843,24 @@ UnityEngine.Debug.Log("destruir");
                     switch (boton_menu_main) {
                     case "KEYBOARD":
                         sound.sonidosolo(25);
-                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         owner.mostrarelpanel(12);
                         touch_main = true;
                         break;
                     case "SONIDO":
-                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         // The sound setting changes first. The confirmation sound plays 0.1 s
                         // later in tras_sonido, so it follows the new setting.
                         VAR_STATIC.SOUND++;
                         return Yield(10, new UnityEngine.WaitForSeconds(0.1f));
                     case "RANDOM":
-                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         owner.StartCoroutine(sound.sonido(25));
                         VAR_STATIC.RANDOM++;
                         touch_main = true;
                         break;
                     case "RENDIMIENTO":
-                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         owner.StartCoroutine(sound.sonido(25));
                         VAR_STATIC.RENDIMIENTO++;
                         touch_main = true;
@@ -870,7 +870,7 @@ UnityEngine.Debug.Log("destruir");
                         break;
                     case "IDIOMA":
                         sound.sonidosolo(25);
-                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         owner.mostrarelpanel(6);
                         touch_main = true;
                         break;
@@ -1024,7 +1024,7 @@ UnityEngine.Debug.Log("destruir");
                     owner.ray = owner.mycamera.ScreenPointToRay((UnityEngine.Vector3)owner.miraton);
                     if (UnityEngine.Physics.Raycast(owner.ray, out owner.rayHitInfo))
                     {
-                        owner.queHeTocado = ""+((UnityEngine.Object)((UnityEngine.Component)owner.rayHitInfo.collider).gameObject).name;
+                        owner.queHeTocado = ""+owner.rayHitInfo.collider.gameObject.name;
                         split = owner.queHeTocado.Split(new char[] {
                             "_"[0]
                         });
@@ -1042,7 +1042,7 @@ UnityEngine.Debug.Log("destruir");
                             // panel 12 for the same name.
                             case "KEYBOARD":
                                 sound.sonidosolo(25);
-                                owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                                owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                                 owner.mostrarelpanel(13);
                                 touch_main = true;
                                 break;
@@ -1064,7 +1064,7 @@ UnityEngine.Debug.Log("destruir");
                             VAR_STATIC.RED = -1;
                             }
                             owner.GO_BACKEDIT.SetActive(true);
-                            owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                            owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                             if (INPUT_A.OPEN != 0 && !INPUT_A.en_archivo) if (!INPUT_A.chosen) {
                                 INPUT_A.chosen = true;
                                 owner.StartCoroutine(owner.mostrar_imanes());
@@ -1086,7 +1086,7 @@ UnityEngine.Debug.Log("destruir");
                                 owner.CARGA_UI();
                                 if (GESTION_JS.TUTOS==bol) owner.StartCoroutine(owner.TUTORIAL.mostrar_tuto(1,18));
                                 INPUT_A.NUEVO_IMAN_custom = -1;
-                                INPUT_A.notas_JS = (NOTAS_JS)((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.GetComponent("NOTAS_JS");
+                                INPUT_A.notas_JS = (NOTAS_JS)owner.rayHitInfo.collider.gameObject.GetComponent("NOTAS_JS");
                                 // OPEN takes the id from the collider name, for example
                                 // "ARCHIVO_17" opens note 17.
                                 INPUT_A.OPEN = UnityScript.Lang.UnityBuiltins.parseInt(accion);
@@ -1117,7 +1117,7 @@ UnityEngine.Debug.Log("destruir");
                                 else owner.StartCoroutine(owner.TUTORIAL.mostrar_tuto(1,14));
                                 if (INPUT_A.OPEN == 0) {
                                     owner.CARGA_UI();
-                                    owner.StartCoroutine(owner.CARGARNOTA((NOTAS_JS)((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.GetComponent("NOTAS_JS"),accion,false));
+                                    owner.StartCoroutine(owner.CARGARNOTA((NOTAS_JS)owner.rayHitInfo.collider.gameObject.GetComponent("NOTAS_JS"),accion,false));
                                 }
                             }
                             touch_main = true;
@@ -1126,7 +1126,7 @@ UnityEngine.Debug.Log("destruir");
                             // Magnet swaps are ignored while OPEN_icono_2 is not 0.
                             if (INPUT_A.OPEN_icono_2 == 0) {
                                 owner.StartCoroutine(sound.sonido(4));
-                                owner.StartCoroutine(owner.IMAM_cambiar(UnityScript.Lang.UnityBuiltins.parseInt(accion.ToString()),((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.position));
+                                owner.StartCoroutine(owner.IMAM_cambiar(UnityScript.Lang.UnityBuiltins.parseInt(accion.ToString()),owner.rayHitInfo.collider.gameObject.transform.position));
                             }
                             touch_main = true;
                             break;
@@ -1163,7 +1163,7 @@ UnityEngine.Debug.Log("destruir");
                                 // The chosen font colour is copied to OPEN_COLOR_FONT before the
                                 // sheet changes.
                                 INPUT_A.OPEN_COLOR_FONT = INPUT_A.notas_JS.BD_font_color;
-                                owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                                owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                                 owner.HOJA_cambiar(UnityScript.Lang.UnityBuiltins.parseInt(accion.ToString()));
                             }
                             touch_main = true;
@@ -1172,12 +1172,12 @@ UnityEngine.Debug.Log("destruir");
                             sound.sonidosolo(5);
                             if (INPUT_A.OPEN_font != UnityScript.Lang.UnityBuiltins.parseInt(accion.ToString())) {
                                 owner.FONT_cambiar(UnityScript.Lang.UnityBuiltins.parseInt(accion.ToString()));
-                                owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                                owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                             }
                             touch_main = true;
                             break;
                         case "EFECTO":
-                            owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                            owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                             owner.StartCoroutine(sound.sonido(7));
                             touch_main = true;
                             // Tapping the active effect turns it off (0). Any other effect
@@ -1194,7 +1194,7 @@ UnityEngine.Debug.Log("destruir");
                             touch_main = true;
                             break;
                         case "COLOR":
-                            owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                            owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                             owner.StartCoroutine(sound.sonido(7));
                             if (UnityScript.Lang.UnityBuiltins.parseInt(accion.ToString())==INPUT_A.OPEN_color) {
                                 INPUT_A.notas_JS.ID_COLOR = 0;
@@ -1291,7 +1291,7 @@ UnityEngine.Debug.Log("destruir");
                             else {
                                 sound.sonidosolo(29);
                                 INPUT_A.notas_JS.BD_icono = UnityScript.Lang.UnityBuiltins.parseInt(accion);
-                                owner.StartCoroutine(owner.IMAM_cambiar(UnityScript.Lang.UnityBuiltins.parseInt(accion.ToString()),((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.position));
+                                owner.StartCoroutine(owner.IMAM_cambiar(UnityScript.Lang.UnityBuiltins.parseInt(accion.ToString()),owner.rayHitInfo.collider.gameObject.transform.position));
                             }
                             touch_main = true;
                             break;
@@ -1331,7 +1331,7 @@ UnityEngine.Debug.Log("destruir");
                             }
                             break;
                         case "REALTIENDA":
-                            owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                            owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                             CS_ADAPTER.consume(accion);
                             touch_main = true;
                             break;
@@ -1342,7 +1342,7 @@ UnityEngine.Debug.Log("destruir");
                                 // The note is saved (true) before the photo panel opens. The
                                 // delete-photo button depends on the current sheet value.
                                 owner.salvarenbd(true);
-                                owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                                owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                                 owner.mostrarelpanel(10);
                                 owner.panel_JS.botonborrarfoto(INPUT_A.OPEN_hoja);
                                 break;
@@ -1387,7 +1387,7 @@ UnityEngine.Debug.Log("cargandogameee");
                                         VAR_STATIC.RED = -1;
                                     }
                                     owner.GO_BACKEDIT.SetActive(true);
-                                    owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                                    owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                                     if (!INPUT_A.chosen) {
                                         INPUT_A.chosen = true;
                                         owner.StartCoroutine(owner.mostrar_style());
@@ -1406,7 +1406,7 @@ UnityEngine.Debug.Log("cargandogameee");
                                         VAR_STATIC.RED = -1;
                                     }
                                     owner.GO_BACKEDIT.SetActive(true);
-                                    owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                                    owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                                     if (!INPUT_A.chosen) {
                                         INPUT_A.chosen = true;
                                         owner.StartCoroutine(owner.mostrar_font());
@@ -1418,7 +1418,7 @@ UnityEngine.Debug.Log("cargandogameee");
                                 }
                                 break;
                             case "FUENTE+":
-                                owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                                owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                                 owner.StartCoroutine(sound.sonido(2));
                                 // The font list has two pages, so this button toggles between 0
                                 // and 1.
@@ -1432,23 +1432,23 @@ UnityEngine.Debug.Log("cargandogameee");
                                 }
                                 break;
                             case "SIZE+":
-                                owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                                owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                                 owner.StartCoroutine(sound.sonido(23));
                                 owner.FONT_size(1);
                                 break;
                             case "SIZE-":
-                                owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                                owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                                 owner.StartCoroutine(sound.sonido(24));
                                 owner.FONT_size(-1);
                                 break;
                             case "ALIG":
                                 sound.sonidosolo(17);
-                                owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                                owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                                 owner.FONT_alig();
                                 break;
                             case "COLORFONT":
                                 sound.sonidosolo(7);
-                                owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                                owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                                 owner.FONT_COLOR(true);
                                 break;
                             case "IMAN+":
@@ -1456,21 +1456,21 @@ UnityEngine.Debug.Log("cargandogameee");
                                 // shakes with ANIMAR_BOTON_NO. While BLOCK_MOVE is set, the outer
                                 // else only plays the press animation.
                                 if (!owner.BLOCK_MOVE) if (INPUT_A.iman_pag < 2) {
-                                    owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                                    owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                                     owner.StartCoroutine(sound.sonido(3));
                                     INPUT_A.iman_pag++;
                                     owner.StartCoroutine(owner.pag_style(owner.GO_IMANES,INPUT_A.iman_pag,1,INPUT_A.iman_pag-1));
                                 }
                                 else {
-                                    owner.StartCoroutine(owner.ANIMAR_BOTON_NO(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject,((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.position.x,((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                                    owner.StartCoroutine(owner.ANIMAR_BOTON_NO(owner.rayHitInfo.collider.gameObject,owner.rayHitInfo.collider.gameObject.transform.position.x,owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                                     owner.StartCoroutine(sound.sonido(28));
                                 }
-                                else owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                                else owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                                 break;
                             case "IMAN-":
                                 if (!owner.BLOCK_MOVE) if (INPUT_A.iman_pag > -2) {
                                     if (INPUT_A.iman_pag == 0 && GESTION_JS.TUTOS==bol) owner.StartCoroutine(owner.TUTORIAL.mostrar_tuto(1,6));
-                                    owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                                    owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                                     owner.StartCoroutine(sound.sonido(3));
                                     INPUT_A.iman_pag--;
                                     // Pages below 0 hold custom magnets. The page number goes to
@@ -1479,39 +1479,39 @@ UnityEngine.Debug.Log("cargandogameee");
                                     owner.StartCoroutine(owner.pag_style(owner.GO_IMANES,INPUT_A.iman_pag,1,INPUT_A.iman_pag+1));
                                 }
                                 else {
-                                    owner.StartCoroutine(owner.ANIMAR_BOTON_NO(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject,((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.position.x,((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                                    owner.StartCoroutine(owner.ANIMAR_BOTON_NO(owner.rayHitInfo.collider.gameObject,owner.rayHitInfo.collider.gameObject.transform.position.x,owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                                     owner.StartCoroutine(sound.sonido(28));
                                 }
-                                else owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                                else owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                                 break;
                             case "HOJA+":
                                 // Sheet pages run from 0 to 3.
                                 if (!owner.BLOCK_MOVE) if (INPUT_A.hoja_pag < 3) {
-                                    owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                                    owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                                     owner.StartCoroutine(sound.sonido(3));
                                     INPUT_A.hoja_pag++;
                                     owner.StartCoroutine(owner.pag_style(owner.GO_HOJAS,INPUT_A.hoja_pag,0,INPUT_A.hoja_pag-1));
                                 }
                                 else {
-                                    owner.StartCoroutine(owner.ANIMAR_BOTON_NO(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject,((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.position.x,((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                                    owner.StartCoroutine(owner.ANIMAR_BOTON_NO(owner.rayHitInfo.collider.gameObject,owner.rayHitInfo.collider.gameObject.transform.position.x,owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                                     owner.StartCoroutine(sound.sonido(28));
                                 }
-                                else owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                                else owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                                 break;
                             case "HOJA-":
                                 if (!owner.BLOCK_MOVE) {
                                     if (INPUT_A.hoja_pag > 0) {
-                                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                                        owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                                         owner.StartCoroutine(sound.sonido(3));
                                         INPUT_A.hoja_pag--;
                                         owner.StartCoroutine(owner.pag_style(owner.GO_HOJAS,INPUT_A.hoja_pag,0,INPUT_A.hoja_pag+1));
                                     }
                                     else if (!owner.animar_no) {
-                                        owner.StartCoroutine(owner.ANIMAR_BOTON_NO(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject,((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.position.x,((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                                        owner.StartCoroutine(owner.ANIMAR_BOTON_NO(owner.rayHitInfo.collider.gameObject,owner.rayHitInfo.collider.gameObject.transform.position.x,owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                                         owner.StartCoroutine(sound.sonido(28));
                                     }
                                 }
-                                else owner.StartCoroutine(owner.ANIMAR_BOTON_I(((UnityEngine.Component)owner.rayHitInfo.collider).gameObject, ((UnityEngine.Component)owner.rayHitInfo.collider).gameObject.transform.localScale.z));
+                                else owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                                 break;
                             }
                             touch_main = true;
