@@ -1,10 +1,6 @@
 using UnityEngine;
 using System.Collections;
-using UnityEngine.UI;
 using System;
-using CatlikeCoding.TextBox;
-using Boo.Lang.Runtime;
-using UnityScript.Lang;
 using System.Collections.Generic;
 using Boo.Lang;
 
@@ -42,7 +38,7 @@ public partial class INPUT_A : MonoBehaviour
 					t += 0.04f;
 					break;
 				default:
-					Debug.Log((object)"cargar playservice");
+					Debug.Log("cargar playservice");
 					global::BANNER_ADAPTER.sranking = 0;
 					// The game tutorial starts only when no G_RECORD key exists yet.
 					if (!PlayerPrefs.HasKey("G_RECORD"))
@@ -122,7 +118,7 @@ public partial class INPUT_A : MonoBehaviour
 					time += 0.04f;
 					break;
 				default:
-					owner.StartCoroutine(sound.sonido((object)0));
+					owner.StartCoroutine(sound.sonido(0));
 					owner.move_nota = true;
 					HEADER_JS.HEADER = 3;
 					curve = owner.crearcurva(9, 3, 2);
@@ -186,7 +182,7 @@ public partial class INPUT_A : MonoBehaviour
 					time += 0.04f;
 					break;
 				default:
-					owner.StartCoroutine(sound.sonido((object)0));
+					owner.StartCoroutine(sound.sonido(0));
 					owner.move_nota = true;
 					HEADER_JS.HEADER = 2;
 					curve = owner.crearcurva(15, 22, 2);
