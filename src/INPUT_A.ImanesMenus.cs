@@ -1,7 +1,6 @@
 using System.Collections;
 using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityEngine.UI;
 
 public partial class INPUT_A : MonoBehaviour
 {
@@ -276,13 +275,11 @@ public partial class INPUT_A : MonoBehaviour
 	/// </summary>
 	public virtual void pag_style_reiniciar(GameObject GO1, GameObject GO2, int i1, int i2)
 	{
-		int x1 = 0;
 		Vector3 position = GO1.transform.position;
-		position.x = x1;
+		position.x = 0;
 		GO1.transform.position = position;
-		int x2 = 0;
 		Vector3 position2 = GO2.transform.position;
-		position2.x = x2;
+		position2.x = 0;
 		GO2.transform.position = position2;
 		en_pag_iman[i1 + 2] = false;
 		en_pag_hoja[i2] = false;
