@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using UnityEngine.SceneManagement;
 using UnityEngine;
-using UnityEngine.UI;
 using Boo.Lang;
 using Boo.Lang.Runtime;
 using UnityScript.Lang;
