@@ -493,7 +493,7 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour
 							this.owner.TIENES_MENU = true;
 							// After this line GO_MENU refers to the scene instance instead of the
 							// original it was copied from.
-							this.owner.GO_MENU = UnityEngine.Object.Instantiate(this.owner.GO_MENU, new UnityEngine.Vector3(-12f, 0.15f, 0f), UnityEngine.Quaternion.identity) as UnityEngine.GameObject;
+							this.owner.GO_MENU = UnityEngine.Object.Instantiate(this.owner.GO_MENU, new UnityEngine.Vector3(-12f, 0.15f, 0f), UnityEngine.Quaternion.identity);
 						}
 						else
 						{
