@@ -56,8 +56,8 @@ public class JS_FOTO : MonoBehaviour
 		screenShot.ReadPixels(new UnityEngine.Rect((0f), (0f), (600f), (500f)), (0), (0));
 		// Both targets are reset before the RenderTexture is destroyed, so neither the camera nor
 		// the active slot is left pointing at it.
-		CAMARA.targetTexture = (UnityEngine.RenderTexture)null;
-		UnityEngine.RenderTexture.active = (UnityEngine.RenderTexture)null;
+		CAMARA.targetTexture = null;
+		UnityEngine.RenderTexture.active = null;
 		UnityEngine.Object.Destroy(renderTexture);
 		bytes = screenShot.EncodeToJPG((85));
 		filename = ScreenShotName((600), (500), ID);

@@ -9,7 +9,7 @@ public class LOG_A : MonoBehaviour
 	public virtual void Start()
 	{
 		// Requires an object named "GAv3" that has the component.
-		googleAnalytics = (GoogleAnalyticsV3)GameObject.Find("GAv3").GetComponent<GoogleAnalyticsV3>();
+		googleAnalytics = GameObject.Find("GAv3").GetComponent<GoogleAnalyticsV3>();
 	}
 
 	public static void analytics(string text1, string text2, string text3, float var1)
