@@ -29,10 +29,9 @@ public class HEADER_JS : MonoBehaviour
     }
 
     public virtual void Update() {
-        var always = true;
         // SHOW_HEADER is set to HEADER as soon as the coroutine starts, so each change to HEADER
         // starts only one transition.
-        if ((VAR_STATIC.LAPSUS == always) && ((0d + SHOW_HEADER) != (0d + HEADER))) {
+        if (VAR_STATIC.LAPSUS && ((0d + SHOW_HEADER) != (0d + HEADER))) {
             StartCoroutine(CHANGE_HEADER(SHOW_HEADER, HEADER));
             SHOW_HEADER = HEADER;
         }
