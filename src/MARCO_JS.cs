@@ -27,10 +27,10 @@ public class MARCO_JS : MonoBehaviour
 		}
 	}
 
-	public static void CARGARMARCO(bool boo)
+	public static void CARGARMARCO(bool mostrar)
 	{
-		temp.SetActive(boo);
-		TIENESMARCO = boo;
+		temp.SetActive(mostrar);
+		TIENESMARCO = mostrar;
 	}
 
 	/// <summary>
