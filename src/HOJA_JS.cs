@@ -55,12 +55,12 @@ public class HOJA_JS : MonoBehaviour
         }
     }
 
-    public virtual System.Collections.IEnumerator comprar(int size) {
+    public virtual System.Collections.IEnumerator comprar(int tipo) {
         // The purchase flag is cleared before the first yield, so that Update in the next frame
         // does not start the purchase again.
         PANEL_JS.hojacomprado = -1;
         PART_JS = (PARTICLE_JS)GameObject.Find("Particulas_u").GetComponent("PARTICLE_JS");
-        yield return StartCoroutine(PART_JS.animar(gameObject, block_tienda, (SpriteRenderer)block_tienda.gameObject.GetComponent(typeof(SpriteRenderer)), (0 + size)));
+        yield return StartCoroutine(PART_JS.animar(gameObject, block_tienda, (SpriteRenderer)block_tienda.gameObject.GetComponent(typeof(SpriteRenderer)), (0 + tipo)));
         posees = true;
     }
 

@@ -21,10 +21,9 @@ public class IMAN_JS : MonoBehaviour
     }
 
     public virtual void Start() {
-        var always = true;
         // A custom magnet names its pixel editor "CUSTOMEDITOR_<id>", so that it can be found by
         // name.
-        if ((custom == always)) {
+        if (custom) {
             PIXEL_EDITOR.gameObject.name = RuntimeServices.op_Addition("CUSTOMEDITOR_", ID_IMAN);
         }
         loposees();
@@ -35,10 +34,9 @@ public class IMAN_JS : MonoBehaviour
     /// while the magnet is locked and shown once it is owned.
     /// </summary>
     public virtual void loposees() {
-        var always = true;
         if ((!posees && (PlayerPrefs.GetInt("TIPO_APP_PAID") == 0))) {
             block_tienda.SetActive(true);
-            if ((custom == always)) {
+            if (custom) {
                 PIXEL_EDITOR.SetActive(false);
                 // The name prefix tells the buyer whether this is a custom magnet ("COSTECUSTOM_")
                 // or a plain one ("COSTEIMAN_"). The id and price follow after the prefix.
@@ -48,7 +46,7 @@ public class IMAN_JS : MonoBehaviour
             }
             dibujarcandado();
         } else {
-            if ((custom == always)) {
+            if (custom) {
                 PIXEL_EDITOR.SetActive(true);
             }
             block_tienda.SetActive(false);
@@ -64,23 +62,22 @@ public class IMAN_JS : MonoBehaviour
     }
 
     /// <summary>
-    /// size selects which purchase flag is cleared: 1 clears imancomprado and is used for plain
+    /// tipo selects which purchase flag is cleared: 1 clears imancomprado and is used for plain
     /// magnets, any other value clears customcomprado. The flag is reset before yielding, so the
     /// purchase starts only once.
     /// </summary>
-    public virtual System.Collections.IEnumerator comprar(int size) {
-        if (((0 + size) == 1)) {
+    public virtual System.Collections.IEnumerator comprar(int tipo) {
+        if (((0 + tipo) == 1)) {
             PANEL_JS.imancomprado = -1;
         } else {
             PANEL_JS.customcomprado = -1;
         }
         PART_JS = (PARTICLE_JS)GameObject.Find("Particulas_u").GetComponent("PARTICLE_JS");
-        yield return StartCoroutine(PART_JS.animar(gameObject, block_tienda, (SpriteRenderer)block_tienda.gameObject.GetComponent(typeof(SpriteRenderer)), (0 + size)));
+        yield return StartCoroutine(PART_JS.animar(gameObject, block_tienda, (SpriteRenderer)block_tienda.gameObject.GetComponent(typeof(SpriteRenderer)), (0 + tipo)));
         posees = true;
     }
 
     public virtual void Update() {
-        var always = true;
         if (((0 + VAR_STATIC.MEMOCOIN) != (0 + MYMEMOCOIN))) {
             MYMEMOCOIN = VAR_STATIC.MEMOCOIN;
             if (!posees) {
@@ -88,8 +85,8 @@ public class IMAN_JS : MonoBehaviour
             }
         }
         // Custom magnets react only to customcomprado and plain magnets only to imancomprado. Each
-        // also passes its own particle size.
-        if ((custom == always)) {
+        // also passes its own particle effect type.
+        if (custom) {
             if (((0 + PANEL_JS.customcomprado) == (0 + ID_IMAN))) {
                 StartCoroutine(comprar(2));
                 PIXEL_EDITOR.SetActive(true);
@@ -114,24 +111,21 @@ public class IMAN_JS : MonoBehaviour
             }
         } else {
             if (((0d + INPUT_A.OPEN_icono_2) == ID_IMAN)) {
-                var pp = 0.25f;
-                var cc = ((SpriteRenderer)transform.gameObject.GetComponent(typeof(SpriteRenderer))).color;
-                cc.a = pp;
-                ((SpriteRenderer)transform.gameObject.GetComponent(typeof(SpriteRenderer))).color = cc;
+                var color = ((SpriteRenderer)transform.gameObject.GetComponent(typeof(SpriteRenderer))).color;
+                color.a = 0.25f;
+                ((SpriteRenderer)transform.gameObject.GetComponent(typeof(SpriteRenderer))).color = color;
             }
             if (((0 + icono_open) != (0 + INPUT_A.OPEN_icono))) {
                 icono_open = INPUT_A.OPEN_icono;
                 if (((0d + icono_open) == ID_IMAN)) {
                     INPUT_A.OPEN_icono_pos = transform.position;
-                    var pp = 0.25f;
-                    var cc = ((SpriteRenderer)transform.gameObject.GetComponent(typeof(SpriteRenderer))).color;
-                    cc.a = pp;
-                    ((SpriteRenderer)transform.gameObject.GetComponent(typeof(SpriteRenderer))).color = cc;
+                    var color = ((SpriteRenderer)transform.gameObject.GetComponent(typeof(SpriteRenderer))).color;
+                    color.a = 0.25f;
+                    ((SpriteRenderer)transform.gameObject.GetComponent(typeof(SpriteRenderer))).color = color;
                 } else {
-                    var pp = 1;
-                    var cc = ((SpriteRenderer)transform.gameObject.GetComponent(typeof(SpriteRenderer))).color;
-                    cc.a = pp;
-                    ((SpriteRenderer)transform.gameObject.GetComponent(typeof(SpriteRenderer))).color = cc;
+                    var color = ((SpriteRenderer)transform.gameObject.GetComponent(typeof(SpriteRenderer))).color;
+                    color.a = 1;
+                    ((SpriteRenderer)transform.gameObject.GetComponent(typeof(SpriteRenderer))).color = color;
                 }
             }
             // A custom magnet's slot is ID_IMAN - 500; for example, ID_IMAN 503 reloads custom

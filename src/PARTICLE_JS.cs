@@ -52,17 +52,16 @@ public class PARTICLE_JS : MonoBehaviour
 
     /// <summary>
     /// Unlock effect for a bought item: after 0.75 s, particles fire, the item scales along a curve
-    /// and the padlock fades, then the padlock is hidden and the item scale restored. size picks
+    /// and the padlock fades, then the padlock is hidden and the item scale restored. tipo picks
     /// the curve and particle set (1 or 2); any other value does nothing.
     /// </summary>
-    public virtual IEnumerator animar(GameObject ITEM, GameObject CANDADO, SpriteRenderer S_CANDADO, int size)
+    public virtual IEnumerator animar(GameObject ITEM, GameObject CANDADO, SpriteRenderer S_CANDADO, int tipo)
     {
-        BoxCollider CANDADO_b = null;
         // The padlock needs a BoxCollider; disabling it stops further taps during the effect.
-        CANDADO_b = (BoxCollider)CANDADO.GetComponent(typeof(BoxCollider));
+        BoxCollider CANDADO_b = (BoxCollider)CANDADO.GetComponent(typeof(BoxCollider));
         
         Debug.Log("animar");
-        switch (size)
+        switch (tipo)
         {
             case 1:
                 Gpar1_1.gameObject.layer = ITEM.layer;
