@@ -15,7 +15,6 @@ public class IMAN_PIXEL : MonoBehaviour
     public int old_id_iman_custom;
     public GameObject NOTA_PADRE;
     public GameObject PIXEL_HERE;
-    private GameObject Pixel_TEMP;
     public GameObject Pixel;
     public GameObject Sombra;
     public MINIPIXEL minipixel;
@@ -38,8 +37,8 @@ public class IMAN_PIXEL : MonoBehaviour
     public virtual void Start() {
         // The note id is the text after the first underscore in the parent's name; for example,
         // "NOTA_12" gives 12. The name must contain an underscore.
-        string[] a = NOTA_PADRE.name.Split(new char[] {'_'});
-        id_nota = UnityBuiltins.parseInt(((string)a[1]));
+        string[] partes = NOTA_PADRE.name.Split(new char[] {'_'});
+        id_nota = UnityBuiltins.parseInt(partes[1]);
         // Copying the id here stops Update from rebuilding the magnet before cargar_iman has
         // created the cells.
         old_id_iman_custom = id_iman_custom;
@@ -52,7 +51,6 @@ public class IMAN_PIXEL : MonoBehaviour
     }
 
     public virtual void Update() {
-        var always = true;
         if (((0 + old_id_iman_custom) != (0 + id_iman_custom))) {
             cambiar_iman();
             old_id_iman_custom = id_iman_custom;
@@ -62,7 +60,7 @@ public class IMAN_PIXEL : MonoBehaviour
         // editor are shown.
         if (((0 + PIXEL_INPUT.edit_id) == (0 + id_iman_custom))) {
             EDITANDO = true;
-        } else if ((EDITANDO == always)) {
+        } else if (EDITANDO) {
             EDITANDO = false;
             cambiar_iman();
         }

@@ -13,8 +13,6 @@ public class IMAN_WIDGET : MonoBehaviour
 
 	public GameObject PIXEL_HERE;
 
-	private GameObject Pixel_TEMP;
-
 	public GameObject Pixel;
 
 	public GameObject Sombra;
@@ -54,14 +52,13 @@ public class IMAN_WIDGET : MonoBehaviour
 		{
 			// Colour index 16 marks an empty pixel, so its mesh is hidden and no sprite is looked
 			// up.
-			bool flag = PIXEL_INPUT.COLOR_CUSTOM[id_iman_custom, i] == 16;
-			if (flag)
+			if (PIXEL_INPUT.COLOR_CUSTOM[id_iman_custom, i] == 16)
 			{
 				MESH_Pixel[i].SetActive(false);
 			}
 			else
 			{
-				SPRITE_Pixel[i].sprite = ATLAS.SPRITE(1, (string)RuntimeServices.op_Addition((string)RuntimeServices.op_Addition("pp_", PIXEL_INPUT.COLOR_CUSTOM[id_iman_custom, i]), "_lite"));
+				SPRITE_Pixel[i].sprite = ATLAS.SPRITE(1, RuntimeServices.op_Addition(RuntimeServices.op_Addition("pp_", PIXEL_INPUT.COLOR_CUSTOM[id_iman_custom, i]), "_lite"));
 				MESH_Pixel[i].SetActive(true);
 			}
 			SPRITE_Pixel_s[i].SetActive(tienesombra(i, PIXEL_INPUT.COLOR_CUSTOM[id_iman_custom, i]));
@@ -75,8 +72,7 @@ public class IMAN_WIDGET : MonoBehaviour
 		// no request is already pending.
 		while (!GESTION_JS.CARGACUSTOM[id_iman_custom])
 		{
-			bool flag = !GESTION_JS.CARGACUSTOM_PETICION[id_iman_custom];
-			if (flag)
+			if (!GESTION_JS.CARGACUSTOM_PETICION[id_iman_custom])
 			{
 				StartCoroutine(GESTION_JS.cargariconobd(id_iman_custom));
 			}
@@ -97,8 +93,7 @@ public class IMAN_WIDGET : MonoBehaviour
 		for (int i = 0; i < 256; i++)
 		{
 			// Every 16 pixels a new row begins. linea starts at -1, so the first row is 0.
-			bool flag2 = i % 16 == 0;
-			if (flag2)
+			if (i % 16 == 0)
 			{
 				pos = 0;
 				linea++;
@@ -106,23 +101,22 @@ public class IMAN_WIDGET : MonoBehaviour
 			// The shadow sits slightly offset and 0.1 further along z than its pixel. For a pixel
 			// at pos 3 and linea 2, the pixel's x is 0.08 + X − 0.25 + 0.12 = X − 0.05, and its y
 			// is −0.08 + Y + 0.25 − 0.08 = Y + 0.09.
-			SPRITE_Pixel_s[i] = (GameObject)Instantiate(Sombra, new Vector3(poscus2 + base.transform.position.x - scalepixel_s + ajustepixel + proporcionpixel * (float)pos, poscus + base.transform.position.y + scalepixel_s - ajustepixel - (float)linea * proporcionpixel, base.transform.position.z + 0.1f), Quaternion.identity);
+			SPRITE_Pixel_s[i] = (GameObject)Instantiate(Sombra, new Vector3(poscus2 + base.transform.position.x - scalepixel_s + ajustepixel + proporcionpixel * pos, poscus + base.transform.position.y + scalepixel_s - ajustepixel - linea * proporcionpixel, base.transform.position.z + 0.1f), Quaternion.identity);
 			SPRITE_Pixel_s[i].transform.parent = PIXEL_HERE.transform.parent;
-			MESH_Pixel[i] = (GameObject)Instantiate(Pixel, new Vector3(poscus2 + base.transform.position.x - scalepixel + proporcionpixel * (float)pos, poscus + base.transform.position.y + scalepixel - (float)linea * proporcionpixel, base.transform.position.z), Quaternion.identity);
-			MESH_Pixel[i].name = (string)RuntimeServices.op_Addition("pixel_hoja", i + 1);
+			MESH_Pixel[i] = (GameObject)Instantiate(Pixel, new Vector3(poscus2 + base.transform.position.x - scalepixel + proporcionpixel * pos, poscus + base.transform.position.y + scalepixel - linea * proporcionpixel, base.transform.position.z), Quaternion.identity);
+			MESH_Pixel[i].name = RuntimeServices.op_Addition("pixel_hoja", i + 1);
 			MESH_Pixel[i].transform.parent = PIXEL_HERE.transform.parent;
 			SPRITE_Pixel_s[i].transform.localScale = new Vector3(scalepixel, scalepixel, scalepixel);
 			MESH_Pixel[i].transform.localScale = new Vector3(scalepixel, scalepixel, scalepixel);
 			SPRITE_Pixel[i] = (SpriteRenderer)MESH_Pixel[i].transform.GetComponent(typeof(SpriteRenderer));
 			pos++;
-			bool flag3 = PIXEL_INPUT.COLOR_CUSTOM[id_iman_custom, i] == 16;
-			if (flag3)
+			if (PIXEL_INPUT.COLOR_CUSTOM[id_iman_custom, i] == 16)
 			{
 				MESH_Pixel[i].SetActive(false);
 			}
 			else
 			{
-				SPRITE_Pixel[i].sprite = ATLAS.SPRITE(1, (string)RuntimeServices.op_Addition((string)RuntimeServices.op_Addition("pp_", PIXEL_INPUT.COLOR_CUSTOM[id_iman_custom, i]), "_lite"));
+				SPRITE_Pixel[i].sprite = ATLAS.SPRITE(1, RuntimeServices.op_Addition(RuntimeServices.op_Addition("pp_", PIXEL_INPUT.COLOR_CUSTOM[id_iman_custom, i]), "_lite"));
 				MESH_Pixel[i].SetActive(true);
 			}
 			SPRITE_Pixel_s[i].SetActive(tienesombra(i, PIXEL_INPUT.COLOR_CUSTOM[id_iman_custom, i]));
