@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using Boo.Lang;
 using UnityEngine;
 
 [Serializable]
@@ -36,8 +35,7 @@ public class IMAN_SAVE : MonoBehaviour
 	{
 		// id_capturado works as a one-shot request. -1 means none pending. It is reset after each
 		// capture so the design is captured only once.
-		bool flag = id_capturado != -1;
-		if (flag)
+		if (id_capturado != -1)
 		{
 			capturar_C(id_capturado);
 			id_capturado = -1;
@@ -55,7 +53,7 @@ public class IMAN_SAVE : MonoBehaviour
 	/// Renders the camera into a fresh RES×RES texture, reads it back as PNG bytes, hands them on,
 	/// then writes them to disk. The camera object is on only for this capture.
 	/// </summary>
-	public new virtual void capturar_C(int OPEN)
+	public new virtual void capturar_C(int id_custom)
 	{
 		Debug.Log("capturar_C");
 		GO_CAMARA.SetActive(true);
@@ -65,15 +63,15 @@ public class IMAN_SAVE : MonoBehaviour
 		CAMARA.Render();
 		// ReadPixels copies from the active render texture, so rt must be active before the read.
 		RenderTexture.active = rt;
-		screenShot.ReadPixels(new Rect(0f, 0f, (float)RES, (float)RES), 0, 0);
+		screenShot.ReadPixels(new Rect(0f, 0f, RES, RES), 0, 0);
 		// Unbinds rt from the camera and from the active slot before it is destroyed.
 		CAMARA.targetTexture = null;
 		RenderTexture.active = null;
 		Destroy(rt);
 		bytes = screenShot.EncodeToPNG();
 		Destroy(screenShot);
-		PASTE_CUSTOM.REMPLAZARCUSTOM(bytes, OPEN);
-		filename = ScreenShotName(RES, RES, OPEN);
+		PASTE_CUSTOM.REMPLAZARCUSTOM(bytes, id_custom);
+		filename = ScreenShotName(RES, RES, id_custom);
 		File.WriteAllBytes(filename, bytes);
 		GO_CAMARA.SetActive(false);
 	}
