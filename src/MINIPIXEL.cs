@@ -46,7 +46,6 @@ public class MINIPIXEL : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool expected = true;
 		// Pixels on a magnet always show; others follow page 1 while no magnet page is open.
 		if (!ESIMAN)
 		{
@@ -54,7 +53,7 @@ public class MINIPIXEL : MonoBehaviour
 			{
 				visible = true;
 			}
-			if (INPUT_A.baliza != 1 && visible == expected)
+			if (INPUT_A.baliza != 1 && visible)
 			{
 				visible = false;
 			}
