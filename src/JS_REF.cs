@@ -78,7 +78,7 @@ public class JS_REF : MonoBehaviour
 
 	public virtual void Start()
 	{
-		CS_A = (CS_ADAPTER)GameObject.Find("CS").GetComponent<CS_ADAPTER>();
+		CS_A = GameObject.Find("CS").GetComponent<CS_ADAPTER>();
 		CARGARPAG();
 	}
 
@@ -87,7 +87,7 @@ public class JS_REF : MonoBehaviour
 		print((object)"OnEnable");
 		if (!BANNER_ADAPTER)
 		{
-			BANNER_ADAPTER = (BANNER_ADAPTER)GameObject.Find("admob_2").GetComponent<BANNER_ADAPTER>();
+			BANNER_ADAPTER = GameObject.Find("admob_2").GetComponent<BANNER_ADAPTER>();
 		}
 		print(RuntimeServices.op_Addition("videovistos", (object)PlayerPrefs.GetInt("videovistos")));
 		print(RuntimeServices.op_Addition("cargado()", (object)BANNER_ADAPTER.cargado()));
@@ -170,10 +170,9 @@ public class JS_REF : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		// Static_foto is a one-shot request set from elsewhere. It is cleared first so the capture
 		// and share run once.
-		if (Static_foto == flag)
+		if (Static_foto)
 		{
 			Static_foto = false;
 			REFTX[1].newtextwithstyle(GESTION_JS.IDIOM[108], COLOR_ARRAY.SELECTFONTAPP(0));
@@ -209,41 +208,40 @@ public class JS_REF : MonoBehaviour
 
 	public virtual void mostar(int paso)
 	{
-		int num = paso;
-		if (num == 1)
+		if (paso == 1)
 		{
 			pag = 1;
 			REFTX[0].newtextwithstyle(GESTION_JS.IDIOM[97], COLOR_ARRAY.SELECTFONTAPP(3));
 		}
-		else if (num == 2)
+		else if (paso == 2)
 		{
 			pag = 0;
 			REFTX[8].newtextwithstyle(GESTION_JS.IDIOM[98], COLOR_ARRAY.SELECTFONTAPP(3));
 			validar = 1;
 		}
-		else if (num == 3)
+		else if (paso == 3)
 		{
 			pag = 2;
 			// CODEREF is expected to have at least 4 parts split by '-'. Each part picks an icon
 			// sprite.
-			string[] array = PlayerPrefs.GetString("CODEREF").Split((char[])new char[1]
+			string[] partes = PlayerPrefs.GetString("CODEREF").Split(new char[1]
 			{
 				'-'
 			});
-			// With fewer than 4 parts, array[i] throws.
+			// With fewer than 4 parts, partes[i] throws.
 			for (int i = 0; i < 4; i++)
 			{
-				((SpriteRenderer)((Component)ICONO[i]).GetComponent(typeof(SpriteRenderer))).sprite = ATLAS.SPRITE_d(UnityScript.Lang.UnityBuiltins.parseInt(array[i]), 0, RuntimeServices.op_Addition("i", (object)UnityScript.Lang.UnityBuiltins.parseInt(array[i])));
+				((SpriteRenderer)ICONO[i].GetComponent(typeof(SpriteRenderer))).sprite = ATLAS.SPRITE_d(UnityScript.Lang.UnityBuiltins.parseInt(partes[i]), 0, RuntimeServices.op_Addition("i", (object)UnityScript.Lang.UnityBuiltins.parseInt(partes[i])));
 			}
 			REFTX[2].newtextwithstyle(GESTION_JS.IDIOM[99], COLOR_ARRAY.SELECTFONTAPP(3));
 			REFTX[3].newtextwithstyle(GESTION_JS.IDIOM[100], COLOR_ARRAY.SELECTFONTAPP(3));
 		}
-		else if (num == 4)
+		else if (paso == 4)
 		{
 			pag = 0;
 			REFTX[8].newtextwithstyle(GESTION_JS.IDIOM[101], COLOR_ARRAY.SELECTFONTAPP(3));
 		}
-		else if (num == 5)
+		else if (paso == 5)
 		{
 			pag = 3;
 			REFTX[5].newtextwithstyle(GESTION_JS.IDIOM[102], COLOR_ARRAY.SELECTFONTAPP(3));
@@ -265,10 +263,10 @@ public class JS_REF : MonoBehaviour
 			}
 			else
 			{
-				int num2 = PlayerPrefs.GetInt("TUSREFERIDOS") - PlayerPrefs.GetInt("OLDTUSREFERIDOS");
+				int nuevos = PlayerPrefs.GetInt("TUSREFERIDOS") - PlayerPrefs.GetInt("OLDTUSREFERIDOS");
 				PlayerPrefs.SetInt("OLDTUSREFERIDOS", PlayerPrefs.GetInt("TUSREFERIDOS"));
-				REFTX[6].newtextwithstyle(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(GESTION_JS.IDIOM[104], " "), (object)PlayerPrefs.GetInt("TUSREFERIDOS")), " "), GESTION_JS.IDIOM[105]), " \n("), (object)num2), " "), GESTION_JS.IDIOM[106]), ")"), COLOR_ARRAY.SELECTFONTAPP(3));
-				PlayerPrefs.SetInt("REF_COBRO", PlayerPrefs.GetInt("REF_COBRO") + num2 * 500);
+				REFTX[6].newtextwithstyle(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition(GESTION_JS.IDIOM[104], " "), (object)PlayerPrefs.GetInt("TUSREFERIDOS")), " "), GESTION_JS.IDIOM[105]), " \n("), (object)nuevos), " "), GESTION_JS.IDIOM[106]), ")"), COLOR_ARRAY.SELECTFONTAPP(3));
+				PlayerPrefs.SetInt("REF_COBRO", PlayerPrefs.GetInt("REF_COBRO") + nuevos * 500);
 			}
 			// The payout panel shows only while REF_COBRO has an uncollected amount.
 			if (PlayerPrefs.GetInt("REF_COBRO") != 0)
