@@ -165,13 +165,13 @@ public class MENU_JS : MonoBehaviour
 		int  nota = default(int);
 		foreach(object  valuex in result.Rows)
 		{
-			DataRow  row__0  =  ((DataRow)valuex);
+			DataRow  row  =  ((DataRow)valuex);
 			foreach(object  valuex_0 in result.Columns)
 			{
 				string  col  =  ((string)valuex_0);
 				nota++;
 				TB_BACKUP[4].newtextwithstyle(( ( ( ( GESTION_JS.IDIOM[141] + " " ) + nota ) + "/" ) + notas),COLOR_ARRAY.SELECTFONTAPP(0));
-				yield return StartCoroutine(DRIVE.UploadFOTO(Boo.Lang.Runtime.RuntimeServices.UnboxInt32(row__0[col])));
+				yield return StartCoroutine(DRIVE.UploadFOTO(Boo.Lang.Runtime.RuntimeServices.UnboxInt32(row[col])));
 			}
 		}
 		Screen.sleepTimeout  =  SleepTimeout.SystemSetting;
@@ -231,12 +231,10 @@ public class MENU_JS : MonoBehaviour
   /// colon.
   /// </summary>
   public virtual string  POSSER ( int ciclos  ,  int nivel  ){
-		bool  nul  = true;
 		string  cadena  = string.Empty;  
 		for(int i  = 0; i  <  ciclos; i++)
 		{
-			// nul is always true, so this branch means the key exists.
-			if (( PlayerPrefs.HasKey(( ( ( "KEY_" + nivel ) + "_" ) + i) ) == nul ))
+			if (PlayerPrefs.HasKey(( ( ( "KEY_" + nivel ) + "_" ) + i) ))
 			{
 				if (PlayerPrefs.GetInt(( ( ( "KEY_" + nivel ) + "_" ) + i )) == 1 ) cadena  = ( cadena  +  "1:") ; else cadena  = ( cadena  +  "0:") ;  
 			}
@@ -325,12 +323,12 @@ public class MENU_JS : MonoBehaviour
   /// Panel 6 is the progress panel. mostrar 3 runs the backup and mostrar 6 runs the restore. Both
   /// use panel 6 while ENPROCESO is true; any other value just swaps panels.
   /// </summary>
-  public virtual System.Collections.IEnumerator  MOSTRARPANEL ( int mostrar  ,  int ocultat  ){
+  public virtual System.Collections.IEnumerator  MOSTRARPANEL ( int mostrar  ,  int ocultar  ){
 		if (( mostrar  ==  3 ))
 		{
 			CARGARTEXTOS(6);
 			GO_PANEL[6].SetActive(true);
-			GO_PANEL[ocultat].SetActive(false);	
+			GO_PANEL[ocultar].SetActive(false);	
 			ENPROCESO = true;
 			yield return StartCoroutine(DRIVE.InitGoogleDrive());
 			// The upload runs only if signing in left an account name stored.
@@ -344,7 +342,7 @@ public class MENU_JS : MonoBehaviour
 		{
 			CARGARTEXTOS(7);
 			GO_PANEL[6].SetActive(true);
-			GO_PANEL[ocultat].SetActive(false);	
+			GO_PANEL[ocultar].SetActive(false);	
 			ENPROCESO = true;		
 			yield return StartCoroutine(DRIVE.InitGoogleDrive());
 			if (PlayerPrefs.GetString("BACKUP_CUENTA") != string.Empty) yield return StartCoroutine(BAJARDATA());
@@ -364,7 +362,7 @@ public class MENU_JS : MonoBehaviour
 			GO_PANEL[6].SetActive(false);
 			CARGARTEXTOS(mostrar);
 			GO_PANEL[mostrar].SetActive(true);	
-			GO_PANEL[ocultat].SetActive(false);	
+			GO_PANEL[ocultar].SetActive(false);	
 		}
   }
 
@@ -516,9 +514,9 @@ public class MENU_JS : MonoBehaviour
 		GESTION_JS.CARGARINDICESCUSTOM();
 		string  cadena  = null;
 		string[]  cuenta  = new string[256];
-		int  array = default(int);
+		int  parte = default(int);
 		int i  = 0;
-		int abc  = 0;
+		int celda  = 0;
     // INPUT_A.en_pixel stays true only while designs are pushed through PIXEL_INPUT and IMAN_SAVE.
     INPUT_A.en_pixel = true;
 		for(int pixel  = 0; pixel  <  8; pixel++)
@@ -529,11 +527,11 @@ public class MENU_JS : MonoBehaviour
 				TB_BACKUP[4].newtextwithstyle(( ( ( GESTION_JS.IDIOM[128] + " (" ) + pixel) + ")"),COLOR_ARRAY.SELECTFONTAPP(0));
 				GESTION_JS.cargarbd().ExecuteNonQuery(( ( "UPDATE `CUSTOM` SET `MATRIZ`=\'" + SQLTXT(PlayerPrefs.GetString(( "TEMP_" + ( pixel  +  4 ) ))) ) + "\' WHERE `ID`=" + pixel));
 				cadena  = PlayerPrefs.GetString(( "TEMP_" + ( pixel  +  4 ) )).ToString();
-				array  = 0;
+				parte  = 0;
 	    	// Each design string must hold at least 512 characters: 256 values of two characters
 	    	// each. For example, "0312..." gives 3, then 12.
-	    	for (i = 0; i  <  512; i += 2, array++) cuenta[array] = cadena.Substring(i, 2);
-	    	for (abc = 0; abc  <  256; abc++) PIXEL_INPUT.iman_custom[abc] = UnityScript.Lang.UnityBuiltins.parseInt(cuenta[abc]);
+	    	for (i = 0; i  <  512; i += 2, parte++) cuenta[parte] = cadena.Substring(i, 2);
+	    	for (celda = 0; celda  <  256; celda++) PIXEL_INPUT.iman_custom[celda] = UnityScript.Lang.UnityBuiltins.parseInt(cuenta[celda]);
 	    	PIXEL_INPUT.capturar_id = pixel;
 	    	// The waits give whatever reads capturar_id and id_capturado a chance to act before
 	    	// the next design overwrites them.
@@ -595,8 +593,7 @@ public class MENU_JS : MonoBehaviour
   /// request.
   /// </summary>
   public virtual void  Update (){
-		bool  sii  = true;
-		if ((REVOKE == sii))
+		if (REVOKE)
 		{
 			REVOKE = false;
 			GO_REVOKE[0].SetActive(false);
@@ -630,16 +627,16 @@ public class MENU_JS : MonoBehaviour
 		}
   }
 
-  public virtual void  cambiarT ( bool boo  ){
+  public virtual void  cambiarT ( bool guardar  ){
 		Debug.Log(( "VAR_STATIC.FONT" + VAR_STATIC.FONT) );
 		FONT  =  VAR_STATIC.FONT;
 		PlayerPrefs.SetInt("FONT",FONT);
   }
 
-  public virtual void  cambiarI ( bool boo  ){
+  public virtual void  cambiarI ( bool guardar  ){
 		GO_IDIOMA.gameObject.GetComponent<SpriteRenderer>().sprite  =  ATLAS.SPRITE(7, "idioma_" + VAR_STATIC.IDIOMA);
 		IDIOMA  =  VAR_STATIC.IDIOMA;
-		if (boo){
+		if (guardar){
 			StartCoroutine(GESTION_JS.guardarcambiosmenu(IDIOMA, 7));
 			Debug.Log(("IDIOMA" + IDIOMA));
 		}
@@ -649,7 +646,7 @@ public class MENU_JS : MonoBehaviour
   /// Even values map to 0 and odd values to 1, so callers can toggle by incrementing. Turning
   /// random on also moves straight to the next page via NEXT_FRIGE.
   /// </summary>
-  public virtual void  cambiarF ( bool boo  ){
+  public virtual void  cambiarF ( bool guardar  ){
 		if (( VAR_STATIC.RANDOM % 2 == 0 ))
 		{
 			VAR_STATIC.RANDOM = 0;
@@ -664,14 +661,14 @@ public class MENU_JS : MonoBehaviour
 			VAR_STATIC.NEXT_FRIGO();
 		}
 		RANDOM  =  VAR_STATIC.RANDOM;
-		if (boo) StartCoroutine(GESTION_JS.guardarcambiosmenu(RANDOM, 4));
+		if (guardar) StartCoroutine(GESTION_JS.guardarcambiosmenu(RANDOM, 4));
   }
 
   /// <summary>
   /// Same even/odd rule as cambiarF. Unlike RANDOM, nothing in this method writes SOUND to
   /// PlayerPrefs directly.
   /// </summary>
-  public virtual void  cambiarS ( bool boo  ){
+  public virtual void  cambiarS ( bool guardar  ){
 		if (( VAR_STATIC.SOUND % 2 == 0 ))
 		{
 			VAR_STATIC.SOUND  =  0;
@@ -684,13 +681,13 @@ public class MENU_JS : MonoBehaviour
 			GO_SONIDO.gameObject.GetComponent<SpriteRenderer>().sprite  =  ATLAS.SPRITE(10, "checkbox_on");
 		}
 		SOUND  =  VAR_STATIC.SOUND;
-		if (boo) StartCoroutine(GESTION_JS.guardarcambiosmenu(SOUND, 1));
+		if (guardar) StartCoroutine(GESTION_JS.guardarcambiosmenu(SOUND, 1));
   }
 
   /// <summary>
   /// Same even/odd rule for the performance setting: on (1) runs at 60 frames a second.
   /// </summary>
-  public virtual void  cambiarR ( bool boo  ){
+  public virtual void  cambiarR ( bool guardar  ){
 		if (( VAR_STATIC.RENDIMIENTO % 2 == 0 ))
 		{
 			VAR_STATIC.RENDIMIENTO  =  0;
@@ -702,6 +699,6 @@ public class MENU_JS : MonoBehaviour
 			GO_RENDIMIENTO.gameObject.GetComponent<SpriteRenderer>().sprite  =  ATLAS.SPRITE(10, "checkbox_on");
 		}
 		RENDIMIENTO  =  VAR_STATIC.RENDIMIENTO;
-		if (boo) StartCoroutine(GESTION_JS.guardarcambiosmenu(RENDIMIENTO, 2));
+		if (guardar) StartCoroutine(GESTION_JS.guardarcambiosmenu(RENDIMIENTO, 2));
   }
 }
