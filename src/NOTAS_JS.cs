@@ -63,7 +63,7 @@ public class NOTAS_JS : MonoBehaviour
     public int Move_count_b;
     private Vector3 curScreenPoint;
     private Vector3 curPosition;
-    private float size2;
+    private float escala_icono;
 
     void Start()
     {
@@ -90,17 +90,17 @@ public class NOTAS_JS : MonoBehaviour
         {
             if (BD_icono < 499)
             {
-                size2 = 0.6f;
+                escala_icono = 0.6f;
                 ICONO.GetComponent<SpriteRenderer>().sprite = ATLAS.SPRITE_d(BD_icono, 0,"i" + BD_icono);
             }
             else
             {
-                size2 = 0.44f;
+                escala_icono = 0.44f;
                 ICONO.GetComponent<SpriteRenderer>().sprite = PASTE_CUSTOM.GETCUSTOM(BD_icono - 500);
                 v_custom = PASTE_CUSTOM.GETCUSTOM_INT(BD_icono - 500);
             }
 
-            ICONO.transform.localScale = new Vector3(size2, size2, size2);
+            ICONO.transform.localScale = new Vector3(escala_icono, escala_icono, escala_icono);
         }
         HOJA_FOTMAT();
 
@@ -184,7 +184,6 @@ public class NOTAS_JS : MonoBehaviour
 
                     //for masked images and text
                     clipped.ContentBounds = new Bounds2D(0, 0, 8f, 1.5f);
-                    clipped.ContentBounds = new Bounds2D(0, 0, 8f, 1.5f);
 
                     ClipBox_0.ContentBounds = new Bounds2D(0, 1.6f, 2.3f, 1.35f);
  
@@ -234,7 +233,7 @@ public class NOTAS_JS : MonoBehaviour
         old_hoja = BD_hoja;
     }
 
-    public void UPDATE_TEXTOS(bool boo)
+    public void UPDATE_TEXTOS(bool forzar)
     {
         // A null title or message falls back to the input text and shows the localized placeholder
         // in the large text box.
@@ -252,11 +251,11 @@ public class NOTAS_JS : MonoBehaviour
             TB_big.mifuente2(BD_font, COLOR_ARRAY.SELECTFONT(BD_font_color, ID_COLOR));
         }
 
-        // Only the field that has focus is synced, unless boo forces both of them, as happens when
+        // Only the field that has focus is synced, unless forzar forces both of them, as happens when
         // the note opens.
-        if (INPUT_A.focus == 1 || boo)
+        if (INPUT_A.focus == 1 || forzar)
         {
-            if (INPUT_A.ITITULO != BD_titulo || boo)
+            if (INPUT_A.ITITULO != BD_titulo || forzar)
             {
                 BD_titulo = INPUT_A.ITITULO;
                 if (BD_titulo == string.Empty || BD_titulo == null)
@@ -274,9 +273,9 @@ public class NOTAS_JS : MonoBehaviour
                 TB_big.mifuente2(BD_font, COLOR_ARRAY.SELECTFONT(BD_font_color, ID_COLOR));
             }
         }
-        if (INPUT_A.focus == 2 || boo)
+        if (INPUT_A.focus == 2 || forzar)
         {
-            if (INPUT_A.IMENSAJE != BD_mensaje || boo)
+            if (INPUT_A.IMENSAJE != BD_mensaje || forzar)
             {
                 BD_mensaje = INPUT_A.IMENSAJE;
                 if (BD_mensaje == string.Empty || BD_mensaje == null)
@@ -697,7 +696,6 @@ public class NOTAS_JS : MonoBehaviour
 
     public IEnumerator animar_borrar_nota()
     {
-        bool boo = true;
         for (float i = 0; i < 0.2f; i = i + 0.05f)
         {
             yield return new WaitForSeconds(0.01f);
@@ -707,7 +705,7 @@ public class NOTAS_JS : MonoBehaviour
             transform.position = mi_pos;
         }
         // The note is destroyed only if delete-all is still set when the slide ends.
-        if (borrartodo == boo) Destroy(this.gameObject);
+        if (borrartodo) Destroy(this.gameObject);
     }
 
     public IEnumerator animar_disminuir()
@@ -799,16 +797,16 @@ public class NOTAS_JS : MonoBehaviour
         {
             if (BD_icono < 499)
             {
-                size2 = 0.6f;
+                escala_icono = 0.6f;
                 ICONO.GetComponent<SpriteRenderer>().sprite = ATLAS.SPRITE_d(BD_icono, 0, "i" + BD_icono);
             }
             else
             {
-                size2 = 0.44f;
+                escala_icono = 0.44f;
                 ICONO.GetComponent<SpriteRenderer>().sprite = PASTE_CUSTOM.GETCUSTOM(BD_icono - 500);
                 v_custom = PASTE_CUSTOM.GETCUSTOM_INT(BD_icono - 500);
             }
-            ICONO.transform.localScale = new Vector3(size2, size2, size2);
+            ICONO.transform.localScale = new Vector3(escala_icono, escala_icono, escala_icono);
         }
 
         GO_TEXTOS_BIG.SetActive(true);
@@ -825,35 +823,34 @@ public class NOTAS_JS : MonoBehaviour
             yield return new WaitForSeconds(0.001f);
             // Rotation z is written straight into the quaternion, so it works only for the small
             // tilt angles used here; the random tilt goes back to zero while the note opens.
-            float zzz = Mathf.Lerp(random_nota, 0, a_open * 2.6f);
-            Quaternion Q2F = transform.rotation;
-            Q2F.z = zzz;
-            transform.rotation = Q2F;
+            float giro = Mathf.Lerp(random_nota, 0, a_open * 2.6f);
+            Quaternion rotacion = transform.rotation;
+            rotacion.z = giro;
+            transform.rotation = rotacion;
 
             transform.position = Vector3.Lerp(transform.position, new Vector3(destino, 0.9f, -1), a_open);
             transform.localScale = Vector3.Lerp(transform.localScale, new Vector3(0.4f, 0.4f, 1), a_open);
 
             // The shadow and the moving background are driven with a times-4 factor, so they
             // finish in the first quarter of the animation while the position is still easing.
-            float zz = Mathf.Lerp(-0.033f, -0.55f, a_open * 4); //espejo y
-            Vector3 espejoF = SOMBRA_NOTA.transform.localPosition;
-            espejoF.y = zz;
-            SOMBRA_NOTA.transform.localPosition = espejoF;
+            float sombra_y = Mathf.Lerp(-0.033f, -0.55f, a_open * 4); //espejo y
+            Vector3 sombra_pos = SOMBRA_NOTA.transform.localPosition;
+            sombra_pos.y = sombra_y;
+            SOMBRA_NOTA.transform.localPosition = sombra_pos;
 
-            float ee = Mathf.Lerp(0.46f, 0.71f, a_open * 4); //espejo y sclale
-            Vector3 oooooF = SOMBRA_NOTA.transform.localScale;
-            oooooF.y = ee;
-            SOMBRA_NOTA.transform.localScale = oooooF;
+            float sombra_alto = Mathf.Lerp(0.46f, 0.71f, a_open * 4); //espejo y sclale
+            Vector3 sombra_escala = SOMBRA_NOTA.transform.localScale;
+            sombra_escala.y = sombra_alto;
+            SOMBRA_NOTA.transform.localScale = sombra_escala;
 
-            float www = Mathf.Lerp(-0.04f, -1.11f, a_open * 4);
-            Vector3 wwwItF = FONDO_MOVIL.transform.localPosition;
-            wwwItF.y = www;
-            FONDO_MOVIL.transform.localPosition = wwwItF;
+            float fondo_y = Mathf.Lerp(-0.04f, -1.11f, a_open * 4);
+            Vector3 fondo_pos = FONDO_MOVIL.transform.localPosition;
+            fondo_pos.y = fondo_y;
+            FONDO_MOVIL.transform.localPosition = fondo_pos;
 
-            float xxxxxx = 0;
-            Vector3 xFossetF = FONDO_MOVIL.transform.localPosition;
-            xFossetF.x = xxxxxx;
-            FONDO_MOVIL.transform.localPosition = xFossetF;
+            Vector3 fondo_centrado = FONDO_MOVIL.transform.localPosition;
+            fondo_centrado.x = 0;
+            FONDO_MOVIL.transform.localPosition = fondo_centrado;
 
             a_open = a_open + 0.015f;
             FONDO_NOTA2.SetActive(true);
@@ -861,15 +858,13 @@ public class NOTAS_JS : MonoBehaviour
 
         FONDO_NOTA2.SetActive(true);
 
-        float xxxxxxF = 0;
-        Vector3 xFossetFF = FONDO_MOVIL.transform.localPosition;
-        xFossetFF.x = xxxxxxF;
-        FONDO_MOVIL.transform.localPosition = xFossetFF;
+        Vector3 fondo_final = FONDO_MOVIL.transform.localPosition;
+        fondo_final.x = 0;
+        FONDO_MOVIL.transform.localPosition = fondo_final;
 
-        float zzzF = 0;
-        Quaternion Q2FF = transform.rotation;
-        Q2FF.z = zzzF;
-        transform.rotation = Q2FF;
+        Quaternion rotacion_final = transform.rotation;
+        rotacion_final.z = 0;
+        transform.rotation = rotacion_final;
 
         // The final values are set exactly because the loop stops with t below 0.4.
         transform.position = new Vector3(destino, 0.9f, -1);
@@ -905,30 +900,29 @@ public class NOTAS_JS : MonoBehaviour
             if (BD_TIPO == 1) algo = page * INPUT_A.porcentajestatic + INPUT_A.pos_y_arch; else algo = page * INPUT_A.porcentajestatic + INPUT_A.pos_y;
             yield return new WaitForSeconds(0.001f);
 
-            float www = Mathf.Lerp(-1.11f, -0.04f,a_close * 4);
-            Vector3 wwwItF = FONDO_MOVIL.transform.localPosition;
-            wwwItF.y = www;
-            FONDO_MOVIL.transform.localPosition = wwwItF;
+            float fondo_y = Mathf.Lerp(-1.11f, -0.04f,a_close * 4);
+            Vector3 fondo_pos = FONDO_MOVIL.transform.localPosition;
+            fondo_pos.y = fondo_y;
+            FONDO_MOVIL.transform.localPosition = fondo_pos;
 
-            float xxxxxx = 0;
-            Vector3 xFossetF = FONDO_MOVIL.transform.localPosition;
-            xFossetF.x = xxxxxx;
-            FONDO_MOVIL.transform.localPosition = xFossetF;
+            Vector3 fondo_centrado = FONDO_MOVIL.transform.localPosition;
+            fondo_centrado.x = 0;
+            FONDO_MOVIL.transform.localPosition = fondo_centrado;
 
-            float zz = Mathf.Lerp(-0.55f, -0.033f, a_close * 4);
-            Vector3 espejoF = SOMBRA_NOTA.transform.localPosition;
-            espejoF.y = zz;
-            SOMBRA_NOTA.transform.localPosition = espejoF;
+            float sombra_y = Mathf.Lerp(-0.55f, -0.033f, a_close * 4);
+            Vector3 sombra_pos = SOMBRA_NOTA.transform.localPosition;
+            sombra_pos.y = sombra_y;
+            SOMBRA_NOTA.transform.localPosition = sombra_pos;
 
-            float ee = Mathf.Lerp(0.71f, 0.46f, a_close * 4);
-            Vector3 oooooF = SOMBRA_NOTA.transform.localScale;
-            oooooF.y = ee;
-            SOMBRA_NOTA.transform.localScale = oooooF;
+            float sombra_alto = Mathf.Lerp(0.71f, 0.46f, a_close * 4);
+            Vector3 sombra_escala = SOMBRA_NOTA.transform.localScale;
+            sombra_escala.y = sombra_alto;
+            SOMBRA_NOTA.transform.localScale = sombra_escala;
 
-            float zzz = Mathf.Lerp(0,random_nota, a_close * 2.6f);
-            Quaternion Q2F = transform.rotation;
-            Q2F.z = zzz;
-            transform.rotation = Q2F;
+            float giro = Mathf.Lerp(0,random_nota, a_close * 2.6f);
+            Quaternion rotacion = transform.rotation;
+            rotacion.z = giro;
+            transform.rotation = rotacion;
 
 
             transform.position = Vector3.Lerp(transform.position, new Vector3(x_d_open, Mathf.Lerp(5.2f, -5.5f, algo), 0), a_close); //5.5f maximo derecha de pantalla 4.5
@@ -948,32 +942,30 @@ public class NOTAS_JS : MonoBehaviour
         {
             if (BD_icono < 499)
             {
-                size2 = 0.6f;
+                escala_icono = 0.6f;
                 ICONO.GetComponent<SpriteRenderer>().sprite = ATLAS.SPRITE_d(BD_icono, 0, "i" + BD_icono);
             }
             else
             {
-                size2 = 0.44f;
+                escala_icono = 0.44f;
                 ICONO.GetComponent<SpriteRenderer>().sprite = PASTE_CUSTOM.GETCUSTOM(BD_icono - 500);
                 v_custom = PASTE_CUSTOM.GETCUSTOM_INT(BD_icono - 500);
             }
-            ICONO.transform.localScale = new Vector3(size2, size2, size2);
+            ICONO.transform.localScale = new Vector3(escala_icono, escala_icono, escala_icono);
         }
 
 
-        float xxxxxxF = 0;
-        Vector3 xFossetFF = FONDO_MOVIL.transform.localPosition;
-        xFossetFF.x = xxxxxxF;
-        FONDO_MOVIL.transform.localPosition = xFossetFF;
+        Vector3 fondo_final = FONDO_MOVIL.transform.localPosition;
+        fondo_final.x = 0;
+        FONDO_MOVIL.transform.localPosition = fondo_final;
 
         // The large back sheet appears only while the note is open.
         FONDO_NOTA2.SetActive(false);
 
         // Restores the note's own random tilt from Start.
-        float zzzF = random_nota;
-        Quaternion Q2FF = transform.rotation;
-        Q2FF.z = zzzF;
-        transform.rotation = Q2FF;
+        Quaternion rotacion_final = transform.rotation;
+        rotacion_final.z = random_nota;
+        transform.rotation = rotacion_final;
 
         // Clearing this flag lets Update resume slot changes and positioning.
         animar_cerrar_boo = false;
