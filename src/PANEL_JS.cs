@@ -1,10 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System;
-using System.Collections.Generic;
-using Boo.Lang;
-using System.Xml.Serialization;
-using UnityEngine.UI;
 using CatlikeCoding.TextBox;
 
 [Serializable]
@@ -73,22 +69,22 @@ public class PANEL_JS : MonoBehaviour
 	/// overshoot keys at 0.1 and 0.9, mode 1 adds a 2% overshoot at 0.75, and any other value
 	/// returns the plain ease curve.
 	/// </summary>
-	public virtual AnimationCurve crearcurva (float ini, float fin, int iniboo)
+	public virtual AnimationCurve crearcurva (float ini, float fin, int modo)
 	{
 		float ajuste = 0;
-		AnimationCurve test = AnimationCurve.EaseInOut (0, ini, 1, fin);
-		switch (iniboo) {
+		AnimationCurve curva = AnimationCurve.EaseInOut (0, ini, 1, fin);
+		switch (modo) {
 		case 0:
 			ajuste = (fin - ini) * 0.1f;
-			test.AddKey (0.1f, ini - ajuste);
-			test.AddKey (0.9f, fin + ajuste);
+			curva.AddKey (0.1f, ini - ajuste);
+			curva.AddKey (0.9f, fin + ajuste);
 			break;
 		case 1:
 			ajuste = (fin - ini) * 0.02f;
-			test.AddKey (0.75f, fin + ajuste);
+			curva.AddKey (0.75f, fin + ajuste);
 			break;
 		}
-		return test;
+		return curva;
 	}
 	public virtual void FORMATTEXTO ()
 	{
@@ -154,8 +150,7 @@ public class PANEL_JS : MonoBehaviour
 		case 12:
 		case 13:
 			// VAR_STATIC.FONT values outside 0..2 leave every check mark as it was.
-			int font_temp = VAR_STATIC.FONT;
-			switch (font_temp) {
+			switch (VAR_STATIC.FONT) {
 			case 0:
 				this.GO_check [0].SetActive (true);
 				this.GO_check [1].SetActive (false);
@@ -177,8 +172,7 @@ public class PANEL_JS : MonoBehaviour
 			// Counts each time the social panel is shown.
 			PlayerPrefs.SetInt("KEY_6_3",PlayerPrefs.GetInt("KEY_6_3")+1);
 			boton_REDES_B.enabled=true;
-			int tipo_red = tipored;
-			switch (tipo_red) {
+			switch (tipored) {
 			case 0:
 				this.boton_REDES.sprite = ATLAS.SPRITE (8, "promo_a_facebook");
 				this.TB_REDES.newtextwithstyle (((GESTION_JS.IDIOM [76] + " FACEBOOK ") + GESTION_JS.IDIOM [75]), COLOR_ARRAY.SELECTFONTAPP (1));
@@ -223,15 +217,13 @@ public class PANEL_JS : MonoBehaviour
 		// at x = 0.
 		while (m_m < 1.04f) {
 			yield return new WaitForSeconds (0.01f);
-			float _transparencia143 = Mathf.Lerp (0f, 0.5f, m_m);
-			Color _color143 = ((SpriteRenderer)this.GO_SOMBRA.GetComponent (typeof(SpriteRenderer))).color;
-			Color color = _color143;
-			color.a = _transparencia143;
+			float transparencia = Mathf.Lerp (0f, 0.5f, m_m);
+			Color color = ((SpriteRenderer)this.GO_SOMBRA.GetComponent (typeof(SpriteRenderer))).color;
+			color.a = transparencia;
 			((SpriteRenderer)this.GO_SOMBRA.GetComponent (typeof(SpriteRenderer))).color = color;
-			float pos_x143 = curvatemp.Evaluate (m_m);
-			Vector3 _pos143 = this.GO_PANEL [tipo_p].transform.localPosition;
-			Vector3 pos = _pos143;
-			pos.x = pos_x143;
+			float pos_x = curvatemp.Evaluate (m_m);
+			Vector3 pos = this.GO_PANEL [tipo_p].transform.localPosition;
+			pos.x = pos_x;
 			this.GO_PANEL [tipo_p].transform.localPosition = pos;
 			m_m += 0.04f;
 		}
@@ -262,15 +254,13 @@ public class PANEL_JS : MonoBehaviour
 				float m_m = 0f;
 				while (m_m < 1.04f) {
 					yield return new WaitForSeconds (0.01f);
-					float _transparencia144 = Mathf.Lerp (0.5f, 0f, m_m);
-					Color _color144 = ((SpriteRenderer)this.GO_SOMBRA.GetComponent (typeof(SpriteRenderer))).color;
-					Color color = _color144;
-					color.a = _transparencia144;
+					float transparencia = Mathf.Lerp (0.5f, 0f, m_m);
+					Color color = ((SpriteRenderer)this.GO_SOMBRA.GetComponent (typeof(SpriteRenderer))).color;
+					color.a = transparencia;
 					((SpriteRenderer)this.GO_SOMBRA.GetComponent (typeof(SpriteRenderer))).color = color;
-					float pos_x144 = curvatemp.Evaluate (m_m);
-					Vector3 _pos144 = this.GO_PANEL [tipopanel].transform.localPosition;
-					Vector3 pos = _pos144;
-					pos.x = pos_x144;
+					float pos_x = curvatemp.Evaluate (m_m);
+					Vector3 pos = this.GO_PANEL [tipopanel].transform.localPosition;
+					pos.x = pos_x;
 					this.GO_PANEL [tipopanel].transform.localPosition = pos;
 					m_m += 0.04f;
 				}
