@@ -5,11 +5,9 @@ using System;
 public class MANO_JS : MonoBehaviour
 {
     private float posy;
-    private float posx;
     public virtual void Start()
     {
         posy = this.transform.position.y;
-        posx = this.transform.position.x;
     }
 
     /// <summary>
