@@ -1,10 +1,5 @@
 using System;
-using System.Xml.Schema;
-using System.Xml.Serialization;
-using System.Runtime.CompilerServices;
-using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class rotar_ficha : MonoBehaviour

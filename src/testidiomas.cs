@@ -1,11 +1,6 @@
 using System;
-using System.Xml.Schema;
-using System.Xml.Serialization;
-using System.Runtime.CompilerServices;
-using Boo.Lang.Runtime;
 using CatlikeCoding.TextBox;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class testidiomas : MonoBehaviour
