@@ -15,9 +15,9 @@ public class PASTE_CUSTOM : MonoBehaviour
 	{
 		string path = System.IO.Path.Combine(Application.persistentDataPath, "CUSTOM_50" + name + ".png");
 		var data = System.IO.File.ReadAllBytes(path);
-		Texture2D tEXTURA = new Texture2D(256, 256);
-		tEXTURA.LoadImage(data);
-		S_CUSTOM[name] = Sprite.Create(tEXTURA, new Rect(0, 0, tEXTURA.width, tEXTURA.height), new Vector2(0.5f, 0.5f), 100f);
+		Texture2D textura = new Texture2D(256, 256);
+		textura.LoadImage(data);
+		S_CUSTOM[name] = Sprite.Create(textura, new Rect(0, 0, textura.width, textura.height), new Vector2(0.5f, 0.5f), 100f);
 		S_CUSTOM_int[name] = 0;
 	}
 
@@ -26,16 +26,16 @@ public class PASTE_CUSTOM : MonoBehaviour
 		// ID is zero-padded to five digits, so 42 reads "PHOTO_00042.jpg".
 		string path = System.IO.Path.Combine(Application.persistentDataPath, "PHOTO_" + ID.ToString("D5") + ".jpg");
 		var data = System.IO.File.ReadAllBytes(path);
-		Texture2D tEXTURA = new Texture2D(500, 600);
-		tEXTURA.LoadImage(data);
-		return Sprite.Create(tEXTURA, new Rect(0, 0, tEXTURA.width, tEXTURA.height), new Vector2(0.5f, 0.5f), 100f);
+		Texture2D textura = new Texture2D(500, 600);
+		textura.LoadImage(data);
+		return Sprite.Create(textura, new Rect(0, 0, textura.width, textura.height), new Vector2(0.5f, 0.5f), 100f);
 	}
 
 	public static void REMPLAZARCUSTOM(byte[] bytes, int id)
 	{
-		Texture2D tEXTURA = new Texture2D(256, 256);
-		tEXTURA.LoadImage(bytes);
-		S_CUSTOM[id] = Sprite.Create(tEXTURA, new Rect(0, 0, tEXTURA.width, tEXTURA.height), new Vector2(0.5f, 0.5f), 100f);
+		Texture2D textura = new Texture2D(256, 256);
+		textura.LoadImage(bytes);
+		S_CUSTOM[id] = Sprite.Create(textura, new Rect(0, 0, textura.width, textura.height), new Vector2(0.5f, 0.5f), 100f);
 		// Bumps the slot's version so callers comparing GETCUSTOM_INT can tell a replaced sprite
 		// from the one they hold.
 		S_CUSTOM_int[id] = S_CUSTOM_int[id] + 1;

@@ -17,9 +17,9 @@ public class mostarfoto1
 		string path = Gallery.TakePhoto();
 		if (path == null)
 			return;
-		Texture2D tEXTURA = new Texture2D(2, 2);
-		tEXTURA.LoadImage(System.IO.File.ReadAllBytes(path));
-		SPRITE = Sprite.Create(tEXTURA, new Rect(0, 0, tEXTURA.width, tEXTURA.height), new Vector2(0.5f, 0.5f), 100f);
+		Texture2D textura = new Texture2D(2, 2);
+		textura.LoadImage(System.IO.File.ReadAllBytes(path));
+		SPRITE = Sprite.Create(textura, new Rect(0, 0, textura.width, textura.height), new Vector2(0.5f, 0.5f), 100f);
 		PlayerPrefs.SetInt("ABRIRNOTA", ID);
 		Application.LoadLevel("memocool");
 	}

@@ -20,10 +20,10 @@ public class onimage_externa : MonoBehaviour
 		string path = Gallery.PickImage();
 		if (path == null)
 			return;
-		Texture2D tEXTURA = new Texture2D(2, 2);
-		tEXTURA.LoadImage(System.IO.File.ReadAllBytes(path));
-		((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = Sprite.Create(tEXTURA, new Rect(0, 0, tEXTURA.width, tEXTURA.height), new Vector2(0.5f, 0.5f), 100f);
-		scala = Mathf.Max(600f / tEXTURA.width, 500f / tEXTURA.height);
+		Texture2D textura = new Texture2D(2, 2);
+		textura.LoadImage(System.IO.File.ReadAllBytes(path));
+		((SpriteRenderer)GetComponent(typeof(SpriteRenderer))).sprite = Sprite.Create(textura, new Rect(0, 0, textura.width, textura.height), new Vector2(0.5f, 0.5f), 100f);
+		scala = Mathf.Max(600f / textura.width, 500f / textura.height);
 		transform.localScale = new Vector3(scala, scala, 1);
 	}
 
