@@ -24,7 +24,7 @@ public class pixel_color : MonoBehaviour
 		// frame at this object's position.
 		if (id_color == PIXEL_INPUT.color_select)
 		{
-			((Component)emitter).gameObject.transform.position = transform.position;
+			emitter.gameObject.transform.position = transform.position;
 			emitter.Emit(1);
 		}
 	}

@@ -18,7 +18,7 @@ public class text_area : MonoBehaviour
 	public void OnGUI()
 	{
 		// Editing is capped at 200 characters; the TextMesh mirrors the field on every GUI event.
-		stringToEdit = GUI.TextArea(new Rect((float)10, (float)10, (float)100, (float)100), stringToEdit, 200);
-		((TextMesh)((Component)transform).gameObject.GetComponent(typeof(TextMesh))).text = stringToEdit;
+		stringToEdit = GUI.TextArea(new Rect(10, 10, 100, 100), stringToEdit, 200);
+		((TextMesh)transform.gameObject.GetComponent(typeof(TextMesh))).text = stringToEdit;
 	}
 }
