@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 [System.Serializable]
 public class Selector : MonoBehaviour
@@ -17,7 +16,7 @@ public class Selector : MonoBehaviour
 	{
 		GameObject score = null;
 		GAME_SCORE_ANIMA anima = null;
-		score = (GameObject)UnityEngine.Object.Instantiate(PF_SCORE, new Vector3(POS.x, POS.y, (float)(-1)), Quaternion.Euler(new Vector3((float)0, (float)0, (float)0)));
+		score = (GameObject)UnityEngine.Object.Instantiate(PF_SCORE, new Vector3(POS.x, POS.y, -1), Quaternion.Euler(new Vector3(0, 0, 0)));
 		score.transform.parent = GameObject.Find("VOLATIL").transform;
 		anima = (GAME_SCORE_ANIMA)score.GetComponent("GAME_SCORE_ANIMA");
 		anima.MODO = 0;

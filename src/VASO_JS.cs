@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using UnityScript.Lang;
 
 [System.Serializable]
 public class VASO_JS : MonoBehaviour
@@ -23,11 +22,11 @@ public class VASO_JS : MonoBehaviour
 		{
 			cambiarcolor2();
 		}
-		InvokeRepeating("move", (float)0, 0.0096f);
+		InvokeRepeating("move", 0, 0.0096f);
 	}
 	public virtual void move()
 	{
-		transform.Translate(new Vector3(0.004f, (float)0, (float)0) * -1 * GAME_ICE.VELOCIDAD);
+		transform.Translate(new Vector3(0.004f, 0, 0) * -1 * GAME_ICE.VELOCIDAD);
 		// Once past x 0 the selector rises slightly every tick.
 		if (!(transform.localPosition.x >= 0))
 		{

@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
 using UnityEngine;
-using UnityScript.Lang;
 
 [System.Serializable]
 public class transportador : MonoBehaviour
@@ -22,7 +20,7 @@ public class transportador : MonoBehaviour
 	{
 		GameObject score = null;
 		GAME_SCORE_ANIMA anima = null;
-		score = (GameObject)UnityEngine.Object.Instantiate(PF_SCORE, new Vector3(POS.x, POS.y, (float)(-1)), Quaternion.Euler(new Vector3((float)0, (float)0, (float)0)));
+		score = (GameObject)UnityEngine.Object.Instantiate(PF_SCORE, new Vector3(POS.x, POS.y, -1), Quaternion.Euler(new Vector3(0, 0, 0)));
 		score.transform.parent = GameObject.Find("VOLATIL").transform;
 		anima = (GAME_SCORE_ANIMA)score.GetComponent("GAME_SCORE_ANIMA");
 		anima.MODO = 1;
@@ -65,7 +63,7 @@ public class transportador : MonoBehaviour
 			cubito.transform.localScale = localScale;
 			m_m += 0.05f;
 		}
-		yield return new WaitForSeconds((float)1);
+		yield return new WaitForSeconds(1);
 		UnityEngine.Object.Destroy(cubito.gameObject);
 	}
 	/// <summary>
@@ -73,7 +71,7 @@ public class transportador : MonoBehaviour
 	/// </summary>
 	public virtual void OnCollisionEnter2D(Collision2D collisionInfo)
 	{
-		Debug.Log((object)"quitando COQUE");
+		Debug.Log("quitando COQUE");
 		if (!(collisionInfo.gameObject.name != "CUBITO"))
 		{
 			crearscore(collisionInfo.gameObject.transform.position);
