@@ -1,9 +1,5 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
-using System.Xml.Schema;
-using System.Xml.Serialization;
-using System.Runtime.CompilerServices;
 using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
@@ -72,8 +68,7 @@ public class loading : MonoBehaviour
     }
     public virtual void Update()
     {
-        var expected = true;
-        if (delete == expected)
+        if (delete == true)
         {
             Debug.Log("BORRANDO LOADING");
             UnityEngine.Object.Destroy(nevera);

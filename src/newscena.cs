@@ -1,12 +1,7 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
-using System.Xml.Schema;
-using System.Xml.Serialization;
-using System.Runtime.CompilerServices;
 using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class newscena : MonoBehaviour
