@@ -82,7 +82,7 @@ public class frigo_constructor : UnityEngine.MonoBehaviour
 				count = 0;
 			}
 			count = count + 1;
-			Frigo_TEMP = ((UnityEngine.GameObject) UnityEngine.Object.Instantiate(((UnityEngine.GameObject) Frigo), new UnityEngine.Vector3(-13.8f + (count * 1.2f) + pagx, linea, -0.5f), UnityEngine.Quaternion.identity));
+			Frigo_TEMP = ((UnityEngine.GameObject) UnityEngine.Object.Instantiate(Frigo, new UnityEngine.Vector3(-13.8f + (count * 1.2f) + pagx, linea, -0.5f), UnityEngine.Quaternion.identity));
 			Frigo_TEMP.transform.parent = FRIGO_HERE[pag].transform.parent;
 			Frigo_TEMP.name = (RuntimeServices.op_Addition("FRIGO_", a));
 			frigo_js = ((FRIGO_JS) Frigo_TEMP.GetComponent("FRIGO_JS"));

@@ -54,7 +54,7 @@ public class fuentes_constructor : UnityEngine.MonoBehaviour
 			count++;
 			if (a == 6) { a++; }
 			// y = 3.4 - 1.13 * slot, e.g. font 7 in slot 7 sits at 3.4 - 7.91 = -4.51.
-			Fuente_TEMP = ((UnityEngine.GameObject) UnityEngine.Object.Instantiate(((UnityEngine.GameObject) Fuente), new UnityEngine.Vector3(26.1f, (3.4f - (1.13f * a)), 0), UnityEngine.Quaternion.identity));
+			Fuente_TEMP = ((UnityEngine.GameObject) UnityEngine.Object.Instantiate(Fuente, new UnityEngine.Vector3(26.1f, (3.4f - (1.13f * a)), 0), UnityEngine.Quaternion.identity));
 			Fuente_TEMP.transform.parent = FUENTE_HERE.transform.parent;
 			Fuente_TEMP.name = (RuntimeServices.op_Addition("FUENTE_", count));
 			((UnityEngine.SpriteRenderer) Fuente_TEMP.GetComponent(typeof(UnityEngine.SpriteRenderer))).sprite = ATLAS.SPRITE(3, (RuntimeServices.op_Addition("f", count)));

@@ -132,7 +132,7 @@ public class hojas_constructor : UnityEngine.MonoBehaviour
 				pos = 0;
 				linea += -(separacion);
 			}
-			Hoja_TEMP = ((UnityEngine.GameObject) UnityEngine.Object.Instantiate(((UnityEngine.GameObject) Hoja), new UnityEngine.Vector3(20.48f + (separacion * pos), -5 + altura + linea, 0), UnityEngine.Quaternion.identity));
+			Hoja_TEMP = ((UnityEngine.GameObject) UnityEngine.Object.Instantiate(Hoja, new UnityEngine.Vector3(20.48f + (separacion * pos), -5 + altura + linea, 0), UnityEngine.Quaternion.identity));
 			Hoja_TEMP.name = (RuntimeServices.op_Addition("HOJA_", (a + 1)));
 			Hoja_TEMP.transform.parent = HOJA_HERE[1].transform.parent;
 			hoja_js = ((HOJA_JS) Hoja_TEMP.GetComponent("HOJA_JS"));
@@ -154,7 +154,7 @@ public class hojas_constructor : UnityEngine.MonoBehaviour
 			}
 			// The swatch grids start at x 20.1, 27.1 and 34.1, 7 units apart, matching the sheet
 			// pages at 20.48, 27.48, 34.48 and 41.48.
-			Hoja_TEMP = ((UnityEngine.GameObject) UnityEngine.Object.Instantiate(((UnityEngine.GameObject) Hoja_color), new UnityEngine.Vector3(20.1f + (separacion_COLOR * pos), -8.5f + altura + linea, 0), UnityEngine.Quaternion.identity));
+			Hoja_TEMP = ((UnityEngine.GameObject) UnityEngine.Object.Instantiate(Hoja_color, new UnityEngine.Vector3(20.1f + (separacion_COLOR * pos), -8.5f + altura + linea, 0), UnityEngine.Quaternion.identity));
 			Hoja_TEMP.name = (RuntimeServices.op_Addition("COLOR_", ordencolor[i + 1]));
 			Hoja_TEMP.transform.parent = HOJA_HERE[1].transform.parent;
 			color_js = ((COLOR_JS) Hoja_TEMP.GetComponent("COLOR_JS"));
@@ -170,7 +170,7 @@ public class hojas_constructor : UnityEngine.MonoBehaviour
 				pos = 0;
 				linea += -(separacion_COLOR);
 			}
-			Hoja_TEMP = ((UnityEngine.GameObject) UnityEngine.Object.Instantiate(((UnityEngine.GameObject) Hoja_color), new UnityEngine.Vector3(27.1f + (separacion_COLOR * pos), -8.5f + altura + linea, 0), UnityEngine.Quaternion.identity));
+			Hoja_TEMP = ((UnityEngine.GameObject) UnityEngine.Object.Instantiate(Hoja_color, new UnityEngine.Vector3(27.1f + (separacion_COLOR * pos), -8.5f + altura + linea, 0), UnityEngine.Quaternion.identity));
 			Hoja_TEMP.name = (RuntimeServices.op_Addition("COLOR_", ordencolor[n + 13]));
 			// Swatches 13-24 and sheets 7-12 go under HOJA_HERE[0], while swatches 25-36 and
 			// sheets 13-18 go under HOJA_HERE[2].
@@ -188,7 +188,7 @@ public class hojas_constructor : UnityEngine.MonoBehaviour
 				pos = 0;
 				linea += -(separacion_COLOR);
 			}
-			Hoja_TEMP = ((UnityEngine.GameObject) UnityEngine.Object.Instantiate(((UnityEngine.GameObject) Hoja_color), new UnityEngine.Vector3(34.1f + (separacion_COLOR * pos), -8.5f + altura + linea, 0), UnityEngine.Quaternion.identity));
+			Hoja_TEMP = ((UnityEngine.GameObject) UnityEngine.Object.Instantiate(Hoja_color, new UnityEngine.Vector3(34.1f + (separacion_COLOR * pos), -8.5f + altura + linea, 0), UnityEngine.Quaternion.identity));
 			Hoja_TEMP.name = (RuntimeServices.op_Addition("COLOR_", ordencolor[p + 25]));
 			Hoja_TEMP.transform.parent = HOJA_HERE[2].transform.parent;
 			color_js = ((COLOR_JS) Hoja_TEMP.GetComponent("COLOR_JS"));
@@ -204,7 +204,7 @@ public class hojas_constructor : UnityEngine.MonoBehaviour
 				pos = 0;
 				linea += -(separacion);
 			}
-			Hoja_TEMP = ((UnityEngine.GameObject) UnityEngine.Object.Instantiate(((UnityEngine.GameObject) Hoja), new UnityEngine.Vector3(27.48f + (separacion * pos), -5 + altura + linea, 0), UnityEngine.Quaternion.identity));
+			Hoja_TEMP = ((UnityEngine.GameObject) UnityEngine.Object.Instantiate(Hoja, new UnityEngine.Vector3(27.48f + (separacion * pos), -5 + altura + linea, 0), UnityEngine.Quaternion.identity));
 			Hoja_TEMP.name = (RuntimeServices.op_Addition("HOJA_", (w + 1 + num_hojas)));
 			Hoja_TEMP.transform.parent = HOJA_HERE[0].transform.parent;
 			hoja_js = ((HOJA_JS) Hoja_TEMP.GetComponent("HOJA_JS"));
@@ -222,7 +222,7 @@ public class hojas_constructor : UnityEngine.MonoBehaviour
 				pos = 0;
 				linea += -(separacion);
 			}
-			Hoja_TEMP = ((UnityEngine.GameObject) UnityEngine.Object.Instantiate(((UnityEngine.GameObject) Hoja), new UnityEngine.Vector3(34.48f + (separacion * pos), -5 + altura + linea, 0), UnityEngine.Quaternion.identity));
+			Hoja_TEMP = ((UnityEngine.GameObject) UnityEngine.Object.Instantiate(Hoja, new UnityEngine.Vector3(34.48f + (separacion * pos), -5 + altura + linea, 0), UnityEngine.Quaternion.identity));
 			Hoja_TEMP.name = (RuntimeServices.op_Addition("HOJA_", (x + 1 + (num_hojas * 2))));
 			Hoja_TEMP.transform.parent = HOJA_HERE[2].transform.parent;
 			hoja_js = ((HOJA_JS) Hoja_TEMP.GetComponent("HOJA_JS"));
@@ -241,7 +241,7 @@ public class hojas_constructor : UnityEngine.MonoBehaviour
 				pos = 0;
 				linea += -(separacion);
 			}
-			Hoja_TEMP = ((UnityEngine.GameObject) UnityEngine.Object.Instantiate(((UnityEngine.GameObject) Hoja), new UnityEngine.Vector3(41.48f + (separacion * pos), -5 + altura + linea, 0), UnityEngine.Quaternion.identity));
+			Hoja_TEMP = ((UnityEngine.GameObject) UnityEngine.Object.Instantiate(Hoja, new UnityEngine.Vector3(41.48f + (separacion * pos), -5 + altura + linea, 0), UnityEngine.Quaternion.identity));
 			Hoja_TEMP.name = (RuntimeServices.op_Addition("HOJA_", (y + 1 + (num_hojas * 3))));
 			Hoja_TEMP.transform.parent = HOJA_HERE[3].transform.parent;
 			hoja_js = ((HOJA_JS) Hoja_TEMP.GetComponent("HOJA_JS"));

@@ -30,7 +30,7 @@ public class pixel_constructor : MonoBehaviour {
       Pixel_TEMP = (GameObject)Instantiate(Pixel, new Vector3(19.9f+(0.275f*pos), ( 15-(linea*0.275f)),0), Quaternion.identity);
       Pixel_TEMP.name = "PIXEL_"+(pixel+1);
       Pixel_TEMP.transform.parent = PIXEL_HERE.transform.parent;
-      minipixel =  (MINIPIXEL)(((Transform)(Pixel_TEMP.transform)).gameObject.GetComponent("MINIPIXEL"));
+      minipixel =  (MINIPIXEL)(Pixel_TEMP.transform.gameObject.GetComponent("MINIPIXEL"));
       // Pixel ids and names are 1-based: 1 to 256.
       minipixel.id_pixel = pixel+1;
       minipixel.EDITOR = -1;
@@ -53,7 +53,7 @@ public class pixel_constructor : MonoBehaviour {
 		linea++;
 	  }
 	  Pixel_TEMP = (GameObject)Instantiate(Pixel_color, new Vector3(20.5f+(0.75f*pos), ( 17-(linea*0.75f)),0), Quaternion.identity);
-      pixel_color_js =  (pixel_color)(((Transform)(Pixel_TEMP.transform)).gameObject.GetComponent("pixel_color"));
+      pixel_color_js =  (pixel_color)(Pixel_TEMP.transform.gameObject.GetComponent("pixel_color"));
 	  Pixel_TEMP.transform.parent = PIXEL_HERE.transform.parent;
 	  pixel_color_js.id_color = por_color+1;
 	  Pixel_TEMP.name = "PIXELCOLOR_"+(por_color+1);
