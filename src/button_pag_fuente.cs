@@ -56,18 +56,16 @@ public class button_pag_fuente : MonoBehaviour
 		// drawn upside down.
 		if (my_pag == 0)
 		{
-			int n = 0;
 			Vector3 euler3 = transform.eulerAngles;
-			euler3.z = n;
+			euler3.z = 0;
 			transform.eulerAngles = euler3;
 			((SpriteRenderer)gameObject.GetComponent(typeof(SpriteRenderer))).sprite = ATLAS.SPRITE(3, "a_vertnext");
 		}
 		else
 		{
 			((SpriteRenderer)gameObject.GetComponent(typeof(SpriteRenderer))).sprite = ATLAS.SPRITE(3, "a_vertprev");
-			int p = 0;
 			Vector3 euler4 = transform.eulerAngles;
-			euler4.z = p;
+			euler4.z = 0;
 			transform.eulerAngles = euler4;
 		}
 	}
