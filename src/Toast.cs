@@ -1,6 +1,5 @@
 using UnityEngine;
 using System;
-using UnityScript.Lang;
 using System.Collections;
 using CatlikeCoding.TextBox;
 using Boo.Lang.Runtime;
@@ -16,7 +15,6 @@ public class Toast : MonoBehaviour
     [System.NonSerialized]
     public static int orden_msg = 0;
     private bool mostrando = false;
-    private float time_LAPSUS = 0;
     private float pos_ini = 0;
     private float pos_fin = 0;
     public float count = 0;
@@ -67,7 +65,7 @@ public class Toast : MonoBehaviour
     /// </summary>
     public virtual IEnumerator Mostrar_msg(int id)
     {   
-        StartCoroutine(sound.sonidosolo_lapsus((object)30, (object)0.35f));
+        StartCoroutine(sound.sonidosolo_lapsus(30, 0.35f));
         mostrando = true;
         object texto = msg[id];
         TB_msg.newtextwithstyle(RuntimeServices.op_Addition(string.Empty, texto), COLOR_ARRAY.SELECTFONTAPP(0));
