@@ -20,8 +20,6 @@ public class Panel_share : MonoBehaviour
     public static int share;
     private RenderTexture rt;
     private Texture2D screenShot;
-    private byte[] bytes;
-    private string filename;
     private float resHeight;
     private float resWidth;
     private Texture2D tex;
@@ -58,16 +56,16 @@ public class Panel_share : MonoBehaviour
         GO_CAMARA.SetActive(true);
         // The square 1280x1280 capture is the one tagged INSTAGRAM. ReadPixels reads from
         // RenderTexture.active, so the render must run before active is set.
-        rt = (RenderTexture) new RenderTexture(1280, 1280, 24);
+        rt = new RenderTexture(1280, 1280, 24);
         CAMARA.targetTexture = rt;
-        screenShot = (Texture2D) new Texture2D(1280, 1280, TextureFormat.RGB24, false);
+        screenShot = new Texture2D(1280, 1280, TextureFormat.RGB24, false);
         CAMARA.Render();
         RenderTexture.active = rt;
-        screenShot.ReadPixels((Rect) new Rect(0.0f, 0.0f, 1280f, 1280f), 0, 0);
+        screenShot.ReadPixels(new Rect(0.0f, 0.0f, 1280f, 1280f), 0, 0);
         // Detach the texture from the camera and from active before destroying it.
-        CAMARA.targetTexture = (RenderTexture) null;
-        RenderTexture.active = (RenderTexture) null;
-        UnityEngine.Object.Destroy((UnityEngine.Object) rt);
+        CAMARA.targetTexture = null;
+        RenderTexture.active = null;
+        UnityEngine.Object.Destroy(rt);
         GO_CAMARA.SetActive(false);
         return screenShot;
     }
@@ -77,15 +75,15 @@ public class Panel_share : MonoBehaviour
         LOG_A.analytics("SHARE", "CAPTURA", "NORMAL", 0);
         print("capturar");
         GO_CAMARA.SetActive(true);
-        rt = (RenderTexture) new RenderTexture(880, 1440, 24);
+        rt = new RenderTexture(880, 1440, 24);
         CAMARA.targetTexture = rt;
-        screenShot = (Texture2D) new Texture2D(880, 1440, TextureFormat.RGB24, false);
+        screenShot = new Texture2D(880, 1440, TextureFormat.RGB24, false);
         CAMARA.Render();
         RenderTexture.active = rt;
-        screenShot.ReadPixels((Rect) new Rect(0.0f, 0.0f, 880f, 1440f), 0, 0);
-        CAMARA.targetTexture = (RenderTexture) null;
-        RenderTexture.active = (RenderTexture) null;
-        UnityEngine.Object.Destroy((UnityEngine.Object) rt);
+        screenShot.ReadPixels(new Rect(0.0f, 0.0f, 880f, 1440f), 0, 0);
+        CAMARA.targetTexture = null;
+        RenderTexture.active = null;
+        UnityEngine.Object.Destroy(rt);
         GO_CAMARA.SetActive(false);
         return screenShot;
     }
