@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using UnityEngine;
-using Boo.Lang;
 using Boo.Lang.Runtime;
 using CatlikeCoding.TextBox;
 
@@ -68,7 +67,7 @@ public class SCORE_JS : MonoBehaviour
             float a_a = 0;
             do
             {
-                yield return (object) new WaitForSeconds(0.01f);
+                yield return new WaitForSeconds(0.01f);
                 var n = Mathf.Lerp(GO.transform.localScale.y, GO.transform.localScale.y * 1.2f, a_a);
                 var p = GO.transform.localScale;
                 p.y = n;
@@ -78,7 +77,7 @@ public class SCORE_JS : MonoBehaviour
             a_a = 0;
             do
             {
-                yield return (object) new WaitForSeconds(0.01f);
+                yield return new WaitForSeconds(0.01f);
                 var n2 = Mathf.Lerp(GO.transform.localScale.y, y, a_a);
                 var p2 = GO.transform.localScale;
                 p2.y = n2;
@@ -92,20 +91,18 @@ public class SCORE_JS : MonoBehaviour
             a_a = 0;
             do
             {
-                yield return (object) new WaitForSeconds(0.01f);
+                yield return new WaitForSeconds(0.01f);
                 var n4 = Mathf.Lerp(GO.transform.localScale.x, x, a_a);
                 var p4 = GO.transform.localScale;
                 p4.x = n4;
                 GO.transform.localScale = p4;
                 a_a += 0.05f;
             } while (a_a < 0.5f);
-            var finalX = x;
             var escalaX = GO.transform.localScale;
-            escalaX.x = finalX;
+            escalaX.x = x;
             GO.transform.localScale = escalaX;
-            var finalY = y;
             var escalaY = GO.transform.localScale;
-            escalaY.y = finalY;
+            escalaY.y = y;
             GO.transform.localScale = escalaY;
         }
     }
