@@ -92,10 +92,6 @@ public class VAR_STATIC : MonoBehaviour
     [NonSerialized]
     public static bool LAPSUS;
 
-    private GameObject MC;
-
-    private GameObject MC_S;
-
     public GameObject score;
 
     public AnimationCurve curva;

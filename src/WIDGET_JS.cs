@@ -32,15 +32,7 @@ public class WIDGET_JS : MonoBehaviour
 
     private string filename;
 
-    private bool cargarcustom;
-
     private Color Colornota;
-
-    private float color_R;
-
-    private float color_G;
-
-    private float color_B;
 
     public WIDGET_JS()
     {

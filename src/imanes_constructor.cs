@@ -51,9 +51,6 @@ public class imanes_constructor : MonoBehaviour {
 	[System.NonSerialized]
 	public static Vector3[] POS_IMAN = new Vector3[109];
 
-	// TIENDA
-	private int PACK_tienda_count = 1;
-
 	public virtual void Start () {
 		// Prices must be set before IMANES_Load_all, because every instantiated magnet copies its
 		// coste and posees at creation time and is not refreshed afterwards.
