@@ -1,7 +1,6 @@
 using System;
 using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityEngine.UI;
 using CatlikeCoding.TextBox;
 
 /// <summary>

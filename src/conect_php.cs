@@ -1,11 +1,5 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
-using System.Text;
-using System.Runtime.InteropServices;
-using System.Xml.Schema;
-using System.Xml.Serialization;
-using System.Runtime.CompilerServices;
 using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityScript.Lang;
