@@ -91,14 +91,14 @@ public class sound : MonoBehaviour
 		asource.Stop();
 	}
 
-	public static IEnumerator sonidomotor(object @bool)
+	public static IEnumerator sonidomotor(object encender)
 	{
 		bool true_ = true;
 		// Motor start: clip 35 plays once, then after 0.17 s clip 36 loops, unless a stop call
 		// cleared staticbool during the wait.
-		if (VAR_STATIC.SOUNDGAME == 0 && RuntimeServices.EqualityOperator(@bool, true))
+		if (VAR_STATIC.SOUNDGAME == 0 && RuntimeServices.EqualityOperator(encender, true))
 		{
-			staticbool = RuntimeServices.UnboxBoolean(@bool);
+			staticbool = RuntimeServices.UnboxBoolean(encender);
 			AudioSource.PlayClipAtPoint(sfx_static[35], mivector, RuntimeServices.UnboxSingle(sfx_volumen[35]));
 			yield return new WaitForSeconds(0.17f);
 			if (staticbool == true_)
@@ -109,9 +109,9 @@ public class sound : MonoBehaviour
 			}
 		}
 		// Stopping only acts if the motor was started, so a repeated stop does not replay clip 37.
-		if (RuntimeServices.EqualityOperator(@bool, false) && staticbool == true_)
+		if (RuntimeServices.EqualityOperator(encender, false) && staticbool == true_)
 		{
-			staticbool = RuntimeServices.UnboxBoolean(@bool);
+			staticbool = RuntimeServices.UnboxBoolean(encender);
 			asource.loop = false;
 			asource.Stop();
 			AudioSource.PlayClipAtPoint(sfx_static[37], mivector, RuntimeServices.UnboxSingle(sfx_volumen[37]));
