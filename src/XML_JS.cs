@@ -57,9 +57,7 @@ public class XML_JS : MonoBehaviour
     public virtual byte[] StringToUTF8ByteArray(string pXmlString)
     {
         UTF8Encoding encoding = new UTF8Encoding();
-        byte[] byteArray = encoding.GetBytes(pXmlString);
-	    
-        return byteArray;
+        return encoding.GetBytes(pXmlString);
     }
 
     /// <summary>
