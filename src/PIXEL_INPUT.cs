@@ -90,16 +90,16 @@ public class PIXEL_INPUT : MonoBehaviour
 
 			// Cells are 0.275 units apart; cell 17 (row 1, column 1) sits at x = 20.175, y =
 			// 15.05.
-			POS_X[i] = 19.9f + 0.275f * (float) pos;
-			POS_Y[i] = 15.325f - (float) linea * 0.275f;
-			MESH_Pixel[i] = (GameObject)Instantiate(Pixel, new Vector3(19.9f + 0.275f * (float) pos, 15.325f - (float) linea * 0.275f, 0f), Quaternion.identity);
+			POS_X[i] = 19.9f + 0.275f * pos;
+			POS_Y[i] = 15.325f - linea * 0.275f;
+			MESH_Pixel[i] = (GameObject)Instantiate(Pixel, new Vector3(19.9f + 0.275f * pos, 15.325f - linea * 0.275f, 0f), Quaternion.identity);
 			// Names are 1-based; pintar parses the suffix and subtracts 1 to get the array index,
 			// so this format must stay in step with it.
 			MESH_Pixel[i].name = "PIXEL_" + (i + 1);
 			MESH_Pixel[i].transform.parent = PIXEL_HERE.transform.parent;
 			SPRITE_Pixel[i] = (SpriteRenderer) MESH_Pixel[i].transform.gameObject.GetComponent(typeof(SpriteRenderer));
 			// The shadow sits at z 0.1, behind the pixel at z 0.
-			MESH_Pixel_s[i] = (GameObject)Instantiate(Sombra, new Vector3(19.9f + 0.275f * (float) pos, 15.325f - (float) linea * 0.275f, 0.1f), Quaternion.identity);
+			MESH_Pixel_s[i] = (GameObject)Instantiate(Sombra, new Vector3(19.9f + 0.275f * pos, 15.325f - linea * 0.275f, 0.1f), Quaternion.identity);
 			MESH_Pixel_s[i].name = "SOMBRA_" + (i + 1);
 			MESH_Pixel_s[i].transform.parent = PIXEL_HERE.transform.parent;
 			SPRITE_Pixel_s[i] = (SpriteRenderer) MESH_Pixel_s[i].transform.gameObject.GetComponent(typeof(SpriteRenderer));
@@ -117,7 +117,7 @@ public class PIXEL_INPUT : MonoBehaviour
 				linea++;
 			}
 
-			Pixel_TEMP = (GameObject)Instantiate(Pixel_color, new Vector3(20.38f + 0.75f * (float) pos, 17.52f - (float) linea * 0.75f, 0f), Quaternion.identity);
+			Pixel_TEMP = (GameObject)Instantiate(Pixel_color, new Vector3(20.38f + 0.75f * pos, 17.52f - linea * 0.75f, 0f), Quaternion.identity);
 			pixel_color_js = (pixel_color) Pixel_TEMP.transform.gameObject.GetComponent("pixel_color");
 			Pixel_TEMP.transform.parent = PIXEL_HERE.transform.parent;
 			pixel_color_js.id_color = j + 1;
@@ -361,27 +361,27 @@ public class PIXEL_INPUT : MonoBehaviour
 		if (Physics.Raycast(ray, out rayHitInfo))
 		{
 			string text = string.Empty + rayHitInfo.collider.gameObject.name;
-			string[] array = text.Split("_"[0]);
-			if (array[0] == "PIXEL")
+			string[] partes = text.Split("_"[0]);
+			if (partes[0] == "PIXEL")
 			{
 				// Converts the 1-based name suffix back to the array index; "PIXEL_17" gives 16.
-				int num = UnityBuiltins.parseInt(array[1]) - 1;
+				int indice = UnityBuiltins.parseInt(partes[1]) - 1;
 				// Repainting a cell with its current colour is skipped, so dragging does not
 				// replay the sound and animation.
-				if (iman_custom[num] != color_select)
+				if (iman_custom[indice] != color_select)
 				{
 					sound.sonidosolo(27);
-					iman_custom[num] = color_select;
+					iman_custom[indice] = color_select;
 					StartCoroutine(ANIMAR_BOTON(rayHitInfo.collider.gameObject));
 					if (color_select == 16)
 					{
-						MESH_Pixel_s[num].SetActive(false);
-						SPRITE_Pixel[num].sprite = null;
+						MESH_Pixel_s[indice].SetActive(false);
+						SPRITE_Pixel[indice].sprite = null;
 					}
 					else
 					{
-						MESH_Pixel_s[num].SetActive(true);
-						SPRITE_Pixel[num].sprite = ATLAS.SPRITE(6, "p_" + iman_custom[num]);
+						MESH_Pixel_s[indice].SetActive(true);
+						SPRITE_Pixel[indice].sprite = ATLAS.SPRITE(6, "p_" + iman_custom[indice]);
 					}
 				}
 			}
@@ -391,36 +391,36 @@ public class PIXEL_INPUT : MonoBehaviour
 	public IEnumerator ANIMAR_BOTON(GameObject GO)
 	{
 		float x = 0.4f;
-		float num = 0.4f;
-		float num2 = 0f;
-		while (num2 < 0.5f)
+		float y = 0.4f;
+		float avance = 0f;
+		while (avance < 0.5f)
 		{
 			yield return new WaitForSeconds(0.01f);
 			// Each phase runs 10 steps of 0.01 s, with the lerp factor rising from 0 to 0.45.
-			GO.transform.localScale = new Vector3(GO.transform.localScale.x, Mathf.Lerp(GO.transform.localScale.y, GO.transform.localScale.y * 1.2f, num2), GO.transform.localScale.z);
-			num2 += 0.05f;
+			GO.transform.localScale = new Vector3(GO.transform.localScale.x, Mathf.Lerp(GO.transform.localScale.y, GO.transform.localScale.y * 1.2f, avance), GO.transform.localScale.z);
+			avance += 0.05f;
 		}
 
-		num2 = 0f;
-		while (num2 < 0.5f)
+		avance = 0f;
+		while (avance < 0.5f)
 		{
 			yield return new WaitForSeconds(0.01f);
-			GO.transform.localScale = new Vector3(GO.transform.localScale.x, Mathf.Lerp(GO.transform.localScale.y, num, num2), GO.transform.localScale.z);
-			GO.transform.localScale = new Vector3(Mathf.Lerp(GO.transform.localScale.x, GO.transform.localScale.x * 1.1f, num2), GO.transform.localScale.y, GO.transform.localScale.z);
-			num2 += 0.05f;
+			GO.transform.localScale = new Vector3(GO.transform.localScale.x, Mathf.Lerp(GO.transform.localScale.y, y, avance), GO.transform.localScale.z);
+			GO.transform.localScale = new Vector3(Mathf.Lerp(GO.transform.localScale.x, GO.transform.localScale.x * 1.1f, avance), GO.transform.localScale.y, GO.transform.localScale.z);
+			avance += 0.05f;
 		}
 
-		num2 = 0f;
-		while (num2 < 0.5f)
+		avance = 0f;
+		while (avance < 0.5f)
 		{
 			yield return new WaitForSeconds(0.01f);
-			GO.transform.localScale = new Vector3(Mathf.Lerp(GO.transform.localScale.x, x, num2), GO.transform.localScale.y, GO.transform.localScale.z);
-			num2 += 0.05f;
+			GO.transform.localScale = new Vector3(Mathf.Lerp(GO.transform.localScale.x, x, avance), GO.transform.localScale.y, GO.transform.localScale.z);
+			avance += 0.05f;
 		}
 
 		// Forces the exact 0.4 scale because the lerps never fully reach their targets.
 		GO.transform.localScale = new Vector3(x, GO.transform.localScale.y, GO.transform.localScale.z);
-		GO.transform.localScale = new Vector3(GO.transform.localScale.x, num, GO.transform.localScale.z);
+		GO.transform.localScale = new Vector3(GO.transform.localScale.x, y, GO.transform.localScale.z);
 	}
 
 	public virtual void Main()
