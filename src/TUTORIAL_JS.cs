@@ -70,8 +70,7 @@ public class TUTORIAL_JS : MonoBehaviour
 
 	public virtual void mostrartutos()
 	{
-		bool dif = true;
-		if (GESTION_JS.TUTOS == dif)
+		if (GESTION_JS.TUTOS == true)
 		{
 			// Step 1 runs whether or not step 0 has been seen. The second argument only tells
 			// mostrar_tuto whether it is starting from step 0.
@@ -88,8 +87,7 @@ public class TUTORIAL_JS : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool si = true;
-		if (clickfuera == si)
+		if (clickfuera == true)
 		{
 			clickfuera = false;
 			StartCoroutine(ANIMAR_B());
@@ -106,7 +104,6 @@ public class TUTORIAL_JS : MonoBehaviour
 			float x = 0.7f;
 			float y = 0.7f;
 			float XREF = 0f;
-			XREF = 0f;
 			// Each phase runs 10 steps, with XREF going 0, 0.05, up to 0.45. Every step lerps from
 			// the current scale, so the motion eases rather than moving linearly.
 			while (XREF < 0.5f)
@@ -269,26 +266,26 @@ public class TUTORIAL_JS : MonoBehaviour
 	/// </summary>
 	public virtual bool tienes_mostrar_tuto(int modo, int id)
 	{
-		int var;
+		int pendiente;
 		if (GESTION_JS.TUTO[id] == 0)
 		{
 			if (id == 10 && PlayerPrefs.GetInt("FONT") != 0)
 			{
 				GESTION_JS.TUTO[id] = 1;
 				StartCoroutine(GESTION_JS.guardartuto(id));
-				var = 1;
+				pendiente = 1;
 			}
 			else
 			{
 				StartCoroutine(mostrar_tuto(modo, id));
-				var = 1;
+				pendiente = 1;
 			}
 		}
 		else
 		{
-			var = 0;
+			pendiente = 0;
 		}
-		return var != 0;
+		return pendiente != 0;
 	}
 
 	public virtual IEnumerator mostrar_tuto_game(int modo)
@@ -525,25 +522,25 @@ public class TUTORIAL_JS : MonoBehaviour
 
 	public virtual void cargar_tuto(int id)
 	{
-		bool dif = true;
+		bool mostrar = true;
 		// In the paid edition, steps 4 and 5 close the overlay instead of loading any content.
 		if (PlayerPrefs.GetInt("TIPO_APP_PAID") == 1)
 		{
 			if (id == 4 || id == 5)
 			{
 				ocultar_tuto();
-				dif = false;
+				mostrar = false;
 			}
 			else
 			{
-				dif = true;
+				mostrar = true;
 			}
 		}
 		else
 		{
-			dif = true;
+			mostrar = true;
 		}
-		if (dif)
+		if (mostrar)
 		{
 			GO_MARCAS[id].SetActive(true);
 			if (next[id] == 1)
