@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using Boo.Lang.Runtime;
 using UnityEngine;
 using UnityEngine.SceneManagement;
-using UnityEngine.UI;
 using UnityScript.Lang;
 
 [Serializable]
@@ -176,11 +175,11 @@ public class notas_constructor : UnityEngine.MonoBehaviour
 					// 6 go to x=13.8, all at y=-7.
 					if (rowcount % 2 == 0)
 					{
-						Nota_TEMP = (GameObject)UnityEngine.Object.Instantiate(Nota, new Vector3(13.8f, (float)-7, (float)0), Quaternion.identity);
+						Nota_TEMP = (GameObject)UnityEngine.Object.Instantiate(Nota, new Vector3(13.8f, -7, 0), Quaternion.identity);
 					}
 					else
 					{
-						Nota_TEMP = (GameObject)UnityEngine.Object.Instantiate(Nota, new Vector3(16.2f, (float)-7, (float)0), Quaternion.identity);
+						Nota_TEMP = (GameObject)UnityEngine.Object.Instantiate(Nota, new Vector3(16.2f, -7, 0), Quaternion.identity);
 					}
 					// The object name carries the database ID, as in "NOTE_42". Notes created here
 					// and in guardarnew use the same form.
@@ -380,11 +379,11 @@ public class notas_constructor : UnityEngine.MonoBehaviour
 					// for even rows.
 					if (rowcount % 2 == 0)
 					{
-						Nota_TEMP = (GameObject)UnityEngine.Object.Instantiate(Nota, new Vector3(6.7f, (float)-7, (float)0), Quaternion.identity);
+						Nota_TEMP = (GameObject)UnityEngine.Object.Instantiate(Nota, new Vector3(6.7f, -7, 0), Quaternion.identity);
 					}
 					else
 					{
-						Nota_TEMP = (GameObject)UnityEngine.Object.Instantiate(Nota, new Vector3(9.3f, (float)-7, (float)0), Quaternion.identity);
+						Nota_TEMP = (GameObject)UnityEngine.Object.Instantiate(Nota, new Vector3(9.3f, -7, 0), Quaternion.identity);
 					}
 					Nota_TEMP.name = "ARCHIVO_" + row[col2];
 					UnityRuntimeServices.Update(iterator, row);
@@ -723,24 +722,24 @@ public class notas_constructor : UnityEngine.MonoBehaviour
 		// each odd count, linea moves down 2.75, one row for every two notes.
 		if (numericos % 2 == 0)
 		{
-			NEW_NOTA = (GameObject)UnityEngine.Object.Instantiate(Nota, new Vector3(13.8f, (float)-5, (float)0), Quaternion.identity);
+			NEW_NOTA = (GameObject)UnityEngine.Object.Instantiate(Nota, new Vector3(13.8f, -5, 0), Quaternion.identity);
 		}
 		else
 		{
-			NEW_NOTA = (GameObject)UnityEngine.Object.Instantiate(Nota, new Vector3(16.2f, (float)-5, (float)0), Quaternion.identity);
+			NEW_NOTA = (GameObject)UnityEngine.Object.Instantiate(Nota, new Vector3(16.2f, -5, 0), Quaternion.identity);
 			linea -= 2.75f;
 		}
 		NEW_NOTA.transform.parent = NOTAS_HERE.transform.parent;
 		NEW_NOTA_JS = ((NOTAS_JS)NEW_NOTA.GetComponent("NOTAS_JS"));
 		NEW_NOTA_JS.id_bd = -1;
 		NEW_NOTA_JS.size = 0.15f;
-		bool yes = true;
+		bool buscando = true;
 		int cual = default(int);
 		NEW_NOTA_JS.BD_fecha = string.Empty + string.Format("{0:yyyy-MM-dd}", DateTime.Now);
 		NEW_NOTA_JS.BD_event = "NULL";
 		// POSEER must be filled before the draw below reads it.
 		GESTION_JS.POSEERIMAN();
-		while (yes == true)
+		while (buscando == true)
 		{
 			// Random.Range with ints excludes the upper bound, so cual is 1..71 and POSEER is read
 			// at 0..70. The loop keeps drawing until it finds an owned icon, so at least one of
@@ -748,7 +747,7 @@ public class notas_constructor : UnityEngine.MonoBehaviour
 			cual = UnityEngine.Random.Range(1, 72);
 			if (imanes_constructor.POSEER[cual - 1] == sipoo)
 			{
-				yes = false;
+				buscando = false;
 				temp_icono = cual;
 			}
 		}
@@ -792,11 +791,11 @@ public class notas_constructor : UnityEngine.MonoBehaviour
 	{
 		if (numericos % 2 == 0)
 		{
-			NEW_NOTA = (GameObject)UnityEngine.Object.Instantiate(Nota, new Vector3(13.8f, (float)-5, (float)0), Quaternion.identity);
+			NEW_NOTA = (GameObject)UnityEngine.Object.Instantiate(Nota, new Vector3(13.8f, -5, 0), Quaternion.identity);
 		}
 		else
 		{
-			NEW_NOTA = (GameObject)UnityEngine.Object.Instantiate(Nota, new Vector3(16.2f, (float)-5, (float)0), Quaternion.identity);
+			NEW_NOTA = (GameObject)UnityEngine.Object.Instantiate(Nota, new Vector3(16.2f, -5, 0), Quaternion.identity);
 			linea -= 2.75f;
 		}
 		NEW_NOTA.transform.parent = NOTAS_HERE.transform.parent;
