@@ -57,12 +57,12 @@ public class FONT_JS : MonoBehaviour
     /// Clears the purchase signal first; otherwise Update would start this coroutine again every
     /// frame while the id still matched.
     /// </summary>
-    public virtual IEnumerator comprar(int size)
+    public virtual IEnumerator comprar(int tipo)
     {
         PANEL_JS.fontcomprado = - 1;
         // Needs an object named "Particulas_u" carrying PARTICLE_JS in the scene.
         PART_JS = (PARTICLE_JS)GameObject.Find("Particulas_u").GetComponent("PARTICLE_JS");
-        yield return StartCoroutine(PART_JS.animar(this.gameObject, this.block_tienda, (SpriteRenderer)this.block_tienda.gameObject.GetComponent(typeof(SpriteRenderer)), size));
+        yield return StartCoroutine(PART_JS.animar(this.gameObject, this.block_tienda, (SpriteRenderer)this.block_tienda.gameObject.GetComponent(typeof(SpriteRenderer)), tipo));
         this.posees = true;
     }
 

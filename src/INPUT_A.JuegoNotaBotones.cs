@@ -541,11 +541,11 @@ TB_fecha.mifuente2(1, COLOR_ARRAY.SELECTFONT(OPEN_COLOR_FONT, OPEN_color));
 /// 21.4 to 20.4 gives keys 21.5 at 0.1 and 20.3 at 0.9; mode 1 adds 2% overshoot at 0.75; mode 2 is
 /// plain. Result is also stored in curvarun.
 /// </summary>
-public virtual AnimationCurve crearcurva(float ini, float fin, int iniboo)
+public virtual AnimationCurve crearcurva(float ini, float fin, int modo)
 {
 float a_a = default(float);
 AnimationCurve curva = AnimationCurve.EaseInOut(0, ini, 1, fin);
-switch (iniboo)
+switch (modo)
 {
 case 0:
 {

@@ -522,25 +522,25 @@ public class TUTORIAL_JS : MonoBehaviour
 
 	public virtual void cargar_tuto(int id)
 	{
-		bool mostrar = true;
+		bool dif = true;
 		// In the paid edition, steps 4 and 5 close the overlay instead of loading any content.
 		if (PlayerPrefs.GetInt("TIPO_APP_PAID") == 1)
 		{
 			if (id == 4 || id == 5)
 			{
 				ocultar_tuto();
-				mostrar = false;
+				dif = false;
 			}
 			else
 			{
-				mostrar = true;
+				dif = true;
 			}
 		}
 		else
 		{
-			mostrar = true;
+			dif = true;
 		}
-		if (mostrar)
+		if (dif)
 		{
 			GO_MARCAS[id].SetActive(true);
 			if (next[id] == 1)
