@@ -1,6 +1,3 @@
-using GoogleMobileAds.Common;
-using UnityEngine;
-
 namespace GoogleMobileAds.Api
 {
     /// <summary>

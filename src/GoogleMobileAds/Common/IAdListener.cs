@@ -1,5 +1,3 @@
-using GoogleMobileAds.Api;
-
 namespace GoogleMobileAds.Common
 {
     /// <summary>
