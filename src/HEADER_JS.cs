@@ -31,7 +31,7 @@ public class HEADER_JS : MonoBehaviour
     public virtual void Update() {
         // SHOW_HEADER is set to HEADER as soon as the coroutine starts, so each change to HEADER
         // starts only one transition.
-        if (VAR_STATIC.LAPSUS && ((0d + SHOW_HEADER) != (0d + HEADER))) {
+        if (VAR_STATIC.LAPSUS && (SHOW_HEADER != HEADER)) {
             StartCoroutine(CHANGE_HEADER(SHOW_HEADER, HEADER));
             SHOW_HEADER = HEADER;
         }
@@ -43,26 +43,26 @@ public class HEADER_JS : MonoBehaviour
     /// </summary>
     public virtual System.Collections.IEnumerator CHANGE_HEADER(int HEADER1, int HEADER2) {
         BLOCK_HEADER = true;
-        GO_HEADER[(0 + HEADER2)].SetActive(true);
-        GO_HEADER[(0 + HEADER2)].transform.localPosition = new Vector3(GO_HEADER[(0 + HEADER2)].transform.localPosition.x, 1.4f, GO_HEADER[(0 + HEADER2)].transform.localPosition.z);
+        GO_HEADER[HEADER2].SetActive(true);
+        GO_HEADER[HEADER2].transform.localPosition = new Vector3(GO_HEADER[HEADER2].transform.localPosition.x, 1.4f, GO_HEADER[HEADER2].transform.localPosition.z);
         // The incoming bar starts off to the side at x = -16 with y = 1.4, and curva_entrar then
         // drives its x.
-        GO_HEADER[(0 + HEADER2)].transform.localPosition = new Vector3(-16, GO_HEADER[(0 + HEADER2)].transform.localPosition.y, GO_HEADER[(0 + HEADER2)].transform.localPosition.z);
+        GO_HEADER[HEADER2].transform.localPosition = new Vector3(-16, GO_HEADER[HEADER2].transform.localPosition.y, GO_HEADER[HEADER2].transform.localPosition.z);
         var COUNT = 0f;
         // COUNT rises by 0.025 per step, which gives 40 steps. Each step waits at least 0.005 s,
         // so the slide lasts about 0.2 s or longer, depending on frame timing.
         while ((COUNT < 1)) {
             yield return new WaitForSeconds(0.005f);
-            GO_HEADER[(0 + HEADER2)].transform.localPosition = new Vector3(curva_entrar.Evaluate(COUNT), GO_HEADER[(0 + HEADER2)].transform.localPosition.y, GO_HEADER[(0 + HEADER2)].transform.localPosition.z);
-            GO_HEADER[(0 + HEADER1)].transform.localPosition = new Vector3(GO_HEADER[(0 + HEADER1)].transform.localPosition.x, curva_salir.Evaluate(COUNT), GO_HEADER[(0 + HEADER1)].transform.localPosition.z);
-            COUNT = ((0f + COUNT) + 0.025f);
+            GO_HEADER[HEADER2].transform.localPosition = new Vector3(curva_entrar.Evaluate(COUNT), GO_HEADER[HEADER2].transform.localPosition.y, GO_HEADER[HEADER2].transform.localPosition.z);
+            GO_HEADER[HEADER1].transform.localPosition = new Vector3(GO_HEADER[HEADER1].transform.localPosition.x, curva_salir.Evaluate(COUNT), GO_HEADER[HEADER1].transform.localPosition.z);
+            COUNT = (COUNT + 0.025f);
         }
         // These are the final resting positions: the incoming bar ends at x = -21.5 and the
         // outgoing bar is parked at y = 2.25 and then deactivated.
-        GO_HEADER[(0 + HEADER2)].transform.localPosition = new Vector3(GO_HEADER[(0 + HEADER2)].transform.localPosition.x, 1.4f, GO_HEADER[(0 + HEADER2)].transform.localPosition.z);
-        GO_HEADER[(0 + HEADER2)].transform.localPosition = new Vector3(-21.5f, GO_HEADER[(0 + HEADER2)].transform.localPosition.y, GO_HEADER[(0 + HEADER2)].transform.localPosition.z);
-        GO_HEADER[(0 + HEADER1)].transform.localPosition = new Vector3(GO_HEADER[(0 + HEADER1)].transform.localPosition.x, 2.25f, GO_HEADER[(0 + HEADER1)].transform.localPosition.z);
-        GO_HEADER[(0 + HEADER1)].SetActive(false);
+        GO_HEADER[HEADER2].transform.localPosition = new Vector3(GO_HEADER[HEADER2].transform.localPosition.x, 1.4f, GO_HEADER[HEADER2].transform.localPosition.z);
+        GO_HEADER[HEADER2].transform.localPosition = new Vector3(-21.5f, GO_HEADER[HEADER2].transform.localPosition.y, GO_HEADER[HEADER2].transform.localPosition.z);
+        GO_HEADER[HEADER1].transform.localPosition = new Vector3(GO_HEADER[HEADER1].transform.localPosition.x, 2.25f, GO_HEADER[HEADER1].transform.localPosition.z);
+        GO_HEADER[HEADER1].SetActive(false);
         BLOCK_HEADER = false;
     }
 }

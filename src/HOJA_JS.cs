@@ -23,8 +23,8 @@ public class HOJA_JS : MonoBehaviour
 
     public virtual void Start() {
         loposees();
-        ((SpriteRenderer)MITAD1.GetComponent(typeof(SpriteRenderer))).sprite = ATLAS.SPRITE_hojas(true, 1, (0 + ID_HOJA));
-        ((SpriteRenderer)MITAD2.GetComponent(typeof(SpriteRenderer))).sprite = ATLAS.SPRITE_hojas(true, 3, (0 + ID_HOJA));
+        ((SpriteRenderer)MITAD1.GetComponent(typeof(SpriteRenderer))).sprite = ATLAS.SPRITE_hojas(true, 1, ID_HOJA);
+        ((SpriteRenderer)MITAD2.GetComponent(typeof(SpriteRenderer))).sprite = ATLAS.SPRITE_hojas(true, 3, ID_HOJA);
     }
 
     /// <summary>
@@ -60,26 +60,26 @@ public class HOJA_JS : MonoBehaviour
         // does not start the purchase again.
         PANEL_JS.hojacomprado = -1;
         PART_JS = (PARTICLE_JS)GameObject.Find("Particulas_u").GetComponent("PARTICLE_JS");
-        yield return StartCoroutine(PART_JS.animar(gameObject, block_tienda, (SpriteRenderer)block_tienda.gameObject.GetComponent(typeof(SpriteRenderer)), (0 + tipo)));
+        yield return StartCoroutine(PART_JS.animar(gameObject, block_tienda, (SpriteRenderer)block_tienda.gameObject.GetComponent(typeof(SpriteRenderer)), tipo));
         posees = true;
     }
 
     public virtual void Update() {
         // The lock sprite is redrawn only when the coin total changes, not on every frame.
-        if (((0 + VAR_STATIC.MEMOCOIN) != (0 + MYMEMOCOIN))) {
+        if ((VAR_STATIC.MEMOCOIN != MYMEMOCOIN)) {
             MYMEMOCOIN = VAR_STATIC.MEMOCOIN;
             if (!posees) {
                 dibujarcandado();
             }
         }
-        if (((0 + PANEL_JS.hojacomprado) == (0 + ID_HOJA))) {
+        if ((PANEL_JS.hojacomprado == ID_HOJA)) {
             StartCoroutine(comprar(2));
         }
         // The check mark is updated only when the open sheet changes. The open sheet's position is
         // published through INPUT_A.OPEN_hoja_pos.
-        if (((0 + hoja_open) != (0 + INPUT_A.OPEN_hoja))) {
+        if ((hoja_open != INPUT_A.OPEN_hoja)) {
             hoja_open = INPUT_A.OPEN_hoja;
-            if (((0 + hoja_open) == (0 + ID_HOJA))) {
+            if ((hoja_open == ID_HOJA)) {
                 INPUT_A.OPEN_hoja_pos = transform.position;
                 GO_CHECK.SetActive(true);
             } else {

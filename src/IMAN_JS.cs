@@ -67,18 +67,18 @@ public class IMAN_JS : MonoBehaviour
     /// purchase starts only once.
     /// </summary>
     public virtual System.Collections.IEnumerator comprar(int tipo) {
-        if (((0 + tipo) == 1)) {
+        if ((tipo == 1)) {
             PANEL_JS.imancomprado = -1;
         } else {
             PANEL_JS.customcomprado = -1;
         }
         PART_JS = (PARTICLE_JS)GameObject.Find("Particulas_u").GetComponent("PARTICLE_JS");
-        yield return StartCoroutine(PART_JS.animar(gameObject, block_tienda, (SpriteRenderer)block_tienda.gameObject.GetComponent(typeof(SpriteRenderer)), (0 + tipo)));
+        yield return StartCoroutine(PART_JS.animar(gameObject, block_tienda, (SpriteRenderer)block_tienda.gameObject.GetComponent(typeof(SpriteRenderer)), tipo));
         posees = true;
     }
 
     public virtual void Update() {
-        if (((0 + VAR_STATIC.MEMOCOIN) != (0 + MYMEMOCOIN))) {
+        if ((VAR_STATIC.MEMOCOIN != MYMEMOCOIN)) {
             MYMEMOCOIN = VAR_STATIC.MEMOCOIN;
             if (!posees) {
                 dibujarcandado();
@@ -87,22 +87,22 @@ public class IMAN_JS : MonoBehaviour
         // Custom magnets react only to customcomprado and plain magnets only to imancomprado. Each
         // also passes its own particle effect type.
         if (custom) {
-            if (((0 + PANEL_JS.customcomprado) == (0 + ID_IMAN))) {
+            if ((PANEL_JS.customcomprado == ID_IMAN)) {
                 StartCoroutine(comprar(2));
                 PIXEL_EDITOR.SetActive(true);
             }
-        } else if (((0 + PANEL_JS.imancomprado) == (0 + ID_IMAN))) {
+        } else if ((PANEL_JS.imancomprado == ID_IMAN)) {
             StartCoroutine(comprar(1));
         }
         // When a plain magnet is the open icon, its sprite is hidden. A custom magnet is instead
         // faded to an alpha of 0.25.
         if (!custom) {
-            if (((0d + INPUT_A.OPEN_icono_2) == ID_IMAN)) {
+            if ((INPUT_A.OPEN_icono_2 == ID_IMAN)) {
                 (((SpriteRenderer)transform.gameObject.GetComponent(typeof(SpriteRenderer)))).enabled = false;
             }
-            if (((0 + icono_open) != (0 + INPUT_A.OPEN_icono))) {
+            if ((icono_open != INPUT_A.OPEN_icono)) {
                 icono_open = INPUT_A.OPEN_icono;
-                if (((0d + icono_open) == ID_IMAN)) {
+                if ((icono_open == ID_IMAN)) {
                     INPUT_A.OPEN_icono_pos = transform.position;
                     (((SpriteRenderer)transform.gameObject.GetComponent(typeof(SpriteRenderer)))).enabled = false;
                 } else {
@@ -110,14 +110,14 @@ public class IMAN_JS : MonoBehaviour
                 }
             }
         } else {
-            if (((0d + INPUT_A.OPEN_icono_2) == ID_IMAN)) {
+            if ((INPUT_A.OPEN_icono_2 == ID_IMAN)) {
                 var color = ((SpriteRenderer)transform.gameObject.GetComponent(typeof(SpriteRenderer))).color;
                 color.a = 0.25f;
                 ((SpriteRenderer)transform.gameObject.GetComponent(typeof(SpriteRenderer))).color = color;
             }
-            if (((0 + icono_open) != (0 + INPUT_A.OPEN_icono))) {
+            if ((icono_open != INPUT_A.OPEN_icono)) {
                 icono_open = INPUT_A.OPEN_icono;
-                if (((0d + icono_open) == ID_IMAN)) {
+                if ((icono_open == ID_IMAN)) {
                     INPUT_A.OPEN_icono_pos = transform.position;
                     var color = ((SpriteRenderer)transform.gameObject.GetComponent(typeof(SpriteRenderer))).color;
                     color.a = 0.25f;
@@ -130,7 +130,7 @@ public class IMAN_JS : MonoBehaviour
             }
             // A custom magnet's slot is ID_IMAN - 500; for example, ID_IMAN 503 reloads custom
             // slot 3. RECARGA_ID is reset to -1 after the reload, so it runs only once.
-            if (((0d + PIXEL_INPUT.RECARGA_ID) == (0 + (0 + ID_IMAN - 500)))) {
+            if ((PIXEL_INPUT.RECARGA_ID == ID_IMAN - 500)) {
                 recargar();
                 PIXEL_INPUT.RECARGA_ID = -1;
             }
@@ -138,6 +138,6 @@ public class IMAN_JS : MonoBehaviour
     }
 
     public virtual void recargar() {
-        (((SpriteRenderer)transform.gameObject.GetComponent(typeof(SpriteRenderer)))).sprite = PASTE_CUSTOM.GETCUSTOM((0 + ID_IMAN - 500));
+        (((SpriteRenderer)transform.gameObject.GetComponent(typeof(SpriteRenderer)))).sprite = PASTE_CUSTOM.GETCUSTOM(ID_IMAN - 500);
     }
 }

@@ -43,7 +43,7 @@ public class IMAN_PIXEL : MonoBehaviour
         // created the cells.
         old_id_iman_custom = id_iman_custom;
         StartCoroutine(cargar_iman());
-        if (((0 + INPUT_A.OPEN) == (0 + id_nota))) {
+        if ((INPUT_A.OPEN == id_nota)) {
             transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y, -0.6f);
         } else {
             transform.localPosition = new Vector3(transform.localPosition.x, transform.localPosition.y, -0.6f);
@@ -51,14 +51,14 @@ public class IMAN_PIXEL : MonoBehaviour
     }
 
     public virtual void Update() {
-        if (((0 + old_id_iman_custom) != (0 + id_iman_custom))) {
+        if ((old_id_iman_custom != id_iman_custom)) {
             cambiar_iman();
             old_id_iman_custom = id_iman_custom;
             Debug.Log("cambiar iman");
         }
         // Leaving edit mode for this slot rebuilds the magnet, so that the edits made in the
         // editor are shown.
-        if (((0 + PIXEL_INPUT.edit_id) == (0 + id_iman_custom))) {
+        if ((PIXEL_INPUT.edit_id == id_iman_custom)) {
             EDITANDO = true;
         } else if (EDITANDO) {
             EDITANDO = false;
@@ -71,22 +71,22 @@ public class IMAN_PIXEL : MonoBehaviour
     /// </summary>
     public virtual void cambiar_iman() {
         for (int int_p = 0; int_p < 256; int_p++) {
-            if (((0 + PIXEL_INPUT.COLOR_CUSTOM[(0 + id_iman_custom), int_p]) == 16)) {
+            if ((PIXEL_INPUT.COLOR_CUSTOM[id_iman_custom, int_p] == 16)) {
                 MESH_Pixel[int_p].SetActive(false);
             } else {
-                SPRITE_Pixel[int_p].sprite = ATLAS.SPRITE(1, RuntimeServices.op_Addition(RuntimeServices.op_Addition("pp_", PIXEL_INPUT.COLOR_CUSTOM[(0 + id_iman_custom), int_p]), "_lite"));
+                SPRITE_Pixel[int_p].sprite = ATLAS.SPRITE(1, RuntimeServices.op_Addition(RuntimeServices.op_Addition("pp_", PIXEL_INPUT.COLOR_CUSTOM[id_iman_custom, int_p]), "_lite"));
                 MESH_Pixel[int_p].SetActive(true);
             }
-            SPRITE_Pixel_s[int_p].SetActive(tienesombra((0 + int_p), PIXEL_INPUT.COLOR_CUSTOM[(0 + id_iman_custom), int_p]));
+            SPRITE_Pixel_s[int_p].SetActive(tienesombra(int_p, PIXEL_INPUT.COLOR_CUSTOM[id_iman_custom, int_p]));
         }
     }
 
     public virtual System.Collections.IEnumerator cargar_iman() {
         // Polls every 0.2 s until the slot is loaded. A load is requested only if none is pending,
         // which avoids duplicate requests.
-        while (!GESTION_JS.CARGACUSTOM[(0 + id_iman_custom)]) {
-            if (!GESTION_JS.CARGACUSTOM_PETICION[(0 + id_iman_custom)]) {
-                StartCoroutine(GESTION_JS.cargariconobd((0 + id_iman_custom)));
+        while (!GESTION_JS.CARGACUSTOM[id_iman_custom]) {
+            if (!GESTION_JS.CARGACUSTOM_PETICION[id_iman_custom]) {
+                StartCoroutine(GESTION_JS.cargariconobd(id_iman_custom));
             }
             yield return new WaitForSeconds(0.2f);
         }
@@ -98,7 +98,7 @@ public class IMAN_PIXEL : MonoBehaviour
         float poscus2 = 0;
         // An open note uses a wider step of 0.12 per cell, so 16 columns span 15 × 0.12 = 1.8. A
         // closed note uses 0.055 per cell, which spans 0.825.
-        if (((0 + INPUT_A.OPEN) == (0 + id_nota))) {
+        if ((INPUT_A.OPEN == id_nota)) {
             scalepixel = 0.34f;
             proporcionpixel = 0.12f;
             ajustepixel = 0.012f;
@@ -116,28 +116,28 @@ public class IMAN_PIXEL : MonoBehaviour
         for (int int_p = 0; int_p < 256; int_p++) {
             // The index runs in row-major order: every 16 cells, the column resets and the row
             // increases. Rows go downward in y.
-            if (((0 + int_p % 16) == 0)) {
+            if ((int_p % 16 == 0)) {
                 pos = 0;
-                linea = (0 + linea) + 1;
+                linea = linea + 1;
             }
             // The shadow sits 0.1 farther along z than its pixel, and its origin is offset by
             // ajustepixel.
-            SPRITE_Pixel_s[int_p] = (GameObject)Instantiate(Sombra, new Vector3((0 + poscus2) + transform.position.x - (0 + scalepixel_s) + (0 + ajustepixel) + (0 + proporcionpixel) * pos, (0 + poscus) + transform.position.y + (0 + scalepixel_s) - (0 + ajustepixel) - (0 + linea) * proporcionpixel, transform.position.z + 0.1f), Quaternion.identity);
+            SPRITE_Pixel_s[int_p] = (GameObject)Instantiate(Sombra, new Vector3(poscus2 + transform.position.x - scalepixel_s + ajustepixel + proporcionpixel * pos, poscus + transform.position.y + scalepixel_s - ajustepixel - linea * proporcionpixel, transform.position.z + 0.1f), Quaternion.identity);
             SPRITE_Pixel_s[int_p].transform.parent = PIXEL_HERE.transform.parent;
-            MESH_Pixel[int_p] = (GameObject)Instantiate(Pixel, new Vector3((0 + poscus2) + transform.position.x - (0 + scalepixel) + (0 + proporcionpixel) * pos, (0 + poscus) + transform.position.y + (0 + scalepixel) - (0 + linea) * proporcionpixel, transform.position.z), Quaternion.identity);
-            MESH_Pixel[int_p].name = RuntimeServices.op_Addition("pixel_hoja", (0 + (0 + int_p + 1)));
+            MESH_Pixel[int_p] = (GameObject)Instantiate(Pixel, new Vector3(poscus2 + transform.position.x - scalepixel + proporcionpixel * pos, poscus + transform.position.y + scalepixel - linea * proporcionpixel, transform.position.z), Quaternion.identity);
+            MESH_Pixel[int_p].name = RuntimeServices.op_Addition("pixel_hoja", (int_p + 1));
             MESH_Pixel[int_p].transform.parent = PIXEL_HERE.transform.parent;
-            SPRITE_Pixel_s[int_p].transform.localScale = new Vector3(0 + scalepixel, 0 + scalepixel, 0 + scalepixel);
-            MESH_Pixel[int_p].transform.localScale = new Vector3(0 + scalepixel, 0 + scalepixel, 0 + scalepixel);
+            SPRITE_Pixel_s[int_p].transform.localScale = new Vector3(scalepixel, scalepixel, scalepixel);
+            MESH_Pixel[int_p].transform.localScale = new Vector3(scalepixel, scalepixel, scalepixel);
             SPRITE_Pixel[int_p] = (SpriteRenderer)MESH_Pixel[int_p].transform.gameObject.GetComponent(typeof(SpriteRenderer));
-            pos = (0 + pos) + 1;
-            if (((0 + PIXEL_INPUT.COLOR_CUSTOM[(0 + id_iman_custom), int_p]) == 16)) {
+            pos = pos + 1;
+            if ((PIXEL_INPUT.COLOR_CUSTOM[id_iman_custom, int_p] == 16)) {
                 MESH_Pixel[int_p].SetActive(false);
             } else {
-                SPRITE_Pixel[int_p].sprite = ATLAS.SPRITE(1, RuntimeServices.op_Addition(RuntimeServices.op_Addition("pp_", PIXEL_INPUT.COLOR_CUSTOM[(0 + id_iman_custom), int_p]), "_lite"));
+                SPRITE_Pixel[int_p].sprite = ATLAS.SPRITE(1, RuntimeServices.op_Addition(RuntimeServices.op_Addition("pp_", PIXEL_INPUT.COLOR_CUSTOM[id_iman_custom, int_p]), "_lite"));
                 MESH_Pixel[int_p].SetActive(true);
             }
-            SPRITE_Pixel_s[int_p].SetActive(tienesombra((0 + int_p), PIXEL_INPUT.COLOR_CUSTOM[(0 + id_iman_custom), int_p]));
+            SPRITE_Pixel_s[int_p].SetActive(tienesombra(int_p, PIXEL_INPUT.COLOR_CUSTOM[id_iman_custom, int_p]));
         }
         // This writes a random value straight into the rotation's z component to give a slight
         // tilt. The quaternion is not normalised afterwards.
@@ -150,6 +150,6 @@ public class IMAN_PIXEL : MonoBehaviour
     /// tests come first, so the neighbour indices always stay within 0–255.
     /// </summary>
     public virtual bool tienesombra(int int_p, int col_p) {
-        return (((0 + col_p) != 16) ? !(((0 + int_p) < 16) && ((0 + col_p) != 16)) ? !(((0 + int_p) > 240) && ((0 + col_p) != 16)) ? !(((0 + int_p) % 16 == 15) || ((0 + int_p) % 16 == 0 && (0 + col_p) != 16)) ? !((0 + PIXEL_INPUT.COLOR_CUSTOM[(0 + id_iman_custom), 0 + (0 + (0 + int_p + 1))] == 16) || PIXEL_INPUT.COLOR_CUSTOM[(0 + id_iman_custom), 0 + (0 + (0 + int_p - 1))] == 16) ? !(PIXEL_INPUT.COLOR_CUSTOM[(0 + id_iman_custom), 0 + (0 + (0 + int_p + 16))] == 16 || PIXEL_INPUT.COLOR_CUSTOM[(0 + id_iman_custom), 0 + (0 + (0 + int_p - 16))] == 16) ? 0 : 1 : 1 : 1 : 1 : 1 : 0) != 0;
+        return ((col_p != 16) ? !((int_p < 16) && (col_p != 16)) ? !((int_p > 240) && (col_p != 16)) ? !((int_p % 16 == 15) || (int_p % 16 == 0 && col_p != 16)) ? !((PIXEL_INPUT.COLOR_CUSTOM[id_iman_custom, int_p + 1] == 16) || PIXEL_INPUT.COLOR_CUSTOM[id_iman_custom, int_p - 1] == 16) ? !(PIXEL_INPUT.COLOR_CUSTOM[id_iman_custom, int_p + 16] == 16 || PIXEL_INPUT.COLOR_CUSTOM[id_iman_custom, int_p - 16] == 16) ? 0 : 1 : 1 : 1 : 1 : 1 : 0) != 0;
     }
 }
