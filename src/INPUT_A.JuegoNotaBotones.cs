@@ -15,7 +15,6 @@ public partial class INPUT_A : MonoBehaviour {
 public virtual IEnumerator input_game()
 {
 string acction_main;
-bool  isTrue = true;
 bool  touch_main = false;
 ray = Camera.main.ScreenPointToRay(miraton);
 if (Physics.Raycast(ray, out rayHitInfo))
@@ -47,7 +46,7 @@ case "REALTIENDA":
 {
 OFERTA.cerraroferta();
 // GESTION_JS.TUTOS is compared with a local true flag, so this is a plain boolean test.
-if ((GESTION_JS.TUTOS == isTrue))
+if (GESTION_JS.TUTOS)
 StartCoroutine(TUTORIAL.mostrar_tuto(1, 19));
 // Same button toggles the store: when it is already open, restore the saved header and hide it;
 // otherwise open it, closing menu and panel first.
@@ -60,7 +59,7 @@ else
 {
 StartCoroutine(sound.sonido(19));
 en_realtienda = true;
-if ((en_menu == isTrue))
+if (en_menu)
 StartCoroutine(ocultar_menu());
 if (en_panel)
 StartCoroutine(panel_JS.ocultar_panel());
@@ -119,7 +118,7 @@ break;
 }
 case "REALTIENDA":
 {
-if ((GESTION_JS.TUTOS == isTrue))
+if (GESTION_JS.TUTOS)
 StartCoroutine(TUTORIAL.mostrar_tuto(1, 19));
 if (en_realtienda)
 {
@@ -312,7 +311,7 @@ switch (acction)
 case "PLAY1":
 {
 BANNER_ADAPTER.sverbaner = false;
-if ((GAME.cargar2 == isTrue))
+if (GAME.cargar2)
 {
 StartCoroutine(TUTORIAL.mostrar_tuto_game(2));
 GAME.cargar2 = false;
@@ -790,8 +789,7 @@ yield break;
 
 public virtual void reiniciaredit()
 {
-bool isTrue = true;
-if ((en_fuente == isTrue))
+if (en_fuente)
 {
 OBJECT_FUENTE.SetActive(false);
 GO_M_FUENTE_SCORE.SetActive(false);
@@ -817,8 +815,7 @@ en_hojas = false;
 /// </summary>
 public virtual void FONT_COLOR(bool boo)
 {
-bool isTrue = true;
-if ((boo == isTrue))
+if (boo)
 notas_JS.BD_font_color = (notas_JS.BD_font_color + 1) % 14;
 Debug.Log(RuntimeServices.op_Addition("COLOR ", ((object)notas_JS.BD_font_color)));
 OPEN_COLOR_FONT = notas_JS.BD_font_color;

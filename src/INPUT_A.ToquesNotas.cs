@@ -7,7 +7,6 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour {
             /// must match the first argument of the Yield call that schedules it.
             /// </summary>
             public override bool MoveNext() {
-                var bol = true;
                 switch (_state) {
                 case 0:
                     break;
@@ -139,9 +138,8 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour {
                     touch_main = true;
                     break;
                 case "TUTONEXT":
-                    // GESTION_JS.TUTOS==bol is the same as testing TUTOS itself, because bol is
-                    // always true. The tutorial page number comes from the collider name.
-                    if (GESTION_JS.TUTOS==bol) owner.StartCoroutine(owner.TUTORIAL.mostrar_tuto(1,UnityScript.Lang.UnityBuiltins.parseInt(accion_main)));
+                    // The tutorial page number comes from the collider name.
+                    if (GESTION_JS.TUTOS) owner.StartCoroutine(owner.TUTORIAL.mostrar_tuto(1,UnityScript.Lang.UnityBuiltins.parseInt(accion_main)));
                     touch_main = true;
                     break;
                 case "TUTOEXIT":
@@ -182,7 +180,7 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour {
                         break;
                     case "REALTIENDA":
                         owner.OFERTA.cerraroferta();
-                        if (GESTION_JS.TUTOS==bol) owner.StartCoroutine(owner.TUTORIAL.mostrar_tuto(1,19));
+                        if (GESTION_JS.TUTOS) owner.StartCoroutine(owner.TUTORIAL.mostrar_tuto(1,19));
                         // This tap toggles the store. When the store is open it closes and
                         // restores the header saved in record_header. When it is closed, the menu
                         // and panel are closed before the store opens, so they never overlap it.
@@ -193,7 +191,7 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour {
                         else {
                                 owner.StartCoroutine(sound.sonido(19));
                             INPUT_A.en_realtienda = true;
-                            if (INPUT_A.en_menu==bol) owner.StartCoroutine(owner.ocultar_menu());
+                            if (INPUT_A.en_menu) owner.StartCoroutine(owner.ocultar_menu());
                             if (INPUT_A.en_panel) owner.StartCoroutine(owner.panel_JS.ocultar_panel());
                             owner.StartCoroutine(owner.mostrar_realtienda());
                         }
@@ -210,7 +208,7 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour {
                     // Tapping the magnet icon does nothing while estaeditando() returns true.
                     if (!owner.estaeditando()) {
                         if (INPUT_A.en_tuto) {
-                            if (GESTION_JS.TUTOS==bol) owner.StartCoroutine(owner.TUTORIAL.mostrar_tuto(1,4));
+                            if (GESTION_JS.TUTOS) owner.StartCoroutine(owner.TUTORIAL.mostrar_tuto(1,4));
                             else if (VAR_STATIC.RED != -1) {
                                 PANEL_JS.tipored = VAR_STATIC.RED;
                                 if (PANEL_JS.tipored == 2) owner.mostrarelpanel(9);
@@ -415,7 +413,7 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour {
                             owner.StartCoroutine(owner.ocultar_nota(true));
                             // Tutorial pages are chosen by note count. At more than 3 notes both
                             // page 11 and page 20 are requested in the same tap.
-                            if (GESTION_JS.TUTOS==bol) {
+                            if (GESTION_JS.TUTOS) {
                                 if (notas_constructor.num_note > 1) owner.StartCoroutine(owner.TUTORIAL.mostrar_tuto(1,11));
                                 if (notas_constructor.num_note > 3) owner.StartCoroutine(owner.TUTORIAL.mostrar_tuto(1,20));
                             }
@@ -533,7 +531,7 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour {
                         // The else binds to the chosen test. A blocked header ignores the tap.
                         // Otherwise an open editor is closed first, and only a second tap closes
                         // the note.
-                        if (!HEADER_JS.BLOCK_HEADER) if(INPUT_A.chosen==bol) {
+                        if (!HEADER_JS.BLOCK_HEADER) if(INPUT_A.chosen) {
                             INPUT_A.chosen = false;
                             owner.StartCoroutine(owner.ocultar_editar());
                         }
@@ -563,7 +561,7 @@ UnityEngine.Debug.Log("destruir");
                     case "ARCHIVOS":
                         owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         if (!HEADER_JS.BLOCK_HEADER) {
-                            if (GESTION_JS.TUTOS==bol) owner.StartCoroutine(owner.TUTORIAL.mostrar_tuto(1,13));
+                            if (GESTION_JS.TUTOS) owner.StartCoroutine(owner.TUTORIAL.mostrar_tuto(1,13));
                             notas_constructor.cargarchivo = true;
                             owner.StartCoroutine(sound.sonido(14));
                             owner.StartCoroutine(owner.mostrar_archivo());
@@ -579,7 +577,7 @@ UnityEngine.Debug.Log("destruir");
                         owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         if (!HEADER_JS.BLOCK_HEADER) {
                             owner.CARGA_UI();
-                            if (GESTION_JS.TUTOS==bol) owner.StartCoroutine(owner.TUTORIAL.mostrar_tuto(1,2));
+                            if (GESTION_JS.TUTOS) owner.StartCoroutine(owner.TUTORIAL.mostrar_tuto(1,2));
                             // OPEN -1 marks a note that is being created and is not saved yet. The
                             // note is built in tras_nueva after a 0.1 s wait, once mostrar_nota
                             // has started.
@@ -593,7 +591,7 @@ UnityEngine.Debug.Log("destruir");
                         touch_main = true;
                         break;
                     case "REALTIENDA":
-                        if (GESTION_JS.TUTOS==bol) owner.StartCoroutine(owner.TUTORIAL.mostrar_tuto(1,19));
+                        if (GESTION_JS.TUTOS) owner.StartCoroutine(owner.TUTORIAL.mostrar_tuto(1,19));
                         if (INPUT_A.en_realtienda) {
                             HEADER_JS.HEADER = owner.record_header;
                             owner.StartCoroutine(owner.ocultar_realtienda());
@@ -601,7 +599,7 @@ UnityEngine.Debug.Log("destruir");
                         else {
                                 owner.StartCoroutine(sound.sonido(19));
                             INPUT_A.en_realtienda = true;
-                            if (INPUT_A.en_menu==bol) owner.StartCoroutine(owner.ocultar_menu());
+                            if (INPUT_A.en_menu) owner.StartCoroutine(owner.ocultar_menu());
                             if (INPUT_A.en_panel) owner.StartCoroutine(owner.panel_JS.ocultar_panel());
                             owner.StartCoroutine(owner.mostrar_realtienda());
                         }
@@ -625,7 +623,7 @@ UnityEngine.Debug.Log("destruir");
                         // With the picker active, the note's event and push are cleared and
                         // Panel_evento is told to delete them. The date is refreshed after 0.1 s,
                         // once that flag has been seen.
-                        if (owner.CS_A.PICKER==bol) {
+                        if (owner.CS_A.PICKER) {
                             INPUT_A.notas_JS.BD_event = "NULL";
                             INPUT_A.notas_JS.ID_PUSH = -1;
                             Panel_evento.borrar = true;
@@ -755,7 +753,7 @@ UnityEngine.Debug.Log("destruir");
                         owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                         if (!HEADER_JS.BLOCK_HEADER) {
                             // The tutorial call here uses group 3 where most others use 1.
-                            if (GESTION_JS.TUTOS == bol) owner.StartCoroutine(owner.TUTORIAL.mostrar_tuto(3,15));
+                            if (GESTION_JS.TUTOS) owner.StartCoroutine(owner.TUTORIAL.mostrar_tuto(3,15));
                             owner.StartCoroutine(sound.sonido(2));
                             owner.StartCoroutine(owner.mostrar_menu());
                             HEADER_JS.HEADER = 4;
@@ -1018,7 +1016,6 @@ UnityEngine.Debug.Log("destruir");
             /// "KIND_ARG" naming, read into split, genero and accion.
             /// </summary>
             private bool segundo_toque() {
-                var bol = true;
                 if (!touch_main)
                 {
                     owner.ray = owner.mycamera.ScreenPointToRay((UnityEngine.Vector3)owner.miraton);
@@ -1051,7 +1048,7 @@ UnityEngine.Debug.Log("destruir");
                             break;
                         case "ICONONOTA":
                             if (INPUT_A.en_tuto) {
-                                if (GESTION_JS.TUTOS==bol) owner.StartCoroutine(owner.TUTORIAL.mostrar_tuto(1,4));
+                                if (GESTION_JS.TUTOS) owner.StartCoroutine(owner.TUTORIAL.mostrar_tuto(1,4));
                                 else if (VAR_STATIC.RED != -1) {
                                 PANEL_JS.tipored = VAR_STATIC.RED;
                                 owner.mostrarelpanel(9);
@@ -1084,7 +1081,7 @@ UnityEngine.Debug.Log("destruir");
                             // header is not blocked and no note is open (OPEN 0).
                             if (!owner.move_nota && !HEADER_JS.BLOCK_HEADER && INPUT_A.OPEN == 0) {
                                 owner.CARGA_UI();
-                                if (GESTION_JS.TUTOS==bol) owner.StartCoroutine(owner.TUTORIAL.mostrar_tuto(1,18));
+                                if (GESTION_JS.TUTOS) owner.StartCoroutine(owner.TUTORIAL.mostrar_tuto(1,18));
                                 INPUT_A.NUEVO_IMAN_custom = -1;
                                 INPUT_A.notas_JS = (NOTAS_JS)owner.rayHitInfo.collider.gameObject.GetComponent("NOTAS_JS");
                                 // OPEN takes the id from the collider name, for example
@@ -1105,7 +1102,7 @@ UnityEngine.Debug.Log("destruir");
                         case "NOTE":
                             // When c_long is true, the tap starts dragging the note. Otherwise it
                             // opens the note, but only while no other note is open.
-                            if (!owner.move_nota && !HEADER_JS.BLOCK_HEADER) if (c_long==bol) {
+                            if (!owner.move_nota && !HEADER_JS.BLOCK_HEADER) if (c_long) {
                                 sound.sonidosolo(6);
                                 INPUT_A.id_cambiar = 0;
                                 INPUT_A.movernota = UnityScript.Lang.UnityBuiltins.parseInt(accion);
@@ -1113,7 +1110,7 @@ UnityEngine.Debug.Log("destruir");
                             else {
                                 // The else binds to the TUTO[12] test. Page 12 shows until it has
                                 // been seen, then page 14.
-                                if (GESTION_JS.TUTOS==bol) if (GESTION_JS.TUTO[12]==0) owner.StartCoroutine(owner.TUTORIAL.mostrar_tuto(1,12));
+                                if (GESTION_JS.TUTOS) if (GESTION_JS.TUTO[12]==0) owner.StartCoroutine(owner.TUTORIAL.mostrar_tuto(1,12));
                                 else owner.StartCoroutine(owner.TUTORIAL.mostrar_tuto(1,14));
                                 if (INPUT_A.OPEN == 0) {
                                     owner.CARGA_UI();
@@ -1224,7 +1221,7 @@ UnityEngine.Debug.Log("destruir");
                             // the guided purchase can be paid.
                             if (INPUT_A.en_tuto) {
                                 VAR_STATIC.MEMOCOIN+=25;
-                                if (GESTION_JS.TUTOS==bol) owner.StartCoroutine(owner.TUTORIAL.mostrar_tuto(2,5));
+                                if (GESTION_JS.TUTOS) owner.StartCoroutine(owner.TUTORIAL.mostrar_tuto(2,5));
                             }
                             owner.tienda = accion.Split(new char[] {
                                 "-"[0]
@@ -1267,7 +1264,7 @@ UnityEngine.Debug.Log("destruir");
                             // The first else pairs with the TUTOS test and the second with
                             // en_tuto. The ad flag is set everywhere except on a tutorial run with
                             // pages on.
-                            if (INPUT_A.en_tuto) if (GESTION_JS.TUTOS==bol) owner.StartCoroutine(owner.TUTORIAL.mostrar_tuto(1,7));
+                            if (INPUT_A.en_tuto) if (GESTION_JS.TUTOS) owner.StartCoroutine(owner.TUTORIAL.mostrar_tuto(1,7));
                             else global::BANNER_ADAPTER.sadmob = 1;
                             else global::BANNER_ADAPTER.sadmob = 1;
                             owner.StartCoroutine(sound.sonido(2));
@@ -1278,7 +1275,7 @@ UnityEngine.Debug.Log("destruir");
                         case "IMANCUSTOM":
                             // When c_long is true, the tap opens this custom magnet in the editor.
                             // Otherwise the magnet is applied to the open note.
-                            if (!owner.BLOCK_CUSTON) if (c_long==bol) {
+                            if (!owner.BLOCK_CUSTON) if (c_long) {
                                 owner.StartCoroutine(sound.sonido(2));
                                 owner.StartCoroutine(owner.mostrar_custom());
                                 pixel_imancustom = 0;
@@ -1351,11 +1348,11 @@ UnityEngine.Debug.Log("destruir");
                                 owner.StartCoroutine(owner.animarevento());
                                 break;
                             case "REALTIENDA":
-                                if (GESTION_JS.TUTOS==bol) owner.StartCoroutine(owner.TUTORIAL.mostrar_tuto(1,19));
+                                if (GESTION_JS.TUTOS) owner.StartCoroutine(owner.TUTORIAL.mostrar_tuto(1,19));
                                 // When the store closes during the game, the game is shown again
                                 // before the saved header comes back.
                                 if (INPUT_A.en_realtienda) {
-                                    if (INPUT_A.en_game==bol) {
+                                    if (INPUT_A.en_game) {
 UnityEngine.Debug.Log("cargandogameee");
                                         owner.StartCoroutine(owner.mostrar_game());
                                     }
@@ -1365,7 +1362,7 @@ UnityEngine.Debug.Log("cargandogameee");
                                 else {
                                         owner.StartCoroutine(sound.sonido(19));
                                     INPUT_A.en_realtienda = true;
-                                    if (INPUT_A.en_menu==bol) owner.StartCoroutine(owner.ocultar_menu());
+                                    if (INPUT_A.en_menu) owner.StartCoroutine(owner.ocultar_menu());
                                     // Here the panel is closed when panelcargado is set, where the
                                     // first pass checks en_panel.
                                     if (owner.panelcargado) owner.StartCoroutine(owner.panel_JS.ocultar_panel());
@@ -1469,7 +1466,7 @@ UnityEngine.Debug.Log("cargandogameee");
                                 break;
                             case "IMAN-":
                                 if (!owner.BLOCK_MOVE) if (INPUT_A.iman_pag > -2) {
-                                    if (INPUT_A.iman_pag == 0 && GESTION_JS.TUTOS==bol) owner.StartCoroutine(owner.TUTORIAL.mostrar_tuto(1,6));
+                                    if (INPUT_A.iman_pag == 0 && GESTION_JS.TUTOS) owner.StartCoroutine(owner.TUTORIAL.mostrar_tuto(1,6));
                                     owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                                     owner.StartCoroutine(sound.sonido(3));
                                     INPUT_A.iman_pag--;

@@ -129,7 +129,6 @@ public class PIXEL_INPUT : MonoBehaviour
 	// Update is called once per frame
 	public virtual void Update()
 	{
-		bool flag = true;
 		if (color_select != color_old)
 		{
 			// Colour 16 is the eraser: it shows the eraser highlight and marks a cell as empty
@@ -147,7 +146,7 @@ public class PIXEL_INPUT : MonoBehaviour
 			color_old = color_select;
 		}
 
-		if (RESET == flag)
+		if (RESET)
 		{
 			StartCoroutine(reiniciar());
 			RESET = false;
@@ -155,7 +154,7 @@ public class PIXEL_INPUT : MonoBehaviour
 
 		// Saving clears edit_id and old_id at once so the else branch cannot start imprimir for
 		// the slot being saved.
-		if (GUARDAR == flag)
+		if (GUARDAR)
 		{
 			old_id = -1;
 			StartCoroutine(guardardiseno(edit_id));

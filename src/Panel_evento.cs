@@ -34,10 +34,9 @@ public class Panel_evento : MonoBehaviour
     
     public virtual void Update()
     {
-        bool flag = true;
         // Start sets cargar, so the label and picker are filled once, on the first frame the panel
         // is active. The text "NULL" in OPEN_event means the note has no reminder.
-        if (PANEL_ALL.activeSelf == flag && cargar == flag)
+        if (PANEL_ALL.activeSelf && cargar)
         {
             if (INPUT_A.OPEN_event == "NULL")
             {
@@ -53,7 +52,7 @@ public class Panel_evento : MonoBehaviour
             }
             cargar = false;
         }
-        if (CS_A.fechamarcada == flag)
+        if (CS_A.fechamarcada)
         {
             CS_A.PICKER = true;
             // Builds "date time", for example date + " " + time. The push branch later takes the
@@ -75,7 +74,7 @@ public class Panel_evento : MonoBehaviour
             date = string.Empty;
             borrar_id = -1;
         }
-        if (borrar == flag)
+        if (borrar)
         {
             CS_A.PICKER = false;
             GO_TIME.SetActive(true);
@@ -96,7 +95,7 @@ public class Panel_evento : MonoBehaviour
         }
         // While no date is picked, push is left set, so the reminder is created as soon as a date
         // appears.
-        if (push == flag && date != string.Empty)
+        if (push && date != string.Empty)
         {
             LOG_A.analytics("NOTIFICACION", "CREAR", date.Substring(0, 10), 0);
             CS_A.NOTIFICAR(date, INPUT_A.OPEN_titulo, INPUT_A.OPEN_mensaje);

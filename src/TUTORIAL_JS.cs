@@ -96,9 +96,8 @@ public class TUTORIAL_JS : MonoBehaviour
 
 	public virtual IEnumerator ANIMAR_B()
 	{
-		bool bie = true;
 		// When neither button is active, nothing happens, and no sound plays.
-		if (GO_NEXT.activeInHierarchy == bie || GO_EXIT.activeInHierarchy == bie)
+		if (GO_NEXT.activeInHierarchy || GO_EXIT.activeInHierarchy)
 		{
 			sound.sonidosolo(28);
 			float x = 0.7f;
@@ -494,9 +493,8 @@ public class TUTORIAL_JS : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator animarolas(float modo)
 	{
-		bool bie = true;
 		float i = 0f;
-		while (INPUT_A.en_tuto == bie)
+		while (INPUT_A.en_tuto)
 		{
 			yield return new WaitForSeconds(0.003f);
 			i += 0.005f;

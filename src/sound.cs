@@ -93,7 +93,6 @@ public class sound : MonoBehaviour
 
 	public static IEnumerator sonidomotor(object encender)
 	{
-		bool true_ = true;
 		// Motor start: clip 35 plays once, then after 0.17 s clip 36 loops, unless a stop call
 		// cleared staticbool during the wait.
 		if (VAR_STATIC.SOUNDGAME == 0 && RuntimeServices.EqualityOperator(encender, true))
@@ -101,7 +100,7 @@ public class sound : MonoBehaviour
 			staticbool = RuntimeServices.UnboxBoolean(encender);
 			AudioSource.PlayClipAtPoint(sfx_static[35], mivector, RuntimeServices.UnboxSingle(sfx_volumen[35]));
 			yield return new WaitForSeconds(0.17f);
-			if (staticbool == true_)
+			if (staticbool)
 			{
 				asource.clip = sfx_static[36];
 				asource.loop = true;
@@ -109,7 +108,7 @@ public class sound : MonoBehaviour
 			}
 		}
 		// Stopping only acts if the motor was started, so a repeated stop does not replay clip 37.
-		if (RuntimeServices.EqualityOperator(encender, false) && staticbool == true_)
+		if (RuntimeServices.EqualityOperator(encender, false) && staticbool)
 		{
 			staticbool = RuntimeServices.UnboxBoolean(encender);
 			asource.loop = false;
