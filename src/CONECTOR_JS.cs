@@ -19,7 +19,7 @@ public class CONECTOR_JS : MonoBehaviour
 	/// </summary>
 	public virtual IEnumerator Start()
 	{
-		DRIVE = (BACKUP)((UnityEngine.Component)(this)).GetComponent("BACKUP");
+		DRIVE = (BACKUP)GetComponent("BACKUP");
 		UnityEngine.Debug.Log("Conectando drive");
 		yield return StartCoroutine(DRIVE.InitGoogleDrive());
 		UnityEngine.Debug.Log("FIN Conectando drive");

@@ -333,9 +333,9 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour {
                             notas_constructor.num_arch--;
                             INPUT_A.borrada = INPUT_A.notas_JS.orden;
                             INPUT_A.n_borrado++;
-                            ((UnityEngine.Object)INPUT_A.notas_JS).name = "NOTE_" + INPUT_A.notas_JS.id_bd;
+                            INPUT_A.notas_JS.name = "NOTE_" + INPUT_A.notas_JS.id_bd;
                             owner.StartCoroutine(GESTION_JS.recuperar(INPUT_A.notas_JS.id_bd,INPUT_A.notas_JS.orden));
-                            ((UnityEngine.Component)INPUT_A.notas_JS).transform.parent = owner.NOTAS_HERE.transform.parent;
+                            INPUT_A.notas_JS.transform.parent = owner.NOTAS_HERE.transform.parent;
                             notas_constructor.n_nueva++;
                             INPUT_A.notas_JS.BD_TIPO = 0;
                             // novedad takes the new value of n_nueva, so the restored note counts
@@ -432,11 +432,11 @@ public partial class INPUT_A : UnityEngine.MonoBehaviour {
                             owner.WIDGET.Borrar(INPUT_A.notas_JS.id_bd);
                             notas_constructor.num_arch++;
                             notas_constructor.num_note--;
-                            ((UnityEngine.Object)INPUT_A.notas_JS).name = "ARCHIVO_" + INPUT_A.notas_JS.id_bd;
+                            INPUT_A.notas_JS.name = "ARCHIVO_" + INPUT_A.notas_JS.id_bd;
                             INPUT_A.notas_JS.BD_event = "NULL";
                             INPUT_A.notas_JS.ID_PUSH = -1;
                             owner.StartCoroutine(GESTION_JS.archivar(INPUT_A.notas_JS.id_bd,INPUT_A.notas_JS.orden));
-                            ((UnityEngine.Component)INPUT_A.notas_JS).transform.parent = owner.ARCHIVOS_HERE.transform.parent;
+                            INPUT_A.notas_JS.transform.parent = owner.ARCHIVOS_HERE.transform.parent;
                             INPUT_A.archivada = INPUT_A.notas_JS.orden;
                             INPUT_A.n_archivada++;
                             // archivado takes the new n_archivada, so the most recently archived
@@ -1123,7 +1123,7 @@ UnityEngine.Debug.Log("destruir");
                             // Magnet swaps are ignored while OPEN_icono_2 is not 0.
                             if (INPUT_A.OPEN_icono_2 == 0) {
                                 owner.StartCoroutine(sound.sonido(4));
-                                owner.StartCoroutine(owner.IMAM_cambiar(UnityScript.Lang.UnityBuiltins.parseInt(accion.ToString()),owner.rayHitInfo.collider.gameObject.transform.position));
+                                owner.StartCoroutine(owner.IMAM_cambiar(UnityScript.Lang.UnityBuiltins.parseInt(accion),owner.rayHitInfo.collider.gameObject.transform.position));
                             }
                             touch_main = true;
                             break;
@@ -1131,10 +1131,10 @@ UnityEngine.Debug.Log("destruir");
                             owner.StartCoroutine(sound.sonido(6));
                             // The current sheet is compared with the number in the name, so tapping
                             // the sheet already in use changes nothing.
-                            if (INPUT_A.OPEN_hoja != UnityScript.Lang.UnityBuiltins.parseInt(accion.ToString())) {
+                            if (INPUT_A.OPEN_hoja != UnityScript.Lang.UnityBuiltins.parseInt(accion)) {
                                 // Sheet 5 and sheets above 7 reset the note colour. Sheet 16 also
                                 // sets font colour 2 and the others font colour 0.
-                                if (UnityScript.Lang.UnityBuiltins.parseInt(accion.ToString())==5 || UnityScript.Lang.UnityBuiltins.parseInt(accion.ToString()) > 7) switch (UnityScript.Lang.UnityBuiltins.parseInt(accion.ToString())) {
+                                if (UnityScript.Lang.UnityBuiltins.parseInt(accion)==5 || UnityScript.Lang.UnityBuiltins.parseInt(accion) > 7) switch (UnityScript.Lang.UnityBuiltins.parseInt(accion)) {
                                 case 16:
                                     INPUT_A.notas_JS.ID_COLOR = 0;
                                     INPUT_A.OPEN_color = 0;
@@ -1161,14 +1161,14 @@ UnityEngine.Debug.Log("destruir");
                                 // sheet changes.
                                 INPUT_A.OPEN_COLOR_FONT = INPUT_A.notas_JS.BD_font_color;
                                 owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
-                                owner.HOJA_cambiar(UnityScript.Lang.UnityBuiltins.parseInt(accion.ToString()));
+                                owner.HOJA_cambiar(UnityScript.Lang.UnityBuiltins.parseInt(accion));
                             }
                             touch_main = true;
                             break;
                         case "FUENTE":
                             sound.sonidosolo(5);
-                            if (INPUT_A.OPEN_font != UnityScript.Lang.UnityBuiltins.parseInt(accion.ToString())) {
-                                owner.FONT_cambiar(UnityScript.Lang.UnityBuiltins.parseInt(accion.ToString()));
+                            if (INPUT_A.OPEN_font != UnityScript.Lang.UnityBuiltins.parseInt(accion)) {
+                                owner.FONT_cambiar(UnityScript.Lang.UnityBuiltins.parseInt(accion));
                                 owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                             }
                             touch_main = true;
@@ -1179,13 +1179,13 @@ UnityEngine.Debug.Log("destruir");
                             touch_main = true;
                             // Tapping the active effect turns it off (0). Any other effect
                             // replaces it. COLOR below works the same way.
-                            if (UnityScript.Lang.UnityBuiltins.parseInt(accion.ToString())==INPUT_A.OPEN_efecto) {
+                            if (UnityScript.Lang.UnityBuiltins.parseInt(accion)==INPUT_A.OPEN_efecto) {
                                 INPUT_A.notas_JS.ID_EFECTO = 0;
                                 INPUT_A.OPEN_efecto = 0;
                             }
                             else {
-                                INPUT_A.notas_JS.ID_EFECTO = UnityScript.Lang.UnityBuiltins.parseInt(accion.ToString());
-                                INPUT_A.OPEN_efecto = UnityScript.Lang.UnityBuiltins.parseInt(accion.ToString());
+                                INPUT_A.notas_JS.ID_EFECTO = UnityScript.Lang.UnityBuiltins.parseInt(accion);
+                                INPUT_A.OPEN_efecto = UnityScript.Lang.UnityBuiltins.parseInt(accion);
                             }
                             INPUT_A.notas_JS.CAMBIAREFECTO(INPUT_A.notas_JS.ID_EFECTO);
                             touch_main = true;
@@ -1193,13 +1193,13 @@ UnityEngine.Debug.Log("destruir");
                         case "COLOR":
                             owner.StartCoroutine(owner.ANIMAR_BOTON_I(owner.rayHitInfo.collider.gameObject, owner.rayHitInfo.collider.gameObject.transform.localScale.z));
                             owner.StartCoroutine(sound.sonido(7));
-                            if (UnityScript.Lang.UnityBuiltins.parseInt(accion.ToString())==INPUT_A.OPEN_color) {
+                            if (UnityScript.Lang.UnityBuiltins.parseInt(accion)==INPUT_A.OPEN_color) {
                                 INPUT_A.notas_JS.ID_COLOR = 0;
                                 INPUT_A.OPEN_color = 0;
                             }
                             else {
-                                INPUT_A.notas_JS.ID_COLOR = UnityScript.Lang.UnityBuiltins.parseInt(accion.ToString());
-                                INPUT_A.OPEN_color = UnityScript.Lang.UnityBuiltins.parseInt(accion.ToString());
+                                INPUT_A.notas_JS.ID_COLOR = UnityScript.Lang.UnityBuiltins.parseInt(accion);
+                                INPUT_A.OPEN_color = UnityScript.Lang.UnityBuiltins.parseInt(accion);
                             }
                             owner.FONT_COLOR(false);
                             touch_main = true;
@@ -1288,7 +1288,7 @@ UnityEngine.Debug.Log("destruir");
                             else {
                                 sound.sonidosolo(29);
                                 INPUT_A.notas_JS.BD_icono = UnityScript.Lang.UnityBuiltins.parseInt(accion);
-                                owner.StartCoroutine(owner.IMAM_cambiar(UnityScript.Lang.UnityBuiltins.parseInt(accion.ToString()),owner.rayHitInfo.collider.gameObject.transform.position));
+                                owner.StartCoroutine(owner.IMAM_cambiar(UnityScript.Lang.UnityBuiltins.parseInt(accion),owner.rayHitInfo.collider.gameObject.transform.position));
                             }
                             touch_main = true;
                             break;

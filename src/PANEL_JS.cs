@@ -319,8 +319,8 @@ public class PANEL_JS : MonoBehaviour
 			this.ICONO_iman.sprite = ATLAS.SPRITE_d (this.id_item, 0, ("i" + this.id_item));
 			break;
 		case 2:
-			((SpriteRenderer)((Component)this.ICONO_nota [0]).GetComponent (typeof(SpriteRenderer))).sprite = ATLAS.SPRITE_hojas (false, 1, this.id_item);
-			((SpriteRenderer)((Component)this.ICONO_nota [1]).GetComponent (typeof(SpriteRenderer))).sprite = ATLAS.SPRITE_hojas (false, 3, this.id_item);
+			((SpriteRenderer)this.ICONO_nota [0].GetComponent (typeof(SpriteRenderer))).sprite = ATLAS.SPRITE_hojas (false, 1, this.id_item);
+			((SpriteRenderer)this.ICONO_nota [1].GetComponent (typeof(SpriteRenderer))).sprite = ATLAS.SPRITE_hojas (false, 3, this.id_item);
 			break;
 		case 3:
 			this.GO_muestra.SetActive (true);
